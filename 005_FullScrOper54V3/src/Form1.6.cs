@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+
+using CommonLib;
+using LanguageLib;
+using PluginLib;
+using DevComponents.DotNetBar;
+using FullScrOper.Properties;
+using FullScrOper_54_V3.PCommand;
+
+using CustomizeExtention;
+
+
+namespace FullScrOper_54_V3
+{
+    public partial class Form1 : BaseFormV2
+    {
+        
+    }
+}
