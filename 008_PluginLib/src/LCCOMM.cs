@@ -1,4 +1,5 @@
 using System;
+using DorreDor;
 using System.Windows.Forms;
 using System.Text;
 using System.Collections;
@@ -45,7 +46,7 @@ namespace PluginLib
         /// Holds the loaded library for the lifetime of this instance, and every delegate below is
         /// bound through it.
         /// </summary>
-        DllHelper dll = null;
+        DllInvoke dll = null;
 
         LC_InitializeDelegate _lc_Initialize = null;
         LC_ReleaseDelegate _LC_Release = null;
@@ -103,7 +104,7 @@ namespace PluginLib
         /// </summary>
         public LCCOMM(string dllFile)
         {
-            dll = new DllHelper(dllFile);
+            dll = new DllInvoke(dllFile);
 
             try
             {

@@ -1,4 +1,5 @@
 using System;
+using DorreDor;
 using System.Text;
 using System.Collections;
 
@@ -44,7 +45,7 @@ namespace PluginLib
         /// Holds the loaded native library. The delegates below are obtained from it by export name
         /// and stay valid only while it is loaded.
         /// </summary>
-        private DllHelper dll = null;
+        private DllInvoke dll = null;
 
         private LC_InitializeDelegate _lc_Initialize = null;
         private LC_ReleaseDelegate _LC_Release = null;
@@ -98,7 +99,7 @@ namespace PluginLib
         /// </summary>
         public LCCOMMDll(string dllFile)
         {
-            dll = new DllHelper(dllFile);
+            dll = new DllInvoke(dllFile);
             try
             {
                 this._lc_Initialize = (LC_InitializeDelegate)dll.Invoke("LC_Initialize", typeof(LC_InitializeDelegate));

@@ -1,4 +1,5 @@
 using System;
+using DorreDor;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -12,7 +13,7 @@ namespace PluginLib
     /// </summary>
     public class ValdetroTVComm
     {
-        private DllHelper dll = null;
+        private DllInvoke dll = null;
         private PlayerType pType = PlayerType.PlayerV1;
         private int _type = 0;
         private int _localPort = 1;
@@ -385,7 +386,7 @@ namespace PluginLib
         {
              // The helper is created before any export lookup. A failure on any line below aborts
              // construction, so no instance is returned with only part of its delegates bound.
-             dll=new DllHelper(dllFile);
+             dll=new DllInvoke(dllFile);
              try
              {
 
@@ -538,7 +539,7 @@ namespace PluginLib
         /// <param name="pType">播控软件类型</param>
         public ValdetroTVComm(string dllFile,PlayerType pType)
         {
-            dll = new DllHelper(dllFile);
+            dll = new DllInvoke(dllFile);
             try
             {
 

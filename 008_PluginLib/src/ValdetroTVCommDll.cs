@@ -1,4 +1,5 @@
 using System;
+using DorreDor;
 using System.Windows.Forms;
 using System.Collections;
 using System.Text;
@@ -18,9 +19,9 @@ namespace PluginLib
         /// Owns the loaded native library. Every delegate field below is bound through it, so it
         /// has to live as long as this object.
         /// </summary>
-        DllHelper dll = null;
+        DllInvoke dll = null;
         /// <summary>
-        /// dllFile is handed straight to DllHelper. The constructor then binds every export by name
+        /// dllFile is handed straight to DllInvoke. The constructor then binds every export by name
         /// and calls tv_Initial, so an instance is only returned once all bindings and the initial
         /// packet timing have run.
         /// </summary>
@@ -28,7 +29,7 @@ namespace PluginLib
         {
             // Loaded before the try block, so a failure to load the library reaches the caller
             // directly, without going through the rethrow below.
-            dll = new DllHelper(dllFile);
+            dll = new DllInvoke(dllFile);
             try
             {
                 // Each Invoke looks up an export by its exact name string and casts it to the

@@ -33,8 +33,10 @@ namespace DorreDor
         public Delegate Invoke(String APIName, Type t)
         {
             IntPtr api = GetProcAddress(hLib, APIName);
-            // GetProcAddress returns zero when the name is not exported, and type t must be a
-            // delegate type matching the native signature.
+            // GetProcAddress returns zero when the name is not exported: that export gives null.
+            // Type t must be a delegate type matching the native signature.
+            if (api == IntPtr.Zero)
+                return null;
             return (Marshal.GetDelegateForFunctionPointer(api, t));
         }
     }

@@ -13,6 +13,9 @@ namespace CustomizeExtention
         Decimal = 10,
         Octal = 8,
         Binary = 2,
-        Hex = 16
+        Hex = 16,
+        HEX = 16,
+        X2 = 16,
+        Hex_Upper = 16
     }
 }

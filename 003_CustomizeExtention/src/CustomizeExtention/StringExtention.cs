@@ -22,7 +22,7 @@ namespace CustomizeExtention
             return source.FormatWith(new object[] { arg0, arg1, arg2 });
         }
 
-        public static string FormatWith(this string source, object[] format)
+        public static string FormatWith(this string source, params object[] format)
         {
             return String.Format(source, format);
         }
