@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The forms share the host's static settings and one device stand-in: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TestKit
+{
+    /// <summary>
+    /// What reached the device stand-ins (their DEVICE_LOG lines) and what the host printed.
+    /// </summary>
+    public static class Device
+    {
+        public static readonly string LogFile = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N") + ".log");
+        static readonly StringWriter output = new StringWriter();
+
+        static Device()
+        {
+            Environment.SetEnvironmentVariable("DEVICE_LOG", LogFile);
+            File.WriteAllText(LogFile, "");
+            Console.SetOut(TextWriter.Synchronized(output));
+        }
+
+        /// <summary>
+        /// Starts a new record: Calls() and Output() then show only what follows.
+        /// </summary>
+        public static void Mark()
+        {
+            File.WriteAllText(LogFile, "");
+            output.GetStringBuilder().Clear();
+        }
+
+        public static string[] Calls()
+        {
+            return File.ReadAllLines(LogFile);
+        }
+
+        /// <summary>
+        /// The calls of one export, e.g. "tws_WriteGAMMA(".
+        /// </summary>
+        public static string[] Calls(string name)
+        {
+            return Calls().Where(line => line.Contains(name + "(")).ToArray();
+        }
+
+        public static string Output()
+        {
+            lock (output)
+                return output.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal dialogs a handler opens, as a user would: message boxes (their texts are
+    /// kept), file dialogs (a name is typed), and any other dialog through OnForm (by default its
+    /// accept button is clicked).
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        public readonly Queue<string> Files = new Queue<string>();
+        /// <summary>
+        /// The button a message box is answered with; its first button where it has no such one.
+        /// </summary>
+        public DialogResult MessageAnswer = DialogResult.OK;
+        static readonly Dictionary<MessageBoxButtons, DialogResult[]> Answers = new Dictionary<MessageBoxButtons, DialogResult[]>
+        {
+            { MessageBoxButtons.OK, new[] { DialogResult.OK } },
+            { MessageBoxButtons.OKCancel, new[] { DialogResult.OK, DialogResult.Cancel } },
+            { MessageBoxButtons.YesNo, new[] { DialogResult.Yes, DialogResult.No } },
+            { MessageBoxButtons.YesNoCancel, new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel } },
+            { MessageBoxButtons.RetryCancel, new[] { DialogResult.Retry, DialogResult.Cancel } },
+            { MessageBoxButtons.AbortRetryIgnore, new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore } },
+        };
+        public Func<Form, bool> OnForm;
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        readonly HashSet<Form> answered = new HashSet<Form>();
+
+        public Dialogs(params string[] files)
+        {
+            foreach (string file in files)
+                Files.Enqueue(file);
+            timer.Tick += delegate { Answer(); };
+            timer.Start();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        void Answer()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Modal || !form.Visible || answered.Contains(form))
+                    continue;
+                answered.Add(form);
+                string type = form.GetType().Name;
+                if (type == "MessageBoxForm")
+                {
+                    Messages.Add(Field<string>(form, "msgbox_text"));
+                    DialogResult[] allowed = Answers[Field<MessageBoxButtons>(form, "msgbox_buttons")];
+                    form.DialogResult = allowed.Contains(MessageAnswer) ? MessageAnswer : allowed[0];
+                }
+                else if (type == "DialogForm" && Field<object>(form, "owner") is FileDialog dialog)
+                {
+                    if (Files.Count == 0)
+                        throw new InvalidOperationException("A file dialog opened, but the test gave no file name");
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = Files.Dequeue();
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                }
+                else if (OnForm == null || !OnForm(form))
+                {
+                    ((Button)form.AcceptButton).PerformClick();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+
+    public static class Ui
+    {
+        /// <summary>
+        /// Creates the form's handle, shows it and lets its Load and Shown run, as the program does.
+        /// </summary>
+        public static T Show<T>(T form) where T : Form
+        {
+            form.Show();
+            Pump();
+            return form;
+        }
+
+        public static void Pump()
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Lets the message loop run until the condition holds (worker threads, timers).
+        /// </summary>
+        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    throw new TimeoutException();
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Runs a click handler whose control the designer keeps hidden from the user.
+        /// </summary>
+        public static void Handler(Form form, string name)
+        {
+            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            Pump();
+        }
+
+        public static T Find<T>(Control form, string name) where T : Control
+        {
+            Control[] found = form.Controls.Find(name, true);
+            Assert.True(found.Length == 1, "control " + name);
+            return (T)found[0];
+        }
+
+        /// <summary>
+        /// Clicks a button as a user would (it must be visible and enabled) and waits for the
+        /// handler, with its dialogs, to finish.
+        /// </summary>
+        public static void Click(Control form, string name)
+        {
+            Button button = Find<Button>(form, name);
+            Assert.True(button.Visible && button.Enabled, name + " can be clicked");
+            button.PerformClick();
+            Pump();
+        }
+    }
+}
