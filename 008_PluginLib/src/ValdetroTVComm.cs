@@ -647,6 +647,11 @@ namespace PluginLib
                 _tv_FPGAInfoOper = (tv_FPGAInfoOperDelegate)dll.Invoke("tv_FPGAInfoOper", typeof(tv_FPGAInfoOperDelegate));
                 _front_FPGAInfoOper = (front_FPGAInfoOperDelegate)dll.Invoke("front_FPGAInfoOper", typeof(front_FPGAInfoOperDelegate));
                 _tv_ReadUnitBoardColor = (tv_ReadUnitBoardColorDelegate)dll.Invoke("tv_ReadUnitBoardColor", typeof(tv_ReadUnitBoardColorDelegate));
+                _tv_SetUnitRestorePoint = (tv_SetUnitRestorePointDelegate)dll.Invoke("tv_SetUnitRestorePoint", typeof(tv_SetUnitRestorePointDelegate));
+                _tv_SetUnitUseRestorePoint = (tv_SetUnitUseRestorePointDelegate)dll.Invoke("tv_SetUnitUseRestorePoint", typeof(tv_SetUnitUseRestorePointDelegate));
+                _tv_ReadMCUInfo = (tv_ReadMCUInfoDelegate)dll.Invoke("tv_ReadMCUInfo", typeof(tv_ReadMCUInfoDelegate));
+                _front_ReadMCUInfo = (front_ReadMCUInfoDelegate)dll.Invoke("front_ReadMCUInfo", typeof(front_ReadMCUInfoDelegate));
+                _tv_PowerControl = (tv_PowerControlDelegate)dll.Invoke("tv_PowerControl", typeof(tv_PowerControlDelegate));
                 _front_SetIPNew = (front_SetIPNewDelegate)dll.Invoke("front_SetIPNew", typeof(front_SetIPNewDelegate));
                 _front_SetMask = (front_SetMaskDelegate)dll.Invoke("front_SetMask", typeof(front_SetMaskDelegate));
                 _front_SetGateway = (front_SetGatewayDelegate)dll.Invoke("front_SetGateway", typeof(front_SetGatewayDelegate));

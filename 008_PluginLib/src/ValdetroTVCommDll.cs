@@ -89,10 +89,7 @@ namespace PluginLib
                 _front_GetVersion = (front_GetVersionDelegate)dll.Invoke("front_GetVersion", typeof(front_GetVersionDelegate));
                 _front_GetParams = (front_GetParamsDelegate)dll.Invoke("front_GetParams", typeof(front_GetParamsDelegate));
                 _front_SetFactoryParams = (front_SetFactoryParamsDelegate)dll.Invoke("front_SetFactoryParams", typeof(front_SetFactoryParamsDelegate));
-                // The export name string here is front_ResetFactroyParams, which is not the same
-                // as the field name. Renaming either the field or the string does not change the
-                // other.
-                _front_RestFactroyParams = (front_RestFactroyParamsDelegate)dll.Invoke("front_ResetFactroyParams", typeof(front_RestFactroyParamsDelegate));
+                _front_RestFactroyParams = (front_RestFactroyParamsDelegate)dll.Invoke("front_ResetFactoryParams", typeof(front_RestFactroyParamsDelegate));
                 _front_3Dpolarity = (front_3DpolarityDelegate)dll.Invoke("front_3Dpolarity", typeof(front_3DpolarityDelegate));
                 _front_TestLines = (front_TestLinesDelegate)dll.Invoke("front_TestLines", typeof(front_TestLinesDelegate));
                 _tv_SetUnitBoardColor = (tv_SetUnitBoardColorDelegate)dll.Invoke("tv_SetUnitBoardColor", typeof(tv_SetUnitBoardColorDelegate));

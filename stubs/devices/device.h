@@ -5,11 +5,15 @@
  *   dev_log(fmt, ...)        one line "<DEV_NAME>: ..." to stdout (flushed), and appended to the
  *                            file named by $DEVICE_LOG when that is set.
  *   DEV_HEX / DEV_WORDS      "[N: first bytes/words in hex]" for logging a buffer.
- *   dev_put / dev_get ...    a keyed byte store (what a write sends, for the matching read).
+ *   dev_put / dev_get ...    a keyed byte store (what a write sends, for the matching read);
+ *                            dev_copy copies one key's bytes to another.
  *   dev_mem_write/_read      a byte-addressable memory (flash) on top of the store, in pages.
  *   dev_put_file/get_file    whole files in and out of the store (file up/downloads).
+ *   dev_split                a file list ('|' or ';' between names) into its names.
+ *   dev_gamma_table          the 16-bit table a gamma value implies.
  *   dev_progress             drives a progress callback from 0 to exactly 100.
  *   dev_set_monitor/packet   per-device monitor callback for sent (0) and received (1) packets.
+ *   dev_window_progress      progress for drivers that post it to a window (logged instead).
  */
 #ifndef DEVICE_H
 #define DEVICE_H
@@ -18,6 +22,7 @@
 #error "define DEV_NAME before including device.h"
 #endif
 
+#include <math.h>
 #include <pthread.h>
 #include <stdarg.h>
 #include <stdio.h>
@@ -175,6 +180,21 @@ DEV_FN void dev_del(const char *key)
     pthread_mutex_unlock(&dev_lock);
 }
 
+/* Copies what is kept under from to to. Returns 0, or -1 when nothing is kept under from. */
+DEV_FN int dev_copy(const char *from, const char *to)
+{
+    if (!dev_has(from))
+        return -1;
+    int len = dev_get(from, NULL, 0);
+    unsigned char *buf = malloc(len ? len : 1);
+    if (!buf)
+        return -1;
+    dev_get(from, buf, len);
+    dev_put(to, buf, len);
+    free(buf);
+    return 0;
+}
+
 /* ---- byte-addressable memory: pages of DEV_PAGE bytes under "<prefix>/<page>" ---- */
 
 DEV_FN void dev_mem_write(const char *prefix, unsigned addr, const void *data, int len)
@@ -269,6 +289,38 @@ DEV_FN int dev_get_file(const char *key, const char *path, long default_len)
     return bad ? -1 : 0;
 }
 
+/* Splits a file list on '|' (the documented separator) or ';' (what the callers use); empty
+ * entries are skipped. Returns the number of names, at most max. */
+DEV_FN int dev_split(char *list, char **paths, int max)
+{
+    int n = 0;
+    char *save = NULL;
+    for (char *p = strtok_r(list, "|;", &save); p && n < max; p = strtok_r(NULL, "|;", &save))
+        paths[n++] = p;
+    return n;
+}
+
+/* ---- tables ---- */
+
+/* The table a gamma value implies, as the program's own table files are made (AdvForm.
+ * CreateGammaData): n 16-bit little-endian entries (2n bytes), entry i = round(65535 * i^g /
+ * (n-1)^g), rounding halves up. Returns 0, or -1 for a negative (or NaN) gamma. */
+DEV_FN int dev_gamma_table(unsigned char *table, int n, float g)
+{
+    if (!(g >= 0))
+        return -1;
+    double k = 65535.0 / pow(n - 1, g);
+    for (int i = 0; i < n; i++) {
+        double x = pow(i, g) * k;
+        unsigned v = (unsigned)x;
+        if (x - v >= 0.5)
+            v = (unsigned)ceil(x);
+        table[2 * i] = (unsigned char)v;
+        table[2 * i + 1] = (unsigned char)(v >> 8);
+    }
+    return 0;
+}
+
 /* ---- callbacks ---- */
 
 /* Drives cb (if set) 0, 25, 50, 75, 100; the last step says whether the call succeeded. */
@@ -334,6 +386,19 @@ DEV_FN void dev_packet(int device, const void *sent, int slen, const void *reply
         cb(device, 0, (void *)sent, slen);
     if (cb && reply)
         cb(device, 1, (void *)reply, rlen);
+}
+
+/* Drivers that report progress to a window (a handle and a message id) get no window system here:
+ * when a window is set, the stand-in logs the messages it would post, 0 to 100 in one line. */
+struct dev_window {
+    void *hwnd;
+    unsigned msg;
+};
+
+DEV_FN void dev_window_progress(const struct dev_window *w, const char *what, int ok)
+{
+    if (w->hwnd)
+        dev_log("progress to hwnd=%p, msg=%u: %s 0 25 50 75 100 %s", w->hwnd, w->msg, what, ok ? "done" : "failed");
 }
 
 #endif

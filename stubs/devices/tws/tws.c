@@ -227,17 +227,6 @@ void sys_Stop(int hDevice)
     dev_log("%s(hDevice=%d)", __func__, hDevice);
 }
 
-/* Splits a file list on '|' (the documented separator) or ';' (what the callers use); empty
- * entries are skipped. Returns the number of paths, at most max. */
-static int split_files(char *list, char **paths, int max)
-{
-    int n = 0;
-    char *save = NULL;
-    for (char *p = strtok_r(list, "|;", &save); p && n < max; p = strtok_r(NULL, "|;", &save))
-        paths[n++] = p;
-    return n;
-}
-
 static int append_file(FILE *out, const char *path)
 {
     char p[DEV_PATH];
@@ -264,7 +253,7 @@ u8 sys_CorrectionFile_merge(u8 nRows, u8 nCols, u8 nModulePixelWidth, u8 nModule
     int want = nRows * nCols;
     char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want + 1, sizeof *paths), p[DEV_PATH];
     u8 code = E_ARG;
-    if (list && paths && want > 0 && szOutfile && *szOutfile && split_files(list, paths, want + 1) == want) {
+    if (list && paths && want > 0 && szOutfile && *szOutfile && dev_split(list, paths, want + 1) == want) {
         FILE *out = fopen(dev_path(p, szOutfile), "wb");
         code = out ? E_OK : E_FILE;
         for (int i = 0; out && i < want && code == E_OK; i++)
@@ -506,23 +495,13 @@ static u8 gamma_store(u16 addrMB, int bits, u8 color, const u8 *table, int len)
     return E_OK;
 }
 
-/* The table a gamma value implies, as the program's own table files are made (AdvForm.
- * CreateGammaData): entry i = round(65535 * i^g / max^g), rounding halves up. */
+/* The table a gamma value implies (device.h). */
 static u8 gamma_value(u16 addrMB, int bits, u8 color, float fGAMMA)
 {
     int n = 1 << bits;
     u8 table[2048];
-    if (!(fGAMMA >= 0))
+    if (dev_gamma_table(table, n, fGAMMA) != 0)
         return E_ARG;
-    double k = 65535.0 / pow(n - 1, fGAMMA);
-    for (int i = 0; i < n; i++) {
-        double x = pow(i, fGAMMA) * k;
-        unsigned v = (unsigned)x;
-        if (x - v >= 0.5)
-            v = (unsigned)ceil(x);
-        table[2 * i] = (u8)v;
-        table[2 * i + 1] = (u8)(v >> 8);
-    }
     return gamma_store(addrMB, bits, color, table, 2 * n);
 }
 
@@ -820,7 +799,7 @@ static u8 module_cd_all(u16 addrMB, const u16 *addrModule, const char *szfiles, 
     if (!addrModule || !szfiles || total <= 0)
         return E_ARG;
     char *list = strdup(szfiles), **paths = calloc(total + 1, sizeof *paths);
-    u8 code = list && paths && split_files(list, paths, total + 1) == total ? E_OK : E_ARG;
+    u8 code = list && paths && dev_split(list, paths, total + 1) == total ? E_OK : E_ARG;
     for (int i = 0; i < total && code == E_OK; i++)
         code = module_cd_in(addrMB, addrModule[i], paths[i]);
     free(list);
