@@ -1,4 +1,5 @@
 using System;
+using DorreDor;
 using System.Text.RegularExpressions;
 using System.Text;
 using TVComm.Tools;
@@ -739,8 +740,8 @@ namespace TVComm
         //Public Declare Function tv2_WriteCorrectionData Lib "TVComm.DLL" (ByVal addr As Long, ByVal datafile As System.Text.StringBuilder, ByVal func As ProgressCallBack71) As Byte
         public int TV2_WriteCorrectionData(ushort addr, StringBuilder datafile, ProgressCallBack71 func)
         {
-            // This uses the ProgressCallBack71 binding; the string overload below uses the
-            // ProgressCallBack binding of the same export.
+            // This uses the ProgressCallBack71 binding; the string overload below adapts its
+            // ProgressCallBack to it.
             byte result = tv2_WriteCorrectionData(addr, datafile, func);
             return result;
         }
@@ -752,11 +753,12 @@ namespace TVComm
         {
 
             // The callback is held by the delegate parameter only while this call runs.
-            return this.get_tv2_WriteCorrectionData(addr, new StringBuilder(datafile), func);
+            // The export calls back with (percent, text), as its declaration above says.
+            return tv2_WriteCorrectionData(addr, new StringBuilder(datafile), func == null ? null : new ProgressCallBack71((p, t) => func(0, p, t)));
         }
 
         /// <summary>
-        /// This is a second binding of tv2_ReadCorrectionData, used by the string overload below.
+        /// This is a second binding of tv2_ReadCorrectionData, with the other callback type.
         /// </summary>
         public delegate byte type_tv2_ReadCorrectionData(ushort addr, int width, int height, StringBuilder datafile, ProgressCallBack func);
 
@@ -769,13 +771,13 @@ namespace TVComm
 
         /// <summary>
         /// Same rule as the write overload: a string path plus ProgressCallBack selects this
-        /// binding.
+        /// overload.
         /// </summary>
         public byte TV2_ReadCorrectionData(ushort addr, int width, int height, string datafile, ProgressCallBack func)
         {
             // The path is wrapped in a fresh builder, so the library gets a buffer sized to the
             // path only.
-            return this.get_tv2_ReadCorrectionData(addr, width, height, new StringBuilder(datafile), func);
+            return tv2_ReadCorrectionData(addr, width, height, new StringBuilder(datafile), func == null ? null : new ProgressCallBack71((p, t) => func(0, p, t)));
         }
         //Public Declare Function tv2_FLASH_EraseAll Lib "TVComm.DLL" (ByVal addr As Long, ByVal szInfo As StringBuilder) As Byte
         public int TV2_FLASH_EraseAll(ushort addr, StringBuilder szInfo)
@@ -1373,7 +1375,7 @@ namespace TVComm
         /// This owns the loaded native library for the whole life of the object; every delegate
         /// below points into it.
         /// </summary>
-        private LoadLibraryHelper loadLibraryHelper;
+        private DllInvoke loadLibraryHelper;
 
         /// <summary>
         /// Fields with a leading underscore back wrappers with the same name minus the prefix.
@@ -1522,7 +1524,7 @@ namespace TVComm
             // The library is loaded from the given path, and each export is resolved once here. A
             // missing export yields whatever the helper returns for it, and that surfaces only
             // when its wrapper is called.
-            loadLibraryHelper = new LoadLibraryHelper(tvComPath);
+            loadLibraryHelper = new DllInvoke(tvComPath);
 
             // Public Declare Sub tv_Global_SelectPort Lib "TVComm.DLL" (ByVal nPort As Long)
             _tv_Global_SelectPort = (tv_Global_SelectPortDelegate)loadLibraryHelper.Invoke(
@@ -1648,7 +1650,7 @@ namespace TVComm
             _tv_SetUnitRestorePoint = (tv_SetUnitRestorePointDelegate)loadLibraryHelper.Invoke(
           "tv_SetUnitRestorePoint", typeof(tv_SetUnitRestorePointDelegate));
             _tv_SetUnitUseRestorePoint = (tv_SetUnitUseRestorePointDelegate)loadLibraryHelper.Invoke(
-          "tv_SetUnitRestorePoint", typeof(tv_SetUnitUseRestorePointDelegate));
+          "tv_SetUnitUseRestorePoint", typeof(tv_SetUnitUseRestorePointDelegate));
             //Public Declare Function tv_SetUnitBlackBurstTime Lib "TVComm.DLL" (ByVal addr As Long, ByVal val As UInt16) As Byte
             _tv_SetUnitBlackBurstTime = (tv_SetUnitBlackBurstTimeDelegate)loadLibraryHelper.Invoke(
           "tv_SetUnitBlackBurstTime", typeof(tv_SetUnitBlackBurstTimeDelegate));

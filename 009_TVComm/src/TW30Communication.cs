@@ -1,4 +1,5 @@
 using System;
+using DorreDor;
 using System.Windows.Forms;
 
 namespace TVComm
@@ -102,7 +103,7 @@ namespace TVComm
         #endregion
 
         #region 导出函数实例化
-        private LoadLibraryHelper loadLibraryHelper;
+        private DllInvoke loadLibraryHelper;
 
         SysInitialDelegate _SysInitialDelegate;
         SysReleaseDelegate _SysReleaseDelegate;
@@ -194,7 +195,7 @@ namespace TVComm
             // bound to a delegate before any call is made. Each export name string must match the
             // native symbol exactly, and the delegate type it is cast to must match that symbol's
             // parameter list and return type, because the marshaller trusts the signature.
-            loadLibraryHelper = new LoadLibraryHelper(libPath);
+            loadLibraryHelper = new DllInvoke(libPath);
             // Binding happens in the constructor, so nothing else in this class needs to check
             // whether a delegate field is set. Every public method assumes its field was assigned
             // here.

@@ -1,3 +1,4 @@
+using DorreDor;
 namespace TVComm
 {
     /// <summary>
@@ -8,14 +9,14 @@ namespace TVComm
     class TWCommunication
     {
         
-        private LoadLibraryHelper loadLibraryHelper;
+        private DllInvoke loadLibraryHelper;
 
         public TWCommunication(string libPath) 
         {
             // The helper owns the loaded library, so it has to live as long as this object: the
             // bound delegates point into that library's code and become unusable once it is
             // unloaded.
-            loadLibraryHelper = new LoadLibraryHelper(libPath);
+            loadLibraryHelper = new DllInvoke(libPath);
 
             // Each export is looked up by its exact exported name and cast to a matching delegate
             // type. The name string, not the C# method name, is what must match the library, and

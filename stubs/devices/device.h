@@ -10,6 +10,9 @@
  *   dev_put_file/get_file    whole files in and out of the store (file up/downloads).
  *   dev_progress             drives a progress callback from 0 to exactly 100.
  *   dev_set_monitor/packet   per-device monitor callback for sent (0) and received (1) packets.
+ *   uput / uget / umem_* ... the store keyed by unit address (broadcast and "any unit" reads).
+ *   BEGIN / END / PLAIN ...  the frame of an export: log line, monitor packets, result code.
+ *   dev_merge/divide_file    correction files merged from and divided into module files.
  */
 #ifndef DEVICE_H
 #define DEVICE_H
@@ -23,6 +26,9 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <errno.h>
+#include <math.h>
+#include <sys/stat.h>
 
 typedef void (*dev_progress_cb)(int device, int percent, const char *info);
 typedef void (*dev_monitor_cb)(int device, int mode, void *data, int len);
@@ -334,6 +340,393 @@ DEV_FN void dev_packet(int device, const void *sent, int slen, const void *reply
         cb(device, 0, (void *)sent, slen);
     if (cb && reply)
         cb(device, 1, (void *)reply, rlen);
+}
+
+/* ---- units: results, and what a call sends kept per unit address ----
+ * Unit address 0 is the broadcast address: a unit that has nothing of its own reads what was
+ * broadcast. Address 0xffff reads from whichever unit was written last (every write is also kept
+ * under 0xffff). */
+
+#define E_OK 0
+#define E_ARG 1
+#define E_FILE 2
+#define BCAST 0u
+#define ANY 0xffffu
+
+typedef unsigned char u8;
+typedef unsigned short u16;
+
+#define SUB(...) dev_key((char[DEV_KEY]){0}, __VA_ARGS__)
+
+DEV_FN const char *ukey(char *k, const char *kind, unsigned mb, const char *sub)
+{
+    return sub ? dev_key(k, "%s/%u/%s", kind, mb, sub) : dev_key(k, "%s/%u", kind, mb);
+}
+
+/* The key a read of unit mb uses: its own, else the broadcast one. */
+DEV_FN const char *ukey_read(char *k, const char *kind, unsigned mb, const char *sub)
+{
+    if (!dev_has(ukey(k, kind, mb, sub)) && mb != BCAST)
+        ukey(k, kind, BCAST, sub);
+    return k;
+}
+
+DEV_FN void uput(const char *kind, unsigned mb, const char *sub, const void *data, int len)
+{
+    char k[DEV_KEY];
+    dev_put(ukey(k, kind, mb, sub), data, len);
+    if (mb != ANY)
+        dev_put(ukey(k, kind, ANY, sub), data, len);
+}
+
+DEV_FN int uget(const char *kind, unsigned mb, const char *sub, void *out, int len)
+{
+    char k[DEV_KEY];
+    return dev_get(ukey_read(k, kind, mb, sub), out, len);
+}
+
+DEV_FN int uhas(const char *kind, unsigned mb, const char *sub)
+{
+    char k[DEV_KEY];
+    return dev_has(ukey_read(k, kind, mb, sub));
+}
+
+DEV_FN void udel(const char *kind, unsigned mb, const char *sub)
+{
+    char k[DEV_KEY];
+    dev_del(ukey(k, kind, mb, sub));
+    if (mb != ANY)
+        dev_del(ukey(k, kind, ANY, sub));
+}
+
+/* Flash-like memory of unit mb. */
+DEV_FN void umem_write(const char *kind, unsigned mb, const char *sub, unsigned addr, const void *data, int len)
+{
+    char k[DEV_KEY];
+    dev_mem_write(ukey(k, kind, mb, sub), addr, data, len);
+    if (mb != ANY)
+        dev_mem_write(ukey(k, kind, ANY, sub), addr, data, len);
+}
+
+DEV_FN void umem_read(const char *kind, unsigned mb, const char *sub, unsigned addr, void *out, int len)
+{
+    char k[DEV_KEY], b[DEV_KEY];
+    dev_mem_read(ukey(k, kind, mb, sub), mb != BCAST ? ukey(b, kind, BCAST, sub) : NULL, addr, out, len);
+}
+
+/* Whole files in and out (file up/downloads). */
+DEV_FN u8 ufile_in(const char *kind, unsigned mb, const char *sub, const char *path)
+{
+    char k[DEV_KEY];
+    if (dev_put_file(ukey(k, kind, mb, sub), path) != 0)
+        return E_FILE;
+    if (mb != ANY)
+        dev_put_file(ukey(k, kind, ANY, sub), path);
+    return E_OK;
+}
+
+DEV_FN u8 ufile_out(const char *kind, unsigned mb, const char *sub, const char *path, long default_len)
+{
+    char k[DEV_KEY];
+    return dev_get_file(ukey_read(k, kind, mb, sub), path, default_len) == 0 ? E_OK : E_FILE;
+}
+
+/* 16-bit register-like values. */
+DEV_FN void uput16(const char *kind, unsigned mb, const char *sub, u16 v)
+{
+    uput(kind, mb, sub, &v, sizeof v);
+}
+
+DEV_FN u16 uget16(const char *kind, unsigned mb, const char *sub)
+{
+    u16 v;
+    uget(kind, mb, sub, &v, sizeof v);
+    return v;
+}
+
+/* Copies what unit mb keeps under from/from_sub to to/to_sub (e.g. parameters to a restore point). */
+DEV_FN u8 copy_params(const char *from, unsigned mb, const char *from_sub, const char *to, const char *to_sub)
+{
+    int len = uget(from, mb, from_sub, NULL, 0);
+    u8 *buf = malloc(len ? len : 1);
+    if (!buf)
+        return E_ARG;
+    uget(from, mb, from_sub, buf, len);
+    uput(to, mb, to_sub, buf, len);
+    free(buf);
+    return E_OK;
+}
+
+/* Restore point val of unit mb: saving keeps a copy of its parameters, using one copies them back
+ * (E_ARG for a slot that holds nothing). */
+DEV_FN u8 restore_save(unsigned mb, u8 val)
+{
+    return copy_params("params", mb, NULL, "restore", SUB("%u", val));
+}
+
+DEV_FN u8 restore_use(unsigned mb, u8 val)
+{
+    if (!uhas("restore", mb, SUB("%u", val)))
+        return E_ARG;
+    return copy_params("restore", mb, SUB("%u", val), "params", NULL);
+}
+
+/* Reads (write 0) or writes len bytes at addr of unit mb's memory kind/sub (a flash). */
+DEV_FN u8 umem_io(const char *kind, unsigned mb, const char *sub, int write, unsigned addr, u8 *data, int len)
+{
+    if (!data || len < 0)
+        return E_ARG;
+    if (write)
+        umem_write(kind, mb, sub, addr, data, len);
+    else
+        umem_read(kind, mb, sub, addr, data, len);
+    return E_OK;
+}
+
+/* Fills data with 1, 2, 3 ... (the fixed version bytes a reading gives). */
+DEV_FN u8 dev_counting(u8 *data, int len)
+{
+    if (!data || len < 0)
+        return E_ARG;
+    for (int i = 0; i < len; i++)
+        data[i] = (u8)(i + 1);
+    return E_OK;
+}
+
+/* Reads (write 0) or writes len bytes at offset of what unit mb keeps under kind/sub, the rest kept
+ * (e.g. one row of a correction-data file); it grows with zeros as needed. */
+DEV_FN u8 ublob_io(const char *kind, unsigned mb, const char *sub, int offset, u8 *data, int len, int write)
+{
+    if (!data || offset < 0 || len < 0)
+        return E_ARG;
+    int size = uget(kind, mb, sub, NULL, 0);
+    if (size < offset + len)
+        size = offset + len;
+    u8 *all = calloc(1, size ? size : 1);
+    if (!all)
+        return E_ARG;
+    uget(kind, mb, sub, all, size);
+    if (write) {
+        memcpy(all + offset, data, len);
+        uput(kind, mb, sub, all, size);
+    } else
+        memcpy(data, all + offset, len);
+    free(all);
+    return E_OK;
+}
+
+/* Deletes everything kept under a key that starts with prefix (e.g. the pages of a flash). */
+DEV_FN void dev_del_prefix(const char *prefix)
+{
+    size_t n = strlen(prefix);
+    pthread_mutex_lock(&dev_lock);
+    for (struct dev_entry **p = &dev_store; *p;)
+        if (strncmp((*p)->key, prefix, n) == 0) {
+            struct dev_entry *e = *p;
+            *p = e->next;
+            free(e->data);
+            free(e);
+        } else
+            p = &(*p)->next;
+    pthread_mutex_unlock(&dev_lock);
+}
+
+/* The 16-bit little-endian table (2 << bits bytes) a gamma value implies, as the program's own
+ * table files are made (010_ValneLor AdvForm.CreateGammaData): entry i = round(65535 * i^g /
+ * max^g), rounding halves up. Returns its length, or -1 for a bad value; table holds 2048 bytes. */
+DEV_FN int dev_gamma_table(int bits, float fGAMMA, u8 *table)
+{
+    int n = 1 << bits;
+    if (!(fGAMMA >= 0) || bits < 1 || bits > 10)
+        return -1;
+    double k = 65535.0 / pow(n - 1, fGAMMA);
+    for (int i = 0; i < n; i++) {
+        double x = pow(i, fGAMMA) * k;
+        unsigned v = (unsigned)x;
+        if (x - v >= 0.5)
+            v = (unsigned)ceil(x);
+        table[2 * i] = (u8)v;
+        table[2 * i + 1] = (u8)(v >> 8);
+    }
+    return 2 * n;
+}
+
+/* An FPGA program file with its header in front: 4 type bytes, then 2560 header bytes, then the
+ * program. mode 0 writes fpgaId and pData in front of what the file holds (none: an empty
+ * program); mode 1 reads them back. E_OK, or E_FILE (unreadable, or too short for a header). */
+#define FPGA_HEAD 2560
+DEV_FN u8 dev_fpga_file(int mode, const char *path, u8 *fpgaId, u8 *pData)
+{
+    char p[DEV_PATH];
+    if (!path || !*path || !fpgaId || !pData || (mode != 0 && mode != 1))
+        return E_ARG;
+    if (mode == 1) {
+        FILE *f = fopen(dev_path(p, path), "rb");
+        int ok = f && fread(fpgaId, 1, 4, f) == 4 && fread(pData, 1, FPGA_HEAD, f) == FPGA_HEAD;
+        if (f)
+            fclose(f);
+        return ok ? E_OK : E_FILE;
+    }
+    dev_put_file("fpga-program", path); /* the program, if the file holds one */
+    int len = dev_has("fpga-program") ? dev_get("fpga-program", NULL, 0) : 0;
+    u8 *prog = malloc(len ? len : 1);
+    FILE *f = prog ? fopen(dev_path(p, path), "wb") : NULL;
+    dev_get("fpga-program", prog, len);
+    dev_del("fpga-program");
+    int ok = f && fwrite(fpgaId, 1, 4, f) == 4 && fwrite(pData, 1, FPGA_HEAD, f) == FPGA_HEAD && (int)fwrite(prog, 1, len, f) == len;
+    if (f && fclose(f) != 0)
+        ok = 0;
+    free(prog);
+    return ok ? E_OK : E_FILE;
+}
+
+/* ---- call frame: log, monitor packets, result ---- */
+
+DEV_FN u8 command_byte(const char *fn)
+{
+    unsigned h = 0;
+    while (*fn)
+        h = h * 31 + (u8)*fn++;
+    return (u8)h;
+}
+
+DEV_FN void sent(int dev, unsigned mb, const char *fn)
+{
+    u8 pkt[3] = {(u8)(mb >> 8), (u8)mb, command_byte(fn)};
+    dev_packet(dev, pkt, sizeof pkt, NULL, 0);
+}
+
+DEV_FN u8 reply(int dev, u8 code)
+{
+    dev_packet(dev, NULL, 0, &code, 1);
+    return code;
+}
+
+/* BEGIN logs "name(args)" and reports the sent packet; END(code) reports the reply and gives code. */
+#define BEGIN(dev, mb, fmt, ...)                         \
+    int dev_ = (dev);                                    \
+    dev_log("%s(" fmt ")", __func__, __VA_ARGS__);       \
+    sent(dev_, (mb), __func__)
+#define END(code) reply(dev_, (code))
+/* The whole body of a plain setter. */
+#define PLAIN(dev, mb, fmt, ...)                         \
+    BEGIN(dev, mb, fmt, __VA_ARGS__);                    \
+    return END(E_OK)
+/* END for a call with a progress callback: drives it to 100 first. */
+#define DONE(func, code) done(dev_, (func), __func__, (code))
+/* An out-buffer in the log: "out[N]" (or "out" where the length is implied). */
+#define OUT(p, len) out_buf((char[32]){0}, (p), (len))
+
+DEV_FN u8 done(int dev, dev_progress_cb func, const char *fn, u8 code)
+{
+    dev_progress(func, dev, fn, code == E_OK);
+    return reply(dev, code);
+}
+
+DEV_FN const char *out_buf(char *tmp, const void *p, int len)
+{
+    if (!p)
+        return "NULL";
+    if (len < 0)
+        return "out";
+    snprintf(tmp, 32, "out[%d]", len);
+    return tmp;
+}
+
+#define DM "hDevice=%d, addrMB=%u"
+#define DMM DM ", addrModule=%u"
+
+/* ---- correction files ---- */
+
+
+/* Splits a file list on '|' (the documented separator) or ';' (what the callers use); empty
+ * entries are skipped. Returns the number of paths, at most max. */
+DEV_FN int split_files(char *list, char **paths, int max)
+{
+    int n = 0;
+    char *save = NULL;
+    for (char *p = strtok_r(list, "|;", &save); p && n < max; p = strtok_r(NULL, "|;", &save))
+        paths[n++] = p;
+    return n;
+}
+
+DEV_FN int append_file(FILE *out, const char *path)
+{
+    char p[DEV_PATH];
+    unsigned char buf[65536];
+    FILE *in = fopen(dev_path(p, path), "rb");
+    if (!in)
+        return -1;
+    size_t n;
+    int bad = 0;
+    while (!bad && (n = fread(buf, 1, sizeof buf, in)) > 0)
+        bad = fwrite(buf, 1, n, out) != n;
+    bad |= ferror(in);
+    fclose(in);
+    return bad ? -1 : 0;
+}
+
+/* Concatenates the nRows*nCols files of the list szfiles (left to right, top to bottom) into
+ * szOutfile: E_OK, E_ARG (not that many names) or E_FILE. */
+DEV_FN u8 dev_merge_files(int nRows, int nCols, const char *szfiles, const char *szOutfile)
+{
+    int want = nRows * nCols;
+    char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want > 0 ? want + 1 : 1, sizeof *paths), p[DEV_PATH];
+    u8 code = E_ARG;
+    if (list && paths && want > 0 && szOutfile && *szOutfile && split_files(list, paths, want + 1) == want) {
+        FILE *out = fopen(dev_path(p, szOutfile), "wb");
+        code = out ? E_OK : E_FILE;
+        for (int i = 0; out && i < want && code == E_OK; i++)
+            if (append_file(out, paths[i]) != 0)
+                code = E_FILE;
+        if (out && fclose(out) != 0)
+            code = E_FILE;
+    }
+    free(list);
+    free(paths);
+    return code;
+}
+
+/* Splits szSrcFile into nRows*nCols equal parts (the last one takes any remainder), written in
+ * order as "<targetFolder>/<row>_<col>.dat" (0-based), so merging them in order gives it back. */
+DEV_FN u8 dev_divide_file(int nRows, int nCols, const char *szSrcFile, const char *targetFolder)
+{
+    char src[DEV_PATH], dir[DEV_PATH], part[DEV_PATH + 32];
+    u8 code = E_ARG;
+    FILE *in = NULL;
+    if (nRows > 0 && nCols > 0 && szSrcFile && targetFolder && *targetFolder) {
+        code = E_FILE;
+        dev_path(dir, targetFolder);
+        if ((mkdir(dir, 0777) == 0 || errno == EEXIST) && (in = fopen(dev_path(src, szSrcFile), "rb")) &&
+            fseek(in, 0, SEEK_END) == 0) {
+            long size = ftell(in), each = size / ((long)nRows * nCols);
+            rewind(in);
+            code = E_OK;
+            for (int r = 0; r < nRows && code == E_OK; r++)
+                for (int c = 0; c < nCols && code == E_OK; c++) {
+                    int last = r == nRows - 1 && c == nCols - 1;
+                    snprintf(part, sizeof part, "%s/%d_%d.dat", dir, r, c);
+                    FILE *out = fopen(part, "wb");
+                    unsigned char buf[65536];
+                    long left = last ? size - each * ((long)nRows * nCols - 1) : each;
+                    size_t n;
+                    if (!out) {
+                        code = E_FILE;
+                        break;
+                    }
+                    while (left > 0 && (n = fread(buf, 1, left < (long)sizeof buf ? (size_t)left : sizeof buf, in)) > 0) {
+                        if (fwrite(buf, 1, n, out) != n)
+                            code = E_FILE;
+                        left -= n;
+                    }
+                    if (fclose(out) != 0 || left > 0)
+                        code = E_FILE;
+                }
+        }
+    }
+    if (in)
+        fclose(in);
+    return code;
 }
 
 #endif

@@ -1271,7 +1271,7 @@ namespace TVComm.TV71
                     retParameter.InputSource1 = (InputSource)Enum.Parse(typeof(InputSource), byteParams[23].ToString());
                     retParameter.InputSource2 = (InputSource)Enum.Parse(typeof(InputSource), byteParams[24].ToString());
                 }
-                else if (retParameter.VideoMode == VideoMode.Display3DTopBottom)
+                else if (retParameter.VideoMode == VideoMode.Display3D)
                 {
                     // In 3D top-bottom the raw source byte is one lower than the client enum
                     // value, so 1 is added before parsing.

@@ -782,8 +782,9 @@ namespace TVComm.TV71
         /// </summary>
         public bool ModuleWriteCabinateCD(int device, int addrMb, string file, ProgressCallBackByDevice func)
         {
-            // Always returns false and never calls the native library.
-            return false;
+            if (TWComm.ModuleWriteCabinateCD(device, (ushort)addrMb, file, func) != 0)
+                return false;
+            return true;
         }
 
 

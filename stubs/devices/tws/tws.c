@@ -15,319 +15,12 @@
  * whichever unit was written last (every write is also kept under 0xffff). */
 #define DEV_NAME "tws"
 #include "../device.h"
-#include <errno.h>
-#include <math.h>
-#include <sys/stat.h>
+#include "../sys.h"
 
-#define E_OK 0
-#define E_ARG 1
-#define E_FILE 2
-#define BCAST 0u
-#define ANY 0xffffu
 #define MY9553_LEN 32 /* bytes of MY9553 data where the call takes no length */
-
-typedef unsigned char u8;
-typedef unsigned short u16;
-
-/* ---- per-unit store ---- */
-
-#define SUB(...) dev_key((char[DEV_KEY]){0}, __VA_ARGS__)
-
-static const char *ukey(char *k, const char *kind, unsigned mb, const char *sub)
-{
-    return sub ? dev_key(k, "%s/%u/%s", kind, mb, sub) : dev_key(k, "%s/%u", kind, mb);
-}
-
-/* The key a read of unit mb uses: its own, else the broadcast one. */
-static const char *ukey_read(char *k, const char *kind, unsigned mb, const char *sub)
-{
-    if (!dev_has(ukey(k, kind, mb, sub)) && mb != BCAST)
-        ukey(k, kind, BCAST, sub);
-    return k;
-}
-
-static void uput(const char *kind, unsigned mb, const char *sub, const void *data, int len)
-{
-    char k[DEV_KEY];
-    dev_put(ukey(k, kind, mb, sub), data, len);
-    if (mb != ANY)
-        dev_put(ukey(k, kind, ANY, sub), data, len);
-}
-
-static int uget(const char *kind, unsigned mb, const char *sub, void *out, int len)
-{
-    char k[DEV_KEY];
-    return dev_get(ukey_read(k, kind, mb, sub), out, len);
-}
-
-static int uhas(const char *kind, unsigned mb, const char *sub)
-{
-    char k[DEV_KEY];
-    return dev_has(ukey_read(k, kind, mb, sub));
-}
-
-static void udel(const char *kind, unsigned mb, const char *sub)
-{
-    char k[DEV_KEY];
-    dev_del(ukey(k, kind, mb, sub));
-    if (mb != ANY)
-        dev_del(ukey(k, kind, ANY, sub));
-}
-
-/* Flash-like memory of unit mb. */
-static void umem_write(const char *kind, unsigned mb, const char *sub, unsigned addr, const void *data, int len)
-{
-    char k[DEV_KEY];
-    dev_mem_write(ukey(k, kind, mb, sub), addr, data, len);
-    if (mb != ANY)
-        dev_mem_write(ukey(k, kind, ANY, sub), addr, data, len);
-}
-
-static void umem_read(const char *kind, unsigned mb, const char *sub, unsigned addr, void *out, int len)
-{
-    char k[DEV_KEY], b[DEV_KEY];
-    dev_mem_read(ukey(k, kind, mb, sub), mb != BCAST ? ukey(b, kind, BCAST, sub) : NULL, addr, out, len);
-}
-
-/* Whole files in and out (file up/downloads). */
-static u8 ufile_in(const char *kind, unsigned mb, const char *sub, const char *path)
-{
-    char k[DEV_KEY];
-    if (dev_put_file(ukey(k, kind, mb, sub), path) != 0)
-        return E_FILE;
-    if (mb != ANY)
-        dev_put_file(ukey(k, kind, ANY, sub), path);
-    return E_OK;
-}
-
-static u8 ufile_out(const char *kind, unsigned mb, const char *sub, const char *path, long default_len)
-{
-    char k[DEV_KEY];
-    return dev_get_file(ukey_read(k, kind, mb, sub), path, default_len) == 0 ? E_OK : E_FILE;
-}
-
-/* 16-bit register-like values. */
-static void uput16(const char *kind, unsigned mb, const char *sub, u16 v)
-{
-    uput(kind, mb, sub, &v, sizeof v);
-}
-
-static u16 uget16(const char *kind, unsigned mb, const char *sub)
-{
-    u16 v;
-    uget(kind, mb, sub, &v, sizeof v);
-    return v;
-}
-
-/* ---- call frame: log, monitor packets, result ---- */
-
-static u8 command_byte(const char *fn)
-{
-    unsigned h = 0;
-    while (*fn)
-        h = h * 31 + (u8)*fn++;
-    return (u8)h;
-}
-
-static void sent(int dev, unsigned mb, const char *fn)
-{
-    u8 pkt[3] = {(u8)(mb >> 8), (u8)mb, command_byte(fn)};
-    dev_packet(dev, pkt, sizeof pkt, NULL, 0);
-}
-
-static u8 reply(int dev, u8 code)
-{
-    dev_packet(dev, NULL, 0, &code, 1);
-    return code;
-}
-
-/* BEGIN logs "name(args)" and reports the sent packet; END(code) reports the reply and gives code. */
-#define BEGIN(dev, mb, fmt, ...)                         \
-    int dev_ = (dev);                                    \
-    dev_log("%s(" fmt ")", __func__, __VA_ARGS__);       \
-    sent(dev_, (mb), __func__)
-#define END(code) reply(dev_, (code))
-/* The whole body of a plain setter. */
-#define PLAIN(dev, mb, fmt, ...)                         \
-    BEGIN(dev, mb, fmt, __VA_ARGS__);                    \
-    return END(E_OK)
-/* END for a call with a progress callback: drives it to 100 first. */
-#define DONE(func, code) done(dev_, (func), __func__, (code))
-/* An out-buffer in the log: "out[N]" (or "out" where the length is implied). */
-#define OUT(p, len) out_buf((char[32]){0}, (p), (len))
-
-static u8 done(int dev, dev_progress_cb func, const char *fn, u8 code)
-{
-    dev_progress(func, dev, fn, code == E_OK);
-    return reply(dev, code);
-}
-
-static const char *out_buf(char *tmp, const void *p, int len)
-{
-    if (!p)
-        return "NULL";
-    if (len < 0)
-        return "out";
-    snprintf(tmp, 32, "out[%d]", len);
-    return tmp;
-}
-
-#define DM "hDevice=%d, addrMB=%u"
-#define DMM DM ", addrModule=%u"
-
-/* ---- sys_ ---- */
+/* ---- sys_ (the shared ones are in sys.h) ---- */
 
 static int refresh_rate = 60;
-
-int sys_Initial(void)
-{
-    dev_log("%s()", __func__);
-    return 1;
-}
-
-void sys_Release(void)
-{
-    dev_log("%s()", __func__);
-}
-
-void sys_Monitor(int device, dev_monitor_cb func)
-{
-    dev_log("%s(device=%d, func=%s)", __func__, device, func ? "set" : "NULL");
-    dev_set_monitor(device, func);
-}
-
-void sys_PacketDelay(int device, int delay)
-{
-    dev_log("%s(device=%d, delay=%d)", __func__, device, delay);
-}
-
-void sys_SendWait(int device, int delay)
-{
-    dev_log("%s(device=%d, delay=%d)", __func__, device, delay);
-}
-
-/* nType 0 is a serial port (nLocalport, baudRate), anything else the network (szIP, ports). */
-int sys_OpenDev(int nType, int nLocalport, int nRemotePort, const char *szIP, int baudRate)
-{
-    int id = -1;
-    if (nType == 0 ? nLocalport > 0 : szIP && *szIP)
-        id = dev_open();
-    dev_log("%s(nType=%d, nLocalport=%d, nRemotePort=%d, szIP=\"%s\", baudRate=%d) = %d", __func__,
-            nType, nLocalport, nRemotePort, DEV_STR(szIP), baudRate, id);
-    return id;
-}
-
-void sys_CloseDev(int hDevice)
-{
-    dev_log("%s(hDevice=%d)", __func__, hDevice);
-}
-
-void sys_Stop(int hDevice)
-{
-    dev_log("%s(hDevice=%d)", __func__, hDevice);
-}
-
-/* Splits a file list on '|' (the documented separator) or ';' (what the callers use); empty
- * entries are skipped. Returns the number of paths, at most max. */
-static int split_files(char *list, char **paths, int max)
-{
-    int n = 0;
-    char *save = NULL;
-    for (char *p = strtok_r(list, "|;", &save); p && n < max; p = strtok_r(NULL, "|;", &save))
-        paths[n++] = p;
-    return n;
-}
-
-static int append_file(FILE *out, const char *path)
-{
-    char p[DEV_PATH];
-    unsigned char buf[65536];
-    FILE *in = fopen(dev_path(p, path), "rb");
-    if (!in)
-        return -1;
-    size_t n;
-    int bad = 0;
-    while (!bad && (n = fread(buf, 1, sizeof buf, in)) > 0)
-        bad = fwrite(buf, 1, n, out) != n;
-    bad |= ferror(in);
-    fclose(in);
-    return bad ? -1 : 0;
-}
-
-/* Concatenates the nRows*nCols module files (left to right, top to bottom) into szOutfile.
- * defaultV (header flags; the callers pass 18 bytes) is only logged. */
-u8 sys_CorrectionFile_merge(u8 nRows, u8 nCols, u8 nModulePixelWidth, u8 nModulePixelHeight, u8 *defaultV, const char *szfiles, const char *szOutfile)
-{
-    dev_log("%s(nRows=%u, nCols=%u, nModulePixelWidth=%u, nModulePixelHeight=%u, defaultV=%s, szfiles=\"%s\", szOutfile=\"%s\")",
-            __func__, nRows, nCols, nModulePixelWidth, nModulePixelHeight, DEV_HEX(defaultV, 18),
-            DEV_STR(szfiles), DEV_STR(szOutfile));
-    int want = nRows * nCols;
-    char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want + 1, sizeof *paths), p[DEV_PATH];
-    u8 code = E_ARG;
-    if (list && paths && want > 0 && szOutfile && *szOutfile && split_files(list, paths, want + 1) == want) {
-        FILE *out = fopen(dev_path(p, szOutfile), "wb");
-        code = out ? E_OK : E_FILE;
-        for (int i = 0; out && i < want && code == E_OK; i++)
-            if (append_file(out, paths[i]) != 0)
-                code = E_FILE;
-        if (out && fclose(out) != 0)
-            code = E_FILE;
-    }
-    free(list);
-    free(paths);
-    dev_log("%s = %u", __func__, code);
-    return code;
-}
-
-/* Splits szSrcFile into nRows*nCols equal parts (the last one takes any remainder), written in
- * order as "<targetFolder>/<row>_<col>.dat" (0-based), so merging them in order gives it back. */
-u8 sys_CorrectionFile_divide(int nRows, int nCols, int cabinetWidth, int cabinetHeight, const char *szSrcFile, const char *targetFolder)
-{
-    dev_log("%s(nRows=%d, nCols=%d, cabinetWidth=%d, cabinetHeight=%d, szSrcFile=\"%s\", targetFolder=\"%s\")",
-            __func__, nRows, nCols, cabinetWidth, cabinetHeight, DEV_STR(szSrcFile), DEV_STR(targetFolder));
-    char src[DEV_PATH], dir[DEV_PATH], part[DEV_PATH + 32];
-    u8 code = E_ARG;
-    FILE *in = NULL;
-    if (nRows > 0 && nCols > 0 && szSrcFile && targetFolder && *targetFolder) {
-        code = E_FILE;
-        dev_path(dir, targetFolder);
-        if ((mkdir(dir, 0777) == 0 || errno == EEXIST) && (in = fopen(dev_path(src, szSrcFile), "rb")) &&
-            fseek(in, 0, SEEK_END) == 0) {
-            long size = ftell(in), each = size / ((long)nRows * nCols);
-            rewind(in);
-            code = E_OK;
-            for (int r = 0; r < nRows && code == E_OK; r++)
-                for (int c = 0; c < nCols && code == E_OK; c++) {
-                    int last = r == nRows - 1 && c == nCols - 1;
-                    snprintf(part, sizeof part, "%s/%d_%d.dat", dir, r, c);
-                    FILE *out = fopen(part, "wb");
-                    unsigned char buf[65536];
-                    long left = last ? size - each * ((long)nRows * nCols - 1) : each;
-                    size_t n;
-                    if (!out) {
-                        code = E_FILE;
-                        break;
-                    }
-                    while (left > 0 && (n = fread(buf, 1, left < (long)sizeof buf ? (size_t)left : sizeof buf, in)) > 0) {
-                        if (fwrite(buf, 1, n, out) != n)
-                            code = E_FILE;
-                        left -= n;
-                    }
-                    if (fclose(out) != 0 || left > 0)
-                        code = E_FILE;
-                }
-        }
-    }
-    if (in)
-        fclose(in);
-    dev_log("%s = %u", __func__, code);
-    return code;
-}
-
-void sys_WriteLog(int bOn)
-{
-    dev_log("%s(bOn=%d)", __func__, bOn);
-}
 
 int sys_GetRefreshRate(void)
 {
@@ -430,42 +123,22 @@ u8 tws_ReadParams(int hDevice, u16 addrMB, u8 *data, int len)
     return END(E_OK);
 }
 
-static u8 copy_params(const char *from, unsigned mb, const char *from_sub, const char *to, const char *to_sub)
-{
-    int len = uget(from, mb, from_sub, NULL, 0);
-    u8 *buf = malloc(len ? len : 1);
-    if (!buf)
-        return E_ARG;
-    uget(from, mb, from_sub, buf, len);
-    uput(to, mb, to_sub, buf, len);
-    free(buf);
-    return E_OK;
-}
-
 u8 tws_SaveRestorePoint(int hDevice, u16 addrMB, u8 val)
 {
     BEGIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val);
-    return END(copy_params("params", addrMB, NULL, "restore", SUB("%u", val)));
+    return END(restore_save(addrMB, val));
 }
 
 u8 tws_UseRestorePoint(int hDevice, u16 addrMB, u8 val)
 {
     BEGIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val);
-    if (!uhas("restore", addrMB, SUB("%u", val)))
-        return END(E_ARG); /* nothing saved in that slot */
-    return END(copy_params("restore", addrMB, SUB("%u", val), "params", NULL));
+    return END(restore_use(addrMB, val)); /* E_ARG: nothing saved in that slot */
 }
 
 /* Flash of the unit: tws_WriteFLASH/ReadFLASH and tws_FLASH_Write/Read share it. */
 static u8 flash_io(int write, u16 addrMB, unsigned addr, u8 *data, int len)
 {
-    if (!data || len < 0)
-        return E_ARG;
-    if (write)
-        umem_write("flash", addrMB, NULL, addr, data, len);
-    else
-        umem_read("flash", addrMB, NULL, addr, data, len);
-    return E_OK;
+    return umem_io("flash", addrMB, NULL, write, addr, data, len);
 }
 
 u8 tws_WriteFLASH(int hDevice, u16 addrMB, unsigned addrFLASH, u8 *data, u16 nLen)
@@ -506,24 +179,12 @@ static u8 gamma_store(u16 addrMB, int bits, u8 color, const u8 *table, int len)
     return E_OK;
 }
 
-/* The table a gamma value implies, as the program's own table files are made (AdvForm.
- * CreateGammaData): entry i = round(65535 * i^g / max^g), rounding halves up. */
+/* The table a gamma value implies (dev_gamma_table). */
 static u8 gamma_value(u16 addrMB, int bits, u8 color, float fGAMMA)
 {
-    int n = 1 << bits;
     u8 table[2048];
-    if (!(fGAMMA >= 0))
-        return E_ARG;
-    double k = 65535.0 / pow(n - 1, fGAMMA);
-    for (int i = 0; i < n; i++) {
-        double x = pow(i, fGAMMA) * k;
-        unsigned v = (unsigned)x;
-        if (x - v >= 0.5)
-            v = (unsigned)ceil(x);
-        table[2 * i] = (u8)v;
-        table[2 * i + 1] = (u8)(v >> 8);
-    }
-    return gamma_store(addrMB, bits, color, table, 2 * n);
+    int len = dev_gamma_table(bits, fGAMMA, table);
+    return len < 0 ? E_ARG : gamma_store(addrMB, bits, color, table, len);
 }
 
 static u8 gamma_read(u16 addrMB, int nBits, u8 color, u8 *buf, int nOffset, int nLen)
