@@ -31,16 +31,9 @@
 #define DEV_NAME "lccomm"
 #include "../device.h"
 
-#define E_OK 0
-#define E_ARG 1
-#define E_FILE 2
 #define COEFF_PIXEL 3  /* bytes a pixel in the coefficient buffer */
 #define GAMMA_TABLE 512 /* bytes of one colour's GAMMA table (256 16-bit entries) */
 
-typedef unsigned char u8;
-typedef unsigned short u16;
-
-#define SUB(...) dev_key((char[DEV_KEY]){0}, __VA_ARGS__)
 /* "name(args)" on the log. */
 #define CALL(fmt, ...) dev_log("%s(" fmt ")", __func__, __VA_ARGS__)
 #define CALL0() dev_log("%s()", __func__)
@@ -257,7 +250,7 @@ u8 CMD_WriteGAMMA(u8 nColor, float fGamma)
 {
     CALL("nColor=%u, fGamma=%g", nColor, fGamma);
     u8 table[GAMMA_TABLE];
-    if (nColor > 3 || dev_gamma_table(table, GAMMA_TABLE / 2, fGamma) != 0)
+    if (nColor > 3 || dev_gamma_table(8, fGamma, table) < 0)
         return E_ARG;
     int len = dev_get("gamma", NULL, 0), need = (nColor + 1) * GAMMA_TABLE;
     u8 *all = calloc(1, len > need ? len : need);
@@ -437,7 +430,7 @@ u8 TOOLS_DivideADFiles(short nRows, short nCols, const char *szSrc, const char *
     struct matrix m;
     char *list = strdup(szTargetList ? szTargetList : ""), **names = calloc(want > 0 ? want + 1 : 1, sizeof *names);
     u8 code = E_ARG;
-    if (list && names && want > 0 && dev_split(list, names, want + 1) == want && (code = matrix_read(&m, szSrc)) == E_OK) {
+    if (list && names && want > 0 && split_files(list, names, want + 1) == want && (code = matrix_read(&m, szSrc)) == E_OK) {
         if (m.rows % nRows || m.cols % nCols)
             code = E_ARG;
         for (int i = 0; i < want && code == E_OK; i++) {
@@ -470,7 +463,7 @@ u8 TOOLS_ComboADFiles(short nRows, short nCols, const char *szFiles, const char 
     char *list = strdup(szFiles ? szFiles : ""), **names = calloc(want > 0 ? want + 1 : 1, sizeof *names);
     struct matrix *units = calloc(want > 0 ? want : 1, sizeof *units);
     u8 code = E_ARG;
-    if (list && names && units && want > 0 && dev_split(list, names, want + 1) == want) {
+    if (list && names && units && want > 0 && split_files(list, names, want + 1) == want) {
         code = E_OK;
         for (; read < want && code == E_OK; read++)
             if ((code = matrix_read(&units[read], names[read])) == E_OK && (units[read].rows != units[0].rows || units[read].cols != units[0].cols))

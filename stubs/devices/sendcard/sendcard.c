@@ -48,9 +48,6 @@
 #include "../device.h"
 #include <time.h>
 
-#define E_OK 0
-#define E_ARG 1
-#define E_FILE 2
 #define PARAMS 256
 #define SERIAL 16
 #define BOARD_COLOR 6
@@ -61,14 +58,10 @@
 #define MODULES 16 /* 4 x 4 a unit */
 #define SECTIONS 3
 
-typedef unsigned char u8;
-typedef unsigned short u16;
-
-#define SUB(...) dev_key((char[DEV_KEY]){0}, __VA_ARGS__)
 #define CALL(fmt, ...) dev_log("%s(" fmt ")", __func__, __VA_ARGS__)
 #define CALL0() dev_log("%s()", __func__)
 /* The whole body of a plain setter. */
-#define PLAIN(fmt, ...)      \
+#define SETTER(fmt, ...)      \
     CALL(fmt, __VA_ARGS__); \
     return E_OK
 #define A "addr=%u"
@@ -198,35 +191,35 @@ u8 tv_ReadSerialNumber(u16 addr, u8 boardID, u8 *pSerial)
 
 /* ---- unit layout, brightness and colour ---- */
 
-u8 tv_SetBrightness(u16 r, u16 g, u16 b) { PLAIN("r=%u, g=%u, b=%u", r, g, b); }
-u8 tv_SetFPGASection(u16 addr, u8 section) { PLAIN(A ", section=%u", addr, section); }
-u8 tv_SetPosition(u16 addr, int scale, u16 x, u16 y) { PLAIN(A ", scale=%d, x=%u, y=%u", addr, scale, x, y); }
+u8 tv_SetBrightness(u16 r, u16 g, u16 b) { SETTER("r=%u, g=%u, b=%u", r, g, b); }
+u8 tv_SetFPGASection(u16 addr, u8 section) { SETTER(A ", section=%u", addr, section); }
+u8 tv_SetPosition(u16 addr, int scale, u16 x, u16 y) { SETTER(A ", scale=%d, x=%u, y=%u", addr, scale, x, y); }
 u8 tv_SetWorkMode(u16 addr, u8 displayMode, u8 correction, u8 scale, u8 noSingnal, u8 three_d, u8 correction3D)
 {
-    PLAIN(A ", displayMode=%u, correction=%u, scale=%u, noSingnal=%u, three_d=%u, correction3D=%u", addr, displayMode, correction, scale, noSingnal, three_d, correction3D);
+    SETTER(A ", displayMode=%u, correction=%u, scale=%u, noSingnal=%u, three_d=%u, correction3D=%u", addr, displayMode, correction, scale, noSingnal, three_d, correction3D);
 }
-u8 tv_SetCurrent(u16 addr, u8 r, u8 g, u8 b) { PLAIN(A ", r=%u, g=%u, b=%u", addr, r, g, b); }
+u8 tv_SetCurrent(u16 addr, u8 r, u8 g, u8 b) { SETTER(A ", r=%u, g=%u, b=%u", addr, r, g, b); }
 u8 tv_SetFPGAScaleValue(u16 addr, u8 rows, u8 cols, u16 scaleRows, u16 scaleCols, u8 nBoardRows, u8 nBoardCols, u8 noScaleRow, u8 noScaleCol)
 {
-    PLAIN(A ", rows=%u, cols=%u, scaleRows=%u, scaleCols=%u, nBoardRows=%u, nBoardCols=%u, noScaleRow=%u, noScaleCol=%u", addr, rows, cols, scaleRows, scaleCols, nBoardRows, nBoardCols, noScaleRow, noScaleCol);
+    SETTER(A ", rows=%u, cols=%u, scaleRows=%u, scaleCols=%u, nBoardRows=%u, nBoardCols=%u, noScaleRow=%u, noScaleCol=%u", addr, rows, cols, scaleRows, scaleCols, nBoardRows, nBoardCols, noScaleRow, noScaleCol);
 }
-u8 tv_SetLeftTop(u16 addr, u8 scale, u16 x, u16 y) { PLAIN(A ", scale=%u, x=%u, y=%u", addr, scale, x, y); }
-u8 tv_SetRightBottom(u16 addr, u16 x, u16 y, u8 searchX, u8 searchY) { PLAIN(A ", x=%u, y=%u, searchX=%u, searchY=%u", addr, x, y, searchX, searchY); }
+u8 tv_SetLeftTop(u16 addr, u8 scale, u16 x, u16 y) { SETTER(A ", scale=%u, x=%u, y=%u", addr, scale, x, y); }
+u8 tv_SetRightBottom(u16 addr, u16 x, u16 y, u8 searchX, u8 searchY) { SETTER(A ", x=%u, y=%u, searchX=%u, searchY=%u", addr, x, y, searchX, searchY); }
 u8 tv_SetRightBottomScale(u16 addr, u16 x, u16 y, u16 fpga_x1, u16 fpga_y1, u16 size_x2, u16 size_y2)
 {
-    PLAIN(A ", x=%u, y=%u, fpga_x1=%u, fpga_y1=%u, size_x2=%u, size_y2=%u", addr, x, y, fpga_x1, fpga_y1, size_x2, size_y2);
+    SETTER(A ", x=%u, y=%u, fpga_x1=%u, fpga_y1=%u, size_x2=%u, size_y2=%u", addr, x, y, fpga_x1, fpga_y1, size_x2, size_y2);
 }
-u8 tv_SetUnitBrightness(u16 addr, u16 r, u16 g, u16 b) { PLAIN(A ", r=%u, g=%u, b=%u", addr, r, g, b); }
+u8 tv_SetUnitBrightness(u16 addr, u16 r, u16 g, u16 b) { SETTER(A ", r=%u, g=%u, b=%u", addr, r, g, b); }
 u8 tv_SetUnitBaseColor(u16 addr, int bCorrectionOn, u8 nBrightnessPercent, u8 nColorID, u8 nPattern)
 {
-    PLAIN(A ", bCorrectionOn=%d, nBrightnessPercent=%u, nColorID=%u, nPattern=%u", addr, bCorrectionOn, nBrightnessPercent, nColorID, nPattern);
+    SETTER(A ", bCorrectionOn=%d, nBrightnessPercent=%u, nColorID=%u, nPattern=%u", addr, bCorrectionOn, nBrightnessPercent, nColorID, nPattern);
 }
-u8 tv_SetUnitEcho(u16 addr) { PLAIN(A, addr); }
-u8 tv_SetUnitBlackBurstTime(u16 addr, u16 val) { PLAIN(A ", val=%u", addr, val); }
-u8 tv_SetUnitLineBlankingTime(u16 addr, u16 val) { PLAIN(A ", val=%u", addr, val); }
-u8 tv_SetUnitLVDSOnOff(unsigned addr, int lvds1, int lvds2) { PLAIN(A ", lvds1=%d, lvds2=%d", addr, lvds1, lvds2); }
-u8 tv_SetFormatFLASH(u16 addr, int waitTime) { PLAIN(A ", waitTime=%d", addr, waitTime); }
-u8 tv_SetSPIMode(u16 addr, u8 value) { PLAIN(A ", value=%u", addr, value); }
+u8 tv_SetUnitEcho(u16 addr) { SETTER(A, addr); }
+u8 tv_SetUnitBlackBurstTime(u16 addr, u16 val) { SETTER(A ", val=%u", addr, val); }
+u8 tv_SetUnitLineBlankingTime(u16 addr, u16 val) { SETTER(A ", val=%u", addr, val); }
+u8 tv_SetUnitLVDSOnOff(unsigned addr, int lvds1, int lvds2) { SETTER(A ", lvds1=%d, lvds2=%d", addr, lvds1, lvds2); }
+u8 tv_SetFormatFLASH(u16 addr, int waitTime) { SETTER(A ", waitTime=%d", addr, waitTime); }
+u8 tv_SetSPIMode(u16 addr, u8 value) { SETTER(A ", value=%u", addr, value); }
 
 u8 tv_PowerControl(u16 addr, u8 *data, int len)
 {
@@ -341,7 +334,7 @@ u8 tv_WriteGAMMA(u16 addr, u8 color, float fGAMMA)
 {
     CALL(A ", color=%u, fGAMMA=%g", addr, color, fGAMMA);
     u8 table[GAMMA_TABLE];
-    if (dev_gamma_table(table, GAMMA_TABLE / 2, fGAMMA) != 0)
+    if (dev_gamma_table(8, fGAMMA, table) < 0)
         return E_ARG;
     return put(SUB("gamma/%u/%u", addr, color), table, GAMMA_TABLE);
 }
@@ -434,8 +427,8 @@ u8 tv_ReadADtoFile(const char *szFile, int rows, int cols, int offset)
 
 /* ---- front end correction table ---- */
 
-u8 front_SetCorrectionInflexion(u8 value) { PLAIN("value=%u", value); }
-u8 front_SetCorrectionONOFF(u8 value) { PLAIN("value=%u", value); }
+u8 front_SetCorrectionInflexion(u8 value) { SETTER("value=%u", value); }
+u8 front_SetCorrectionONOFF(u8 value) { SETTER("value=%u", value); }
 
 u8 front_SetCorrectionSize(int offX, int offY, u8 width, u8 heigth)
 {
@@ -588,24 +581,24 @@ u8 front_SetMask(const char *mask)
 
 /* ---- front end: display, 3D, scan, output, signals ---- */
 
-u8 front_SetOrigin(u16 addr, u16 x, u16 y) { PLAIN(A ", x=%u, y=%u", addr, x, y); }
-u8 front_SetOriginEx(u16 addr, u16 port, u16 x, u16 y) { PLAIN(A ", port=%u, x=%u, y=%u", addr, port, x, y); }
-u8 front_Set2D3D(u16 addr, int is2D, u8 input1, u8 input2) { PLAIN(A ", is2D=%d, input1=%u, input2=%u", addr, is2D, input1, input2); }
-u8 front_SetDeviceEnable(u16 addr, int bEnable, u8 *pType) { PLAIN(A ", bEnable=%d, pType=%s", addr, bEnable, DEV_HEX(pType, 1)); }
-u8 front_3Dpolarity(u16 addr, u8 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_TestLines(u16 addr, u8 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_SetScanMode(u16 addr, u8 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_Set3DSync(u16 addr, u8 value, u8 signal) { PLAIN(A ", value=%u, signal=%u", addr, value, signal); }
-u8 front_SetRunTestLine(u16 addr, u8 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_SetOutputONOFF(u16 addr, u8 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_SetUpdateMCUStart(u16 addr) { PLAIN(A, addr); }
-u8 front_SetSPIMode(u16 addr, u8 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_SetControlSignalDelay(u16 addr, u16 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_SetDataSignalDelay(u16 addr, u16 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_SetSPITestLine(u16 addr, u16 value) { PLAIN(A ", value=%u", addr, value); }
-u8 front_SetMode(u8 nMode) { PLAIN("nMode=%u", nMode); }
-u8 front_InputPortSelect(int addr, u8 nPort) { PLAIN("addr=%d, nPort=%u", addr, nPort); }
-u8 HDMI_InputSelect(u8 nPort) { PLAIN("nPort=%u", nPort); }
+u8 front_SetOrigin(u16 addr, u16 x, u16 y) { SETTER(A ", x=%u, y=%u", addr, x, y); }
+u8 front_SetOriginEx(u16 addr, u16 port, u16 x, u16 y) { SETTER(A ", port=%u, x=%u, y=%u", addr, port, x, y); }
+u8 front_Set2D3D(u16 addr, int is2D, u8 input1, u8 input2) { SETTER(A ", is2D=%d, input1=%u, input2=%u", addr, is2D, input1, input2); }
+u8 front_SetDeviceEnable(u16 addr, int bEnable, u8 *pType) { SETTER(A ", bEnable=%d, pType=%s", addr, bEnable, DEV_HEX(pType, 1)); }
+u8 front_3Dpolarity(u16 addr, u8 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_TestLines(u16 addr, u8 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_SetScanMode(u16 addr, u8 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_Set3DSync(u16 addr, u8 value, u8 signal) { SETTER(A ", value=%u, signal=%u", addr, value, signal); }
+u8 front_SetRunTestLine(u16 addr, u8 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_SetOutputONOFF(u16 addr, u8 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_SetUpdateMCUStart(u16 addr) { SETTER(A, addr); }
+u8 front_SetSPIMode(u16 addr, u8 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_SetControlSignalDelay(u16 addr, u16 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_SetDataSignalDelay(u16 addr, u16 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_SetSPITestLine(u16 addr, u16 value) { SETTER(A ", value=%u", addr, value); }
+u8 front_SetMode(u8 nMode) { SETTER("nMode=%u", nMode); }
+u8 front_InputPortSelect(int addr, u8 nPort) { SETTER("addr=%d, nPort=%u", addr, nPort); }
+u8 HDMI_InputSelect(u8 nPort) { SETTER("nPort=%u", nPort); }
 
 /* The output state comes back in result[0]. */
 u8 front_SetLVDSOutput(u16 addr, u8 value, u8 *result)
@@ -697,11 +690,11 @@ u8 tools_FPGAFile(int mode, const char *path, u8 *fpgaId, u8 *pData)
 
 /* ---- factory tests ---- */
 
-u8 TEST_FLASH(int id) { PLAIN("id=%d", id); }
-u8 TEST_ReadFPGAStatus(void) { PLAIN("%s", ""); }
-u8 TEST_SetLightFreq(u8 value) { PLAIN("value=%u", value); }
-u8 TEST_LoadInnerCorrectionData(void) { PLAIN("%s", ""); }
-u8 TEST_CommPort(u8 mode) { PLAIN("mode=%u", mode); }
+u8 TEST_FLASH(int id) { SETTER("id=%d", id); }
+u8 TEST_ReadFPGAStatus(void) { SETTER("%s", ""); }
+u8 TEST_SetLightFreq(u8 value) { SETTER("value=%u", value); }
+u8 TEST_LoadInnerCorrectionData(void) { SETTER("%s", ""); }
+u8 TEST_CommPort(u8 mode) { SETTER("mode=%u", mode); }
 
 u8 TEST_ReadVoltage(u8 *value)
 {
