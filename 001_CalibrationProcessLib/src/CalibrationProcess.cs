@@ -971,7 +971,7 @@ namespace CalibrationProcessLib
                 // create file
                 for (int i = 0; i < 9; i++)
                 {
-                    tmpname = folderPath + "\\" + arrNames[i] + ".txt";
+                    tmpname = Path.Combine(folderPath, arrNames[i] + ".txt");
                     list.Add(new StreamWriter(tmpname, false, Encoding.UTF8));
                 }
 
@@ -1398,7 +1398,6 @@ namespace CalibrationProcessLib
                     }
                     else
                     {
-                        if (i == 2 * vNums - 1) continue;
                         System.Array.Copy(tempDatas3, hNums * 18 * (i - vNums), src, offsetTotal * (i - vNums) + hNums * 18, hNums * 18);
                         System.Array.Copy(tempDatas4, hNums * 18 * (i - vNums), src, offsetTotal * (i - vNums), hNums * 18);
                     }

@@ -78,9 +78,9 @@ namespace CalibrationProcessLib
         {
             public uint dwOemId;
             public uint dwPageSize;
-            public uint lpMinimumApplicationAddress;
-            public uint lpMaximumApplicationAddress;
-            public uint dwActiveProcessorMask;
+            public UIntPtr lpMinimumApplicationAddress;
+            public UIntPtr lpMaximumApplicationAddress;
+            public UIntPtr dwActiveProcessorMask;
             public uint dwNumberOfProcessors;
             public uint dwProcessorType;
             public uint dwAllocationGranularity;
@@ -186,7 +186,7 @@ namespace CalibrationProcessLib
                 pData = null;
                 return false;
             }
-            Marshal.Copy((IntPtr)((UInt32)pStr + _start), pData, index, (int)dataLen);
+            Marshal.Copy((IntPtr)((long)pStr + _start), pData, index, (int)dataLen);
             UnmapViewOfFile(pStr);
             return true;
         }
@@ -227,10 +227,10 @@ namespace CalibrationProcessLib
                 pData = null;
                 return false;
             }
-            Marshal.Copy(pData, index, (IntPtr)((UInt32)pStr + _start), (int)dataLen);
+            Marshal.Copy(pData, index, (IntPtr)((long)pStr + _start), (int)dataLen);
 
             // Pushes the copied bytes to disk before the view is unmapped.
-            FlushViewOfFile((IntPtr)((UInt32)pStr + _start), (UInt32)dataLen);
+            FlushViewOfFile((IntPtr)((long)pStr + _start), (UInt32)dataLen);
 
             UnmapViewOfFile(pStr);
             return true;

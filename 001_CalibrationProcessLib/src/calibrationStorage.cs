@@ -19,12 +19,12 @@ namespace CalibrationProcessLib
         public ushort[] R1 { get { return m_data[0]; } }
         public ushort[] R2 { get { return m_data[1]; } }
         public ushort[] R3 { get { return m_data[2]; } }
-        public ushort[] B1 { get { return m_data[3]; } }
-        public ushort[] B2 { get { return m_data[4]; } }
-        public ushort[] B3 { get { return m_data[5]; } }
-        public ushort[] G1 { get { return m_data[6]; } }
-        public ushort[] G2 { get { return m_data[7]; } }
-        public ushort[] G3 { get { return m_data[8]; } }
+        public ushort[] G1 { get { return m_data[3]; } }
+        public ushort[] G2 { get { return m_data[4]; } }
+        public ushort[] G3 { get { return m_data[5]; } }
+        public ushort[] B1 { get { return m_data[6]; } }
+        public ushort[] B2 { get { return m_data[7]; } }
+        public ushort[] B3 { get { return m_data[8]; } }
 
         /// <summary>
         /// The first argument is the low byte: MAKEWORD(0x34, 0x12) gives 0x1234.

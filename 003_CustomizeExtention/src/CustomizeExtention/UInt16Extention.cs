@@ -73,7 +73,7 @@ namespace CustomizeExtention
                 {
                     item = item.PadLeft(iLen, '0');
                 }
-                sReturn += item + split;
+                sReturn += (i > startIndex ? split : "") + item;
             }
             return sReturn.ToUpper();
         }
