@@ -503,7 +503,7 @@ namespace ColorCalibration_9553
             RGBPercent[,] value = new RGBPercent[rect.Height, rect.Width];
             foreach(var item in Regions)
             {
-                if(item.Equals(item.Rectangle))
+                if(item.Rectangle.Equals(rect))
                 {
                     value = this.bPixels.GetPData(rect);
                     return value;
@@ -555,11 +555,13 @@ namespace ColorCalibration_9553
 
         public void DrawSelectedRectangle()
         {
+            // MakeTransparent puts a new image in the bitmap, so it comes before the Graphics that
+            // draws on it.
+            this.bmpMask.MakeTransparent();
             Graphics g = Graphics.FromImage(this.bmpMask);
             // The clear uses alpha 0, and MakeTransparent also clears pixels matching the bitmap's
             // transparent colour, so areas left undrawn let the buffer show through.
             g.Clear(Color.FromArgb(0, this.initColorPercent, this.initColorPercent, this.initColorPercent));
-            this.bmpMask.MakeTransparent();
             if (ShowSelectedBorder)
             {
                 Color color = Color.Red;
