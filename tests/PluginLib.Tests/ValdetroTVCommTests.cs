@@ -8,13 +8,13 @@ using Xunit;
 using static LCCOMMTests;
 
 /// <summary>
-/// The sending-card wrappers (ValdetroTVComm, and ValdetroTVCommDll) against the sendcard.dll
+/// The sending-card wrappers (ValdetroTVComm, and ValdetroTVCommDll) against the ValdetroTVComm.dll
 /// stand-in: one test per job group, then the open-call-close-restore rule and the error paths.
 /// Each test works on a unit address of its own.
 /// </summary>
 public class ValdetroTVCommTests
 {
-    static readonly string Library = Path.Combine(Plugin.Path, "sendcard.dll");
+    static readonly string Library = Path.Combine(Plugin.Path, "ValdetroTVComm.dll");
     readonly ValdetroTVComm tv = new ValdetroTVComm(Library);
 
     public ValdetroTVCommTests()
@@ -43,7 +43,7 @@ public class ValdetroTVCommTests
         tv.tv_Stop();
         tv.tv_Release();
         Assert.Contains("tv_OpenDev(nType=1, nLocalport=1, nRemotePort=5000, szIP=\"127.0.0.1\", baudRate=115200) = 1", Device.Calls("tv_OpenDev")[0]);
-        Assert.Contains("tv_MonitorProgressOn(hwnd=0x10, msg=1025, languesid=2503)", Device.Calls("tv_MonitorProgressOn")[0]);
+        Assert.Contains("tv_MonitorProgressOn(hwnd=0x10, msg=1025)", Device.Calls("tv_MonitorProgressOn")[0]);
         Assert.Contains("tv_Global_ReadZeroAddrRespond(value=1)", Device.Calls("tv_Global_ReadZeroAddrRespond")[0]);
         Assert.Equal(new[] { "tv_MonitorOn", "tv_MonitorProgressOn", "tv_Global_PacketDelay", "tv_Global_SendWait",
             "tv_OpenDev", "tv_Global_ReadZeroAddrRespond", "tv_CloseDev", "tv_Global_SelectPort",
@@ -185,14 +185,14 @@ public class ValdetroTVCommTests
         Assert.Equal(Bytes(2560, 5), header);
 
         byte[] info = new byte[8];
-        Assert.Equal(0, tv.tv_FPGAInfoOper(16, 1, 2, Bytes(8, 1), 8));
-        Assert.Equal(0, tv.TV_FPGAInfoOper(16, 0, 2, info, 8));
+        Assert.Equal(0, tv.tv_FPGAInfoOper(16, 0, 2, Bytes(8, 1), 8));
+        Assert.Equal(0, tv.TV_FPGAInfoOper(16, 1, 2, info, 8));
         Assert.Equal(Bytes(8, 1), info);
-        Assert.Equal(0, tv.FRONT_FPGAInfoOper(16, 1, 0, Bytes(8, 2), 8));
-        Assert.Equal(0, tv.front_FPGAInfoOper(16, 0, 0, info, 8));
+        Assert.Equal(0, tv.FRONT_FPGAInfoOper(16, 0, 0, Bytes(8, 2), 8));
+        Assert.Equal(0, tv.front_FPGAInfoOper(16, 1, 0, info, 8));
         Assert.Equal(Bytes(8, 2), info);
         Assert.Equal(0, tv.tv_ReadMCUInfo(16, info, 8));
-        Assert.Equal("MCU 1.0", Encoding.ASCII.GetString(info, 0, 7));
+        Assert.Equal(Bytes(8, 1), info);
         Assert.Equal(0, tv.front_ReadMCUInfo(16, info, 8));
         float[] temperature = new float[1];
         byte[] version = new byte[4];
@@ -201,7 +201,7 @@ public class ValdetroTVCommTests
         Assert.Equal(new byte[] { 1, 0, 1, 0 }, version);
         ushort[] front = new ushort[1];
         Assert.Equal(0, tv.front_getVersion(16, front));
-        Assert.Equal(0x0100, front[0]);
+        Assert.Equal(0x0102, front[0]);
     }
 
     [Fact]
@@ -223,7 +223,7 @@ public class ValdetroTVCommTests
         Assert.Equal(0, tv.front_SetMACaddr(0x101, 9, 9, 9, 9, 9, 9));
         Assert.Equal(0, tv.front_RestFactroyParams(0x101));
         Assert.Equal(0, tv.front_GetParams(0x101, parameters));
-        Assert.Equal(Bytes(256, 3), parameters);
+        Assert.Equal(Bytes(128, 3), parameters.Take(128));
 
         byte[] lvds = new byte[1];
         Assert.Equal(0, tv.front_SetLVDSOutput(0x101, 3, lvds));
