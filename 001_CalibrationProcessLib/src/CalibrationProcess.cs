@@ -12,7 +12,7 @@ namespace CalibrationProcessLib
         /// bytes 0xF0 and 0x20 give 0x10. Framed files store this value as the last byte of each
         /// row.
         /// </summary>
-        private byte CheckSum(byte[] data, int offset, int len)
+        public static byte CheckSum(byte[] data, int offset, int len)
         {
             byte sum = 0;
             for (int i = 0; i < len; i++)

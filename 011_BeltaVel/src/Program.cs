@@ -27,6 +27,8 @@ namespace BeltaVel
             {
                 case "AdvForm":
                     return new AdvForm();
+                case "LorneVan":
+                    return new LorneVan.frmMain();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }

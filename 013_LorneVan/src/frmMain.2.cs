@@ -671,7 +671,7 @@ namespace LorneVan
 
             m_bCommandRunning = true;
             btnUploadMCU.Text = Trans("停止");
-            m_bWriteMBFPGA_Stop = false;
+            m_bWriteMCU_Stop = false;
 
             GroupBoxDisable(true, gpWriteMCU);
 

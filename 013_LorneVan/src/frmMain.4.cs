@@ -17,10 +17,25 @@ namespace LorneVan
         //sdat转dat
         private void btnSdat2dat_Click(object sender, EventArgs e)
         {
+            ConvertCalibrationFile(Trans("校正数据文件") + "(*.sdat)|*.sdat", Trans("有头箱体校正数据文件") + "(*.dat)|*.dat", true);
+        }
+
+        //dat转sdat
+        private void btnDat2Sdat_Click(object sender, EventArgs e)
+        {
+            ConvertCalibrationFile(Trans("有头箱体校正数据文件") + "(*.dat)|*.dat", Trans("校正数据文件") + "(*.sdat)|*.sdat", false);
+        }
+
+        /// <summary>
+        /// Converts a cabinet calibration file the user picks into a new file of the other format:
+        /// .sdat to .dat when toDat is true, else .dat to .sdat.
+        /// </summary>
+        private void ConvertCalibrationFile(string sourceFilter, string targetFilter, bool toDat)
+        {
             string sfile;
             string tfile;
             OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = Trans("校正数据文件") + "(*.sdat)|*.sdat";
+            dlg.Filter = sourceFilter;
             if(dlg.ShowDialog() == DialogResult.OK)
             {
                 sfile = dlg.FileName;
@@ -45,9 +60,10 @@ namespace LorneVan
             UnitTypeV2 modelSetting = BaseFormV2.GetSelectedPanelType();
             int width = modelSetting.ModuleWidth * modelSetting.ModulePixelWidth;
             int height = modelSetting.ModuleHeight * modelSetting.ModulePixelHeight;
-            // The source holds 18 bytes per pixel for the whole cabinet, so the file size must
-            // match exactly. For 4x4 modules of 16x16 pixels that is 64*64*18 = 73728 bytes.
-            int nLength = width * height * 18;
+            // An .sdat holds 18 bytes per pixel for the whole cabinet, so the file size must
+            // match exactly. For 4x4 modules of 16x16 pixels that is 64*64*18 = 73728 bytes. A
+            // .dat adds 10 bytes to each pixel row.
+            int nLength = toDat ? width * height * 18 : (width * 18 + 10) * height;
             if(nLength != sfs.Length)
             {
                 sfs.Close();
@@ -55,7 +71,7 @@ namespace LorneVan
                 return;
             }
             SaveFileDialog dlg2 = new SaveFileDialog();
-            dlg2.Filter = Trans("有头箱体校正数据文件") + "(*.dat)|*.dat";
+            dlg2.Filter = targetFilter;
             if(dlg2.ShowDialog() == DialogResult.OK)
             {
                 tfile = dlg2.FileName;
@@ -76,6 +92,23 @@ namespace LorneVan
                 sfs.Close();
                 return;
             }
+            if (toDat)
+                Sdat2Dat(sfs, tfs, width, height);
+            else
+                Dat2Sdat(sfs, tfs, width, height);
+            // Flush and close the output before the source, and only after every row is written.
+            tfs.Flush();
+            tfs.Close();
+            sfs.Close();
+            MessageBox.Show(Trans("文件转换完毕") + "!");
+        }
+
+        /// <summary>
+        /// Writes an .sdat (18 bytes per pixel, row after row) as a headed .dat: each pixel row gets
+        /// a 9-byte header before it and a checksum byte after it.
+        /// </summary>
+        public static void Sdat2Dat(Stream sfs, Stream tfs, int width, int height)
+        {
             // Each output record is one pixel row: a 9-byte header, the row's 18-byte-per-pixel
             // data, then a 1-byte checksum. For a width of 64 that gives 1152 data bytes and a
             // 1162-byte record.
@@ -102,14 +135,24 @@ namespace LorneVan
                 sfs.Read(buf, 9, nConvertLength);
                 // The checksum covers every byte before it, header included. Any header change has
                 // to come before this line.
-                buf[nFinalLength - 1] = CheckSum8(buf, 0, nFinalLength - 1);
+                buf[nFinalLength - 1] = CalibrationProcessLib.CalibrationProcess.CheckSum(buf, 0, nFinalLength - 1);
                 tfs.Write(buf, 0, nFinalLength);
             }
-            // Flush and close the output before the source, and only after every row is written.
-            tfs.Flush();
-            tfs.Close();
-            sfs.Close();
-            MessageBox.Show(Trans("文件转换完毕") + "!");
+        }
+
+        /// <summary>
+        /// Writes a headed .dat as an .sdat: the pixel data of each row without its 9-byte header
+        /// and its checksum byte (the reverse of Sdat2Dat).
+        /// </summary>
+        public static void Dat2Sdat(Stream sfs, Stream tfs, int width, int height)
+        {
+            int nRowLength = width * 18;
+            byte[] buf = new byte[nRowLength + 10];
+            for (int y = 0; y < height; y++)
+            {
+                sfs.Read(buf, 0, buf.Length);
+                tfs.Write(buf, 9, nRowLength);
+            }
         }
 
         //读取每一色的OE值
@@ -274,6 +317,20 @@ namespace LorneVan
         }
         private void btnReadOE_Click(object sender, EventArgs e)
         {
+            ReadWriteOE(false);
+        }
+
+        private void btnWriteOE_Click(object sender, EventArgs e)
+        {
+            ReadWriteOE(true);
+        }
+
+        /// <summary>
+        /// Reads the OE registers of the three colours into R.txt, G.txt and B.txt of a folder the
+        /// user picks, or with bWrite writes them from those files.
+        /// </summary>
+        private void ReadWriteOE(bool bWrite)
+        {
             //读取地址
             ushort mbaddr = GetMBAddr();
             // Address 0 is the broadcast address. The user gets one chance to pick a unit, and
@@ -319,8 +376,8 @@ namespace LorneVan
             // A failure on one colour is only reported and does not stop the remaining colours.
             for(int i = 0; i < 3; i ++)
             {
-                string szMessage = Trans("正在读取") + " " + szdesc[i] + " " + Trans("寄存器OE值") + " ";
-                if(ReadOE2File(i, szfile[i]))
+                string szMessage = Trans(bWrite ? "正在写入" : "正在读取") + " " + szdesc[i] + " " + Trans("寄存器OE值") + " ";
+                if(bWrite ? WriteFile2OE(i, szfile[i]) : ReadOE2File(i, szfile[i]))
                 {
                     szMessage += " " + Trans("成功") + "!";
                 }
@@ -334,6 +391,51 @@ namespace LorneVan
             panel1.Enabled = true;
             CloseCommunication();
         }
+        /// <summary>
+        /// Writes one register group of OE values with the write that matches the 60 Hz/50 Hz/3D
+        /// selection, as ReadOE2File reads them.
+        /// </summary>
+        private byte WriteOERegisters(ushort addr, byte[] regs, ushort[] values, int length)
+        {
+            const ushort reg = 0x0A0A;
+            switch(cbOEConfig5060Hz.SelectedIndex)
+            {
+                case 0:
+                    return twsOper.tws_Module_WriteOE(m_hDevice, addr, reg, regs, values, length, true);
+                case 1:
+                    return twsOper.tws_Module_WriteOE50Hz(m_hDevice, addr, reg, regs, values, length, true);
+                default:
+                    return twsOper.tws_Module_WriteOE3D(m_hDevice, addr, reg, regs, values, length, true);
+            }
+        }
+
+        /// <summary>
+        /// Sets the MY9552 registers of every module, colour by colour (R, G, B = 0, 1, 2) for the
+        /// 60 Hz or 50 Hz mode: high/low current, low-grey compensation, first-scan compensation
+        /// and ghost-removal voltage, each the index chosen in its list.
+        /// </summary>
+        private void btnMY9552RegisterSetting_Click(object sender, EventArgs e)
+        {
+            ComboBox[,] settings = {
+                { cbMY9552RegisterSetting_R1, cbMY9552RegisterSetting_G1, cbMY9552RegisterSetting_B1 },
+                { cbMY9552RegisterSetting_R2, cbMY9552RegisterSetting_G2, cbMY9552RegisterSetting_B2 },
+                { cbMY9552RegisterSetting_R3, cbMY9552RegisterSetting_G3, cbMY9552RegisterSetting_B3 },
+                { cbMY9552RegisterSetting_R4, cbMY9552RegisterSetting_G4, cbMY9552RegisterSetting_B4 } };
+            byte mode = (byte)cbMY9552RegisterSetting_5060hz.SelectedIndex;
+            SendCommand(gpMY9552RegisterSetting.Text + " " + cbMY9552RegisterSetting_5060hz.Text + " ", addr =>
+            {
+                byte ret = 0;
+                for(byte color = 0; color < 3; color ++)
+                {
+                    ret |= twsOper.tws_Module_SetLowGrayLevelGain_HighLow(m_hDevice, addr, 0, color, mode, (byte)settings[0, color].SelectedIndex, true);
+                    ret |= twsOper.tws_Module_SetLowGrayLevelGain_Level(m_hDevice, addr, 0, color, mode, (byte)settings[1, color].SelectedIndex, true);
+                    ret |= twsOper.tws_Module_SetFirstScanDarkGain(m_hDevice, addr, 0, color, mode, (byte)settings[2, color].SelectedIndex, true);
+                    ret |= twsOper.tws_Module_SetClearGhostShadowVoltage(m_hDevice, addr, 0, color, mode, (byte)settings[3, color].SelectedIndex, true);
+                }
+                return ret;
+            });
+        }
+
         private string AnalyzeMBParams(byte[] data)
         {
             ConvertHelper helper = new ConvertHelper();

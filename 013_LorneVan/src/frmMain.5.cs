@@ -15,80 +15,69 @@ namespace LorneVan
 
     public partial class frmMain : BaseFormV2
     {
-        private sealed partial class d
+        /// <summary>
+        /// Expects an ArrayList of the file name, the unit's pixel width and height. A null
+        /// argument or an empty list throws before the device is touched.
+        /// </summary>
+        private void MBReadCalibration_ThreadFunction(object arg)
         {
-            /// <summary>
-            /// Expects an ArrayList whose first element is the file name. A null argument or an
-            /// empty list throws before the device is touched.
-            /// </summary>
-            public void ak(object arg)
-            {
-                ArrayList args = arg as ArrayList;
-                string fileName = args[0].ToString();
-                byte result = aj.twsOper.tws_ReadCorrectionData(aj.m_hDevice, addrMB, nWidth, nHeight, fileName, aj.m_monitor_progress);
-                // Communication is closed after every read, whether it succeeded or failed, and
-                // before the result is reported.
-                aj.CloseCommunication();
+            ArrayList args = arg as ArrayList;
+            string fileName = args[0].ToString();
+            byte result = twsOper.tws_ReadCorrectionData(m_hDevice, GetMBAddr(), (int)args[1], (int)args[2], fileName, m_monitor_progress);
+            // Communication is closed after every read, whether it succeeded or failed, and
+            // before the result is reported.
+            CloseCommunication();
 
-                txt = aj.Trans("主板") + " " + aj.Trans("校正数据") + " " + aj.Trans("读取") + " ";
-                // Only a result of 0 counts as success. Any other byte is reported as failure.
-                if (result == 0)
-                    txt += aj.Trans("成功");
-                else
-                    txt += aj.Trans("失败");
-                txt += "!";
+            string txt = Trans("主板") + " " + Trans("校正数据") + " " + Trans("读取") + " ";
+            // Only a result of 0 counts as success. Any other byte is reported as failure.
+            if (result == 0)
+                txt += Trans("成功");
+            else
+                txt += Trans("失败");
+            txt += "!";
 
-                BaseFormV2.WriteStatusMessage(txt);
-                aj.WriteOutputWithTime(txt);
+            BaseFormV2.WriteStatusMessage(txt);
+            WriteOutputWithTime(txt);
 
-                // The UI and flags are reset last, so no new command can start until the outcome
-                // has been logged.
-                aj.GroupBoxDisable(false, aj.gpReadCalibrationData);
-                aj.btnReadCalibrationData.Text = aj.Trans("读取");
-                aj.m_bReadMBCalibrationData_Stop = false;
-                aj.m_bCommandRunning = false;
-            }
+            // The UI and flags are reset last, so no new command can start until the outcome
+            // has been logged.
+            GroupBoxDisable(false, gpReadCalibrationData);
+            btnReadCalibrationData.Text = Trans("读取");
+            m_bReadMBCalibrationData_Stop = false;
+            m_bCommandRunning = false;
         }
 
-        private sealed class f
+        /// <summary>
+        /// Expects an ArrayList of the file name, the unit address and the module address, which
+        /// go straight to the device call.
+        /// </summary>
+        private void ModuleFPGA_ThreadFunction(object arg)
         {
-            /// <summary>
-            /// Both addresses must be set before am runs, because they go straight to the device
-            /// call.
-            /// </summary>
-            public ushort addrMB;
-            public ushort addrModule;
-            public string txt;
-            public frmMain al;
+            ArrayList args = arg as ArrayList;
+            string fileName = args[0].ToString();
+            byte result = twsOper.tws_Module_WriteFPGA(m_hDevice, (ushort)args[1], (ushort)args[2], fileName, m_monitor_progress);
+            CloseCommunication();
 
-            public void am(object arg)
+            string txt = Trans("模块") + "FPGA " + Trans("上传") + " ";
+            if (result == 0)
+                txt += Trans("成功");
+            else
+                txt += Trans("失败");
+            txt += "!";
+
+            BaseFormV2.WriteStatusMessage(txt);
+            WriteOutputWithTime(txt);
+
+            // The prompt only appears after a successful upload.
+            if (result == 0)
             {
-                ArrayList args = arg as ArrayList;
-                string fileName = args[0].ToString();
-                byte result = al.twsOper.tws_Module_WriteFPGA(al.m_hDevice, addrMB, addrModule, fileName, al.m_monitor_progress);
-                al.CloseCommunication();
-
-                txt = al.Trans("模块") + "FPGA " + al.Trans("上传") + " ";
-                if (result == 0)
-                    txt += al.Trans("成功");
-                else
-                    txt += al.Trans("失败");
-                txt += "!";
-
-                BaseFormV2.WriteStatusMessage(txt);
-                al.WriteOutputWithTime(txt);
-
-                // The prompt only appears after a successful upload.
-                if (result == 0)
-                {
-                    MessageBox.Show(al.Trans("请断电重启箱体") + "!", al.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                }
-
-                al.GroupBoxDisable(false, al.gpWriteModuleFPGA);
-                al.btnUploadModuleFPGA.Text = al.Trans("上传");
-                al.m_bWriteModuleFPGA_Stop = false;
-                al.m_bCommandRunning = false;
+                MessageBox.Show(Trans("请断电重启箱体") + "!", Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
+
+            GroupBoxDisable(false, gpWriteModuleFPGA);
+            btnUploadModuleFPGA.Text = Trans("上传");
+            m_bWriteModuleFPGA_Stop = false;
+            m_bCommandRunning = false;
         }
 
         #region Enumerations
@@ -101,6 +90,16 @@ namespace LorneVan
             Blue = 3,
             White = 4,
             Black = 5
+        }
+
+        /// <summary>
+        /// The unit's display mode (tws_SetDisplayMode): the normal picture or the test (fixture)
+        /// colour that tws_SetTestColor picks.
+        /// </summary>
+        private enum DisplayMode
+        {
+            NORMAL = 0,
+            TEST = 1
         }
 
         #endregion

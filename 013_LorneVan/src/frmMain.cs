@@ -2033,5 +2033,182 @@ namespace LorneVan
             this.ResumeLayout(false);
 
         }
+
+        #region UI
+        private System.Windows.Forms.GroupBox gbWriteMBFPGA;
+        private System.Windows.Forms.Button btnReloadFPGA;
+        private System.Windows.Forms.Button btnUploadMBFPGA;
+        private System.Windows.Forms.Button btnBrowseMBFPGA;
+        private System.Windows.Forms.TextBox tbWriteMBFPGA;
+        private System.Windows.Forms.GroupBox gpWriteMCU;
+        private System.Windows.Forms.Button btnUploadMCU;
+        private System.Windows.Forms.Button btnBrowseMCU;
+        private System.Windows.Forms.TextBox tbWriteMCUFile;
+        private System.Windows.Forms.GroupBox gpWriteCalibrationData;
+        private System.Windows.Forms.Button btnWriteCalibrationData;
+        private System.Windows.Forms.Button btnBrowseCalibrationFile_Write;
+        private System.Windows.Forms.TextBox tbCalibrationData_Write;
+        private System.Windows.Forms.GroupBox gpReadCalibrationData;
+        private System.Windows.Forms.Button btnReadCalibrationData;
+        private System.Windows.Forms.Button btnBrowseCalibrationFile_Read;
+        private System.Windows.Forms.TextBox tbCalibrationData_Read;
+        private System.Windows.Forms.GroupBox gpCalibrationOnOff;
+        private System.Windows.Forms.Button btnCalibrationOff;
+        private System.Windows.Forms.Button btnCalibrationOn;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.GroupBox gpSwitchFPGA8bit10bit;
+        private System.Windows.Forms.ComboBox cbSwitchFPGA8bit10bit;
+        private System.Windows.Forms.Button btnSwitchFPGA8bit10bit;
+        private System.Windows.Forms.GroupBox gpColorRegion;
+        private System.Windows.Forms.Button btnColorRegion;
+        private System.Windows.Forms.GroupBox gpSetColorTemp;
+        private System.Windows.Forms.Button btnColorTempConfig;
+        private System.Windows.Forms.Button btnSetColorTemp;
+        private System.Windows.Forms.ComboBox cbColorTemp;
+        private System.Windows.Forms.GroupBox groupBox7;
+        private System.Windows.Forms.Button btnPockmarkReadBack;
+        private System.Windows.Forms.Button btn_pockmark3;
+        private System.Windows.Forms.NumericUpDown numPockmarkCriticalPoint;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Button btn_pockmark2;
+        private System.Windows.Forms.NumericUpDown numPockmark_B3;
+        private System.Windows.Forms.NumericUpDown numPockmark_B2;
+        private System.Windows.Forms.NumericUpDown numPockmark_B1;
+        private System.Windows.Forms.NumericUpDown numPockmark_G3;
+        private System.Windows.Forms.NumericUpDown numPockmark_G2;
+        private System.Windows.Forms.NumericUpDown numPockmark_G1;
+        private System.Windows.Forms.NumericUpDown numPockmark_R3;
+        private System.Windows.Forms.NumericUpDown numPockmark_R2;
+        private System.Windows.Forms.NumericUpDown numPockmark_R1;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.NumericUpDown numPockmarkCP_B;
+        private System.Windows.Forms.NumericUpDown numPockmarkCP_G;
+        private System.Windows.Forms.NumericUpDown numPockmarkCP_R;
+        private System.Windows.Forms.Button btn_pockmark1;
+        private System.Windows.Forms.GroupBox gp3D;
+        private System.Windows.Forms.ComboBox cb3DSync2;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.ComboBox cbSelect2D3D;
+        private System.Windows.Forms.Button btn3DSync2;
+        private System.Windows.Forms.Button btnSelect2D3D;
+        private System.Windows.Forms.GroupBox gpReadParameters;
+        private System.Windows.Forms.Button btnReadParameters;
+        private System.Windows.Forms.GroupBox gpMY9552RegisterSetting;
+        private System.Windows.Forms.GroupBox groupBox6;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_R4;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_G4;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_B4;
+        private System.Windows.Forms.GroupBox groupBox5;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_R3;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_G3;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_B3;
+        private System.Windows.Forms.GroupBox groupBox4;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_R2;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_G2;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_B2;
+        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_R1;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_G1;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_B1;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.ComboBox cbMY9552RegisterSetting_5060hz;
+        private System.Windows.Forms.Button btnMY9552RegisterSetting;
+        private System.Windows.Forms.GroupBox gpSetChargeTime;
+        private System.Windows.Forms.NumericUpDown inputChargeTime;
+        private System.Windows.Forms.ComboBox cbChargeTime;
+        private System.Windows.Forms.Button btnSetChargeTime;
+        private System.Windows.Forms.GroupBox gpZeroLineData;
+        private System.Windows.Forms.Label lbZeroLineData_graylevel;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.ComboBox cbZeroDataLine_B;
+        private System.Windows.Forms.ComboBox cbZeroDataLine_G;
+        private System.Windows.Forms.ComboBox cbZeroDataLine_R;
+        private System.Windows.Forms.ComboBox cbZeroDataLine_grayLevel;
+        private System.Windows.Forms.ComboBox cbZeroLineData_DarkLight;
+        private System.Windows.Forms.ComboBox cbZeroLineData_5060Hz;
+        private System.Windows.Forms.Button btnSetZeroDataLine;
+        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.Button btnRegisterBatch;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.NumericUpDown inputRegValue;
+        private System.Windows.Forms.NumericUpDown inputRegAddr;
+        private System.Windows.Forms.Button btnSetRegValue;
+        private System.Windows.Forms.GroupBox gpCurrentGain;
+        private System.Windows.Forms.ComboBox cbCurrentGain_5060Hz;
+        private System.Windows.Forms.NumericUpDown inputCurrentGainBlue;
+        private System.Windows.Forms.RadioButton rdCurrentGain_B;
+        private System.Windows.Forms.NumericUpDown inputCurrentGainGreen;
+        private System.Windows.Forms.RadioButton rdCurrentGain_G;
+        private System.Windows.Forms.NumericUpDown inputCurrentGainRed;
+        private System.Windows.Forms.RadioButton rdCurrentGain_R;
+        private System.Windows.Forms.Button btnSetCurrentGain;
+        private System.Windows.Forms.GroupBox gpOEConfig;
+        private System.Windows.Forms.ComboBox cbOEConfig5060Hz;
+        private System.Windows.Forms.Button btnReadOE;
+        private System.Windows.Forms.Button btnWriteOE;
+        private System.Windows.Forms.GroupBox gpWriteModuleFPGA;
+        private System.Windows.Forms.Button btnUploadModuleFPGA;
+        private System.Windows.Forms.Button btnOpenModuleFPGAfile;
+        private System.Windows.Forms.TextBox tbModuleFPGA;
+        private System.Windows.Forms.GroupBox gpCalibrationDataProcess;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnSdat2dat;
+        private System.Windows.Forms.Button btnDat2Sdat;
+        private System.Windows.Forms.Button btnReadAllModules;
+        private System.Windows.Forms.Button btnWriteModuleFiles;
+        private System.Windows.Forms.Button btnWriteCabinetFileToAllModules;
+        private System.Windows.Forms.Button btnWriteOneModule;
+        private System.Windows.Forms.Button btnReadOneModule;
+        private System.Windows.Forms.Button btnReplaceModules;
+        private System.Windows.Forms.Button btnModulesToMainboard;
+        private System.Windows.Forms.Button btnSplit;
+        private System.Windows.Forms.Button btnMerge;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Button btnWriteAllModuleSN;
+        private System.Windows.Forms.Button btnWriteOneModuleSN;
+        private System.Windows.Forms.Button btnReadAllModuleSN;
+        private System.Windows.Forms.Button btnReadOneModuleSN;
+        #endregion
+
+        private string m_szLastIP;
+        private bool m_bCommandRunning;
+        /// <summary>
+        /// One stop flag per long-running operation; the button that started it reads its own
+        /// flag to tell a first Stop click from a repeated one.
+        /// </summary>
+        private bool m_bWriteMBFPGA_Stop;
+        private bool m_bWriteMCU_Stop;
+        private bool m_bWriteMBCalibrationData_Stop;
+        private bool m_bReadMBCalibrationData_Stop;
+        private bool m_bWriteModuleCD_Stop;
+        private bool m_bReadModuleCD_Stop;
+        private bool m_bWriteModuleFiles_Stop;
+        private bool m_bWriteModuleFPGA_Stop;
+        private bool m_bWriteCabinetFileToModules_Stop;
+        private bool m_bReadModulesDataToMB_Stop;
+        private bool m_bReadAllModules_Stop;
+
+        private classSetColorTemp m_colorTempOper;
+
+        private Dictionary<string, int> m_dictColorTemp;
+        private Dictionary<string, int> m_dict3DSync;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -8,7 +8,8 @@
  *   dev_put / dev_get ...    a keyed byte store (what a write sends, for the matching read).
  *   dev_mem_write/_read      a byte-addressable memory (flash) on top of the store, in pages.
  *   dev_put_file/get_file    whole files in and out of the store (file up/downloads).
- *   dev_progress             drives a progress callback from 0 to exactly 100.
+ *   dev_progress             drives a progress callback from 0 to exactly 100, in steps that
+ *                            take DEV_STEP_US each, so that dev_stop can break a transfer off.
  *   dev_set_monitor/packet   per-device monitor callback for sent (0) and received (1) packets.
  */
 #ifndef DEVICE_H
@@ -23,6 +24,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 
 typedef void (*dev_progress_cb)(int device, int percent, const char *info);
 typedef void (*dev_monitor_cb)(int device, int mode, void *data, int len);
@@ -30,6 +32,7 @@ typedef void (*dev_monitor_cb)(int device, int mode, void *data, int len);
 #define DEV_KEY 96      /* key buffer size */
 #define DEV_PAGE 256    /* page size of dev_mem_* */
 #define DEV_PATH 4096
+#define DEV_STEP_US 100000 /* one of the four steps of a transfer */
 #define DEV_FN static __attribute__((unused))
 
 static pthread_mutex_t dev_lock = PTHREAD_MUTEX_INITIALIZER;     /* store, ids, monitors */
@@ -271,14 +274,39 @@ DEV_FN int dev_get_file(const char *key, const char *path, long default_len)
 
 /* ---- callbacks ---- */
 
-/* Drives cb (if set) 0, 25, 50, 75, 100; the last step says whether the call succeeded. */
+/* Asks the transfer under way on device (if any) to break off. */
+DEV_FN void dev_stop(int device)
+{
+    char key[DEV_KEY];
+    dev_put(dev_key(key, "stop/%d", device), NULL, 0);
+}
+
+/* The steps of a transfer: drives cb (if set) 0, 25, 50, 75, one step of DEV_STEP_US each.
+ * Returns 0 when dev_stop(device) came meanwhile (the transfer breaks off), else 1; the caller
+ * ends a transfer with dev_progress. */
+DEV_FN int dev_steps(dev_progress_cb cb, int device, const char *what)
+{
+    char key[DEV_KEY];
+    dev_key(key, "stop/%d", device);
+    dev_del(key);
+    for (int pct = 0; pct < 100; pct += 25) {
+        if (cb)
+            cb(device, pct, what);
+        usleep(DEV_STEP_US);
+        if (dev_has(key)) {
+            dev_del(key);
+            return 0;
+        }
+    }
+    return 1;
+}
+
+/* Ends a transfer: cb (if set) 100, saying whether the call succeeded. */
 DEV_FN void dev_progress(dev_progress_cb cb, int device, const char *what, int ok)
 {
     char info[160];
     if (!cb)
         return;
-    for (int pct = 0; pct < 100; pct += 25)
-        cb(device, pct, what);
     snprintf(info, sizeof info, "%s %s", what, ok ? "done" : "failed");
     cb(device, 100, info);
 }

@@ -59,8 +59,8 @@ namespace TestKit
 
     /// <summary>
     /// Answers the modal dialogs a handler opens, as a user would: message boxes (their texts are
-    /// kept), file dialogs (a name is typed), and any other dialog through OnForm (by default its
-    /// accept button is clicked).
+    /// kept), file and folder dialogs (a name is typed), and any other dialog through OnForm (by
+    /// default its accept button is clicked).
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
@@ -70,6 +70,10 @@ namespace TestKit
         /// The button a message box is answered with; its first button where it has no such one.
         /// </summary>
         public DialogResult MessageAnswer = DialogResult.OK;
+        /// <summary>
+        /// Answers for the next message boxes, in turn, before MessageAnswer.
+        /// </summary>
+        public readonly Queue<DialogResult> MessageAnswers = new Queue<DialogResult>();
         static readonly Dictionary<MessageBoxButtons, DialogResult[]> Answers = new Dictionary<MessageBoxButtons, DialogResult[]>
         {
             { MessageBoxButtons.OK, new[] { DialogResult.OK } },
@@ -114,12 +118,19 @@ namespace TestKit
                 {
                     Messages.Add(Field<string>(form, "msgbox_text"));
                     DialogResult[] allowed = Answers[Field<MessageBoxButtons>(form, "msgbox_buttons")];
-                    form.DialogResult = allowed.Contains(MessageAnswer) ? MessageAnswer : allowed[0];
+                    DialogResult answer = MessageAnswers.Count > 0 ? MessageAnswers.Dequeue() : MessageAnswer;
+                    form.DialogResult = allowed.Contains(answer) ? answer : allowed[0];
                 }
-                else if (type == "DialogForm" && Field<object>(form, "owner") is FileDialog dialog)
+                else if (type == "DialogForm" && Field<object>(form, "owner") is CommonDialog dialog)
                 {
                     if (Files.Count == 0)
                         throw new InvalidOperationException("A file dialog opened, but the test gave no file name");
+                    if (dialog is FolderBrowserDialog)
+                    {
+                        typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, Files.Dequeue());
+                        form.DialogResult = DialogResult.OK;
+                        continue;
+                    }
                     Field<ComboBox>(dialog, "fileNameComboBox").Text = Files.Dequeue();
                     Field<Button>(dialog, "openSaveButton").PerformClick();
                 }

@@ -7,7 +7,8 @@
  * returns 0 (success) unless an argument makes it impossible (E_ARG), or a file cannot be read or
  * written (E_FILE); with a monitor set for the device (sys_Monitor) it reports one sent packet
  * (unit address high, low, command byte) and one reply (the status byte). Calls with a progress
- * callback drive it to 100.
+ * callback are transfers: they take four steps (device.h, DEV_STEP_US), driving the callback to
+ * 100, and sys_Stop on the device breaks one off under way (E_STOP, nothing read or written).
  *
  * What a write sends is kept so that the matching read returns it (zeros before any write), keyed
  * by unit address (addrMB) and whatever else selects the data. Unit address 0 is the broadcast
@@ -22,6 +23,7 @@
 #define E_OK 0
 #define E_ARG 1
 #define E_FILE 2
+#define E_STOP 3
 #define BCAST 0u
 #define ANY 0xffffu
 #define MY9553_LEN 32 /* bytes of MY9553 data where the call takes no length */
@@ -151,8 +153,9 @@ static u8 reply(int dev, u8 code)
 #define PLAIN(dev, mb, fmt, ...)                         \
     BEGIN(dev, mb, fmt, __VA_ARGS__);                    \
     return END(E_OK)
-/* END for a call with a progress callback: drives it to 100 first. */
-#define DONE(func, code) done(dev_, (func), __func__, (code))
+/* END for a transfer (a call with a progress callback): runs its steps, then code (unless
+ * sys_Stop broke it off), and drives the callback to 100. */
+#define DONE(func, code) (dev_steps((func), dev_, __func__) ? done(dev_, (func), __func__, (code)) : done(dev_, (func), __func__, E_STOP))
 /* An out-buffer in the log: "out[N]" (or "out" where the length is implied). */
 #define OUT(p, len) out_buf((char[32]){0}, (p), (len))
 
@@ -225,6 +228,7 @@ void sys_CloseDev(int hDevice)
 void sys_Stop(int hDevice)
 {
     dev_log("%s(hDevice=%d)", __func__, hDevice);
+    dev_stop(hDevice);
 }
 
 /* Splits a file list on '|' (the documented separator) or ';' (what the callers use); empty
