@@ -29,6 +29,8 @@ namespace BeltaVel
                     return new AdvForm();
                 case "LorneVan":
                     return new LorneVan.frmMain();
+                case "NormeVel":
+                    return new NormeVel.frmMain();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }

@@ -2,7 +2,7 @@ using System;
 
 namespace LorneVan
 {
-    internal class classColorRegionOper
+    public class classColorRegionOper
     {
         private ushort[] m_data;
 

@@ -1,4 +1,10 @@
+// The MY9552 form (LorneVan) and the MY9553 form (NormeVel) share this file: both projects compile
+// it, NormeVel.csproj with NORMEVEL defined.
+#if NORMEVEL
+namespace NormeVel
+#else
 namespace LorneVan
+#endif
 {
     #region PluginLib
 

@@ -10,8 +10,15 @@ using CalibrationProcessLib;
 using PluginLib;
 using DorreDor;
 using CustomizeExtention;
+using LorneVan;
 
+// The handlers the MY9552 form (LorneVan) and the MY9553 form (NormeVel) share: one source that
+// both projects compile, NormeVel.csproj with NORMEVEL defined.
+#if NORMEVEL
+namespace NormeVel
+#else
 namespace LorneVan
+#endif
 {
     public partial class frmMain : BaseFormV2
     {
@@ -1004,6 +1011,211 @@ namespace LorneVan
                 m_colorTempOper = null;
                 szRet = gpSetColorTemp.Text + " " + btnColorTempConfig.Text+" " +Trans("失败")+"!";
                 WriteOutputWithTime(szRet);
+            }
+        }
+        #endregion
+
+        #region 文件转换与坏点参数
+        //sdat转dat
+        private void btnSdat2dat_Click(object sender, EventArgs e)
+        {
+            ConvertCalibrationFile(Trans("校正数据文件") + "(*.sdat)|*.sdat", Trans("有头箱体校正数据文件") + "(*.dat)|*.dat", true);
+        }
+
+        //dat转sdat
+        private void btnDat2Sdat_Click(object sender, EventArgs e)
+        {
+            ConvertCalibrationFile(Trans("有头箱体校正数据文件") + "(*.dat)|*.dat", Trans("校正数据文件") + "(*.sdat)|*.sdat", false);
+        }
+
+        /// <summary>
+        /// Converts a cabinet calibration file the user picks into a new file of the other format:
+        /// .sdat to .dat when toDat is true, else .dat to .sdat.
+        /// </summary>
+        private void ConvertCalibrationFile(string sourceFilter, string targetFilter, bool toDat)
+        {
+            string sfile;
+            string tfile;
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = sourceFilter;
+            if(dlg.ShowDialog() == DialogResult.OK)
+            {
+                sfile = dlg.FileName;
+            }
+            else
+            {
+                return;
+            }
+            FileStream sfs = null;
+            try
+            {
+                sfs = new FileStream(sfile, FileMode.Open, FileAccess.Read);
+            }
+            catch
+            {
+                MessageBox.Show(sfile + Trans("文件打开失败") + "!");
+                return;
+            }
+
+            // The cabinet size comes from the panel type picked in the base form. A wrong
+            // selection shows up as a size mismatch below.
+            UnitTypeV2 modelSetting = BaseFormV2.GetSelectedPanelType();
+            int width = modelSetting.ModuleWidth * modelSetting.ModulePixelWidth;
+            int height = modelSetting.ModuleHeight * modelSetting.ModulePixelHeight;
+            // An .sdat holds 18 bytes per pixel for the whole cabinet, so the file size must
+            // match exactly. For 4x4 modules of 16x16 pixels that is 64*64*18 = 73728 bytes. A
+            // .dat adds 10 bytes to each pixel row.
+            int nLength = toDat ? width * height * 18 : (width * 18 + 10) * height;
+            if(nLength != sfs.Length)
+            {
+                sfs.Close();
+                MessageBox.Show(Trans("文件大小错误!请检查箱体类型"));
+                return;
+            }
+            SaveFileDialog dlg2 = new SaveFileDialog();
+            dlg2.Filter = targetFilter;
+            if(dlg2.ShowDialog() == DialogResult.OK)
+            {
+                tfile = dlg2.FileName;
+            }
+            else
+            {
+                sfs.Close();
+                return;
+            }
+            FileStream tfs = null;
+            try
+            {
+                tfs = new FileStream(tfile, FileMode.Create, FileAccess.Write);
+            }
+            catch
+            {
+                MessageBox.Show(Trans("输出文件创建失败") + "!");
+                sfs.Close();
+                return;
+            }
+            if (toDat)
+                LorneVan.frmMain.Sdat2Dat(sfs, tfs, width, height);
+            else
+                LorneVan.frmMain.Dat2Sdat(sfs, tfs, width, height);
+            // Flush and close the output before the source, and only after every row is written.
+            tfs.Flush();
+            tfs.Close();
+            sfs.Close();
+            MessageBox.Show(Trans("文件转换完毕") + "!");
+        }
+
+        //坏点参数回读
+        private void btnPockmarkReadBack_Click(object sender, EventArgs e)
+        {
+            ushort mbaddr = GetMBAddr();
+            if(mbaddr == 0)
+            {
+                if(ShowUnitAddressDialog() == DialogResult.Cancel)
+                {
+                    return;
+                }
+            }
+            mbaddr = GetMBAddr();
+            if(mbaddr == 0)
+            {
+                MessageBox.Show(Trans("该命令箱体不能使用广播地址"), Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if(!CheckMBAddr(mbaddr))
+            {
+                MessageBox.Show(Trans("箱体地址错误"), Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            DorreDor.OperationResult result = null;
+            if ((result = OpenCommunication()).Status==false)
+            {
+                WriteStatusMessage(result.Message);
+                this.WriteOutputWithTime(result.Message);
+                return;
+            }
+            panel1.Enabled = false;
+            byte[] pData = new byte[512];
+            byte retval = twsOper.tws_ReadParams(m_hDevice, mbaddr, pData, 512);
+            panel1.Enabled = true;
+            CloseCommunication();
+            string szMessage = btnPockmarkReadBack.Text + " ";
+            if(retval == 0)
+            {
+                szMessage += Trans("成功");
+                ushort[] values = new ushort[9];
+                for(int i = 0; i < 9; i ++)
+                {
+                    // The thresholds are 9 two-byte words starting at parameter offset 148. The
+                    // odd byte of each pair is passed first to MAKEWORD.
+                    values[i] = MAKEWORD(pData[148 + 2 * i + 1], pData[148 + 2 * i]);
+                }
+                // Setting these values fails if a read value lies outside a control's Minimum or
+                // Maximum.
+                numPockmark_R1.Value = values[0];
+                numPockmark_R2.Value = values[1];
+                numPockmark_R3.Value = values[2];
+                numPockmark_G1.Value = values[3];
+                numPockmark_G2.Value = values[4];
+                numPockmark_G3.Value = values[5];
+                numPockmark_B1.Value = values[6];
+                numPockmark_B2.Value = values[7];
+                numPockmark_B3.Value = values[8];
+                // The critical point comes after the thresholds at offsets 166 and 167. The
+                // compensation values are at 168 to 173 in R, G, B order.
+                numPockmarkCriticalPoint.Value = MAKEWORD(pData[167], pData[166]);
+
+                numPockmarkCP_R.Value = MAKEWORD(pData[169], pData[168]);
+                numPockmarkCP_G.Value = MAKEWORD(pData[171], pData[170]);
+                numPockmarkCP_B.Value = MAKEWORD(pData[173], pData[172]);
+            }
+            else
+            {
+                szMessage += Trans("失败");
+            }
+            WriteStatusMessage(szMessage);
+            WriteOutputWithTime(szMessage);
+        }
+        private void frmMain_Shown(object sender, EventArgs e)
+        {
+            UnitTypeV2 modelSetting = BaseFormV2.GetSelectedPanelType();
+            bool isLowModel = false;
+            // Panel types whose sub-name contains 0.7mm hide the whole control panel.
+            if(modelSetting.SubName.Contains("0.7mm"))
+            {
+                panel1.Visible = false;
+            }
+            else
+            {
+                panel1.Visible = true;
+                if (isLowModel)
+                {
+                    // This branch caps the current gains at 63 and hides the calibration-data
+                    // groups and the file conversion buttons.
+                    inputCurrentGainRed.Maximum = 0x3F;
+                    inputCurrentGainGreen.Maximum = 0x3F;
+                    inputCurrentGainBlue.Maximum = 0x3F;
+                    gpWriteCalibrationData.Visible = false;
+                    gpReadCalibrationData.Visible = false;
+                    btnWriteCabinetFileToAllModules.Visible = false;
+                    btnModulesToMainboard.Visible = false;
+                    btnDat2Sdat.Visible = false;
+                    btnSdat2dat.Visible = false;
+                }
+                else
+                {
+                    // This branch caps the current gains at 31 and shows the calibration-data and
+                    // conversion controls.
+                    inputCurrentGainRed.Maximum = 0x1F;
+                    inputCurrentGainGreen.Maximum = 0x1F;
+                    inputCurrentGainBlue.Maximum = 0x1F;
+                    gpWriteCalibrationData.Visible = true;
+                    gpReadCalibrationData.Visible = true;
+                    btnWriteCabinetFileToAllModules.Visible = true;
+                    btnModulesToMainboard.Visible = true;
+                    btnDat2Sdat.Visible = true;
+                    btnSdat2dat.Visible = true;
+                }
             }
         }
         #endregion

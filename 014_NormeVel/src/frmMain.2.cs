@@ -18,7 +18,6 @@ namespace NormeVel
 {
   public partial class frmMain : BaseFormV2
   {
-    private IContainer components = (IContainer) null;
     private DorreDorOper twsOper = (DorreDorOper) null;
     private int m_hDevice = -1;
     private ProgressCallBackByDevice m_monitor_progress = (ProgressCallBackByDevice) null;
@@ -171,9 +170,9 @@ namespace NormeVel
     public frmMain()
     {
       this.InitializeComponent();
-      this.m_colorTempOper = (FactoryOper) null;
-      this.m_colorTempOper_Hi = (FactoryOper) null;
-      this.m_colorTempOper_3D = (FactoryOper) null;
+      this.m_colorTempOper = null;
+      this.m_colorTempOper_Hi = null;
+      this.m_colorTempOper_3D = null;
       this.m_dictColorTemp = new Dictionary<string, int>();
       this.m_dictColorTemp["9300K"] = 0;
       this.m_dictColorTemp["6500K"] = 1;
@@ -554,7 +553,7 @@ namespace NormeVel
               BaseFormV2.WriteStatusMessage(str);
               this.WriteOutputWithTime(str);
               // The worker receives the file path as the first element of an ArrayList.
-              new Thread(new ParameterizedThreadStart(this.ThreadWriteMBFPGA)).Start((object) new ArrayList()
+              new Thread(new ParameterizedThreadStart(this.MBFPGA_ThreadFunction)).Start((object) new ArrayList()
               {
                 (object) this.tbWriteMBFPGA.Text
               });
@@ -626,12 +625,12 @@ namespace NormeVel
             {
               this.m_bCommandRunning = true;
               this.btnUploadMCU.Text = this.Trans("停止");
-              this.m_bWriteMBFPGA_Stop = false;
+              this.m_bWriteMCU_Stop = false;
               this.GroupBoxDisable(true, (Control) this.gpWriteMCU);
               string str = this.Trans("主板") + " MCU " + this.Trans("上传") + " " + this.Trans("开始") + "...";
               BaseFormV2.WriteStatusMessage(str);
               this.WriteOutputWithTime(str);
-              new Thread(new ParameterizedThreadStart(this.ThreadWriteMCU)).Start((object) new ArrayList()
+              new Thread(new ParameterizedThreadStart(this.MBMCU_ThreadFunction)).Start((object) new ArrayList()
               {
                 (object) this.tbWriteMCUFile.Text
               });
@@ -733,9 +732,9 @@ namespace NormeVel
                 // module in each direction.
                 int ModuleWidth = selectedPanelType.ModuleWidth * selectedPanelType.ModulePixelWidth;
                 int ModuleHeight = selectedPanelType.ModuleHeight * selectedPanelType.ModulePixelHeight;
-                new Thread(new ParameterizedThreadStart(this.ThreadWriteMBCalibrationData)).Start((object) new ArrayList()
+                new Thread(new ParameterizedThreadStart(this.MBWriteCalibration_ThreadFunction)).Start((object) new ArrayList()
                 {
-                  (object) this.tbCalibrationData_Write.Text
+                  (object) this.tbCalibrationData_Write.Text, ModuleWidth, ModuleHeight
                 });
               }
             }
@@ -837,9 +836,9 @@ namespace NormeVel
                 UnitTypeV2 selectedPanelType = BaseFormV2.GetSelectedPanelType();
                 int ModuleWidth = selectedPanelType.ModuleWidth * selectedPanelType.ModulePixelWidth;
                 int ModuleHeight = selectedPanelType.ModuleHeight * selectedPanelType.ModulePixelHeight;
-                new Thread(new ParameterizedThreadStart(this.ThreadReadMBCalibrationData)).Start((object) new ArrayList()
+                new Thread(new ParameterizedThreadStart(this.MBReadCalibration_ThreadFunction)).Start((object) new ArrayList()
                 {
-                  (object) this.tbCalibrationData_Read.Text
+                  (object) this.tbCalibrationData_Read.Text, ModuleWidth, ModuleHeight
                 });
               }
             }

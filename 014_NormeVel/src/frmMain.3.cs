@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Threading;
 using PluginLib;
 using DorreDor;
+using LorneVan;
 using System.Collections;
 using System.Drawing;
 

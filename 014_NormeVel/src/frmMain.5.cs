@@ -6,18 +6,13 @@ using System.IO;
 using System.Xml;
 
 using PluginLib;
-using PluginLib.Config;
 using PluginLib.Data;
-using PluginLib.Params;
-using ColorTempRatio = PluginLib.Params.ColorTempRatio;
 using PluginLib.Helper;
-using PluginLib.V43;
 using System.Collections;
 using System.Runtime.InteropServices;
 using CalibrationProcessLib;
 using DorreDor;
 
-using PluginLibEx;
 namespace NormeVel
 {
     public partial class frmMain : BaseFormV2
@@ -163,6 +158,20 @@ namespace NormeVel
         /// </summary>
         private void btnReadOE_Click(object sender, EventArgs e)
         {
+            ReadWriteOE(false);
+        }
+
+        private void btnWriteOE_Click(object sender, EventArgs e)
+        {
+            ReadWriteOE(true);
+        }
+
+        /// <summary>
+        /// With bWrite, writes the OE values of the three colours from R.txt, G.txt and B.txt of
+        /// the folder, as a read saves them.
+        /// </summary>
+        private void ReadWriteOE(bool bWrite)
+        {
             UInt16 mAddr = GetMBAddr();
             // Address 0 is the broadcast address. The user gets one chance to enter a unit
             // address. The address is then read again, and broadcast is refused because each read
@@ -215,8 +224,8 @@ namespace NormeVel
             // stop the others.
             for (int i = 0; i < 3; i++)
             {
-                string sTip = Trans("正在读取") + " " + colorArray[i] + " " + Trans("寄存器OE值") + " ";
-                if (ReadOE2File(i, fileNameArray[i]) == true)
+                string sTip = Trans(bWrite ? "正在写入" : "正在读取") + " " + colorArray[i] + " " + Trans("寄存器OE值") + " ";
+                if ((bWrite ? WriteFile2OE(i, fileNameArray[i]) : ReadOE2File(i, fileNameArray[i])) == true)
                 {
                     sTip += " " + Trans("成功") + "!";
                 }
@@ -232,6 +241,15 @@ namespace NormeVel
             CloseCommunication();
         }
 
+
+        /// <summary>
+        /// Writes one register group of OE values for the chosen refresh mode, as ReadOE2File
+        /// reads them.
+        /// </summary>
+        private byte WriteOERegisters(ushort addr, byte[] regs, ushort[] values, int length)
+        {
+            return twsOper.tws_Module_9553WriteOE(m_hDevice, addr, 0x0a0a, (byte)cbOEConfig5060Hz.SelectedIndex, regs, values, length);
+        }
 
         #endregion
 

@@ -6,6 +6,7 @@ using DorreDor;
 using CalibrationProcessLib;
 
 using System.Collections.Generic;
+using LorneVan;
 
 namespace NormeVel
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using BeltaVel;
@@ -16,84 +15,16 @@ using Xunit;
 /// The MY9552 factory form's jobs, through the form as Program creates it, with the tws.dll
 /// stand-in as the unit (address 1,1 = 257; a TWS012: 2 x 2 modules of 64 x 64 pixels).
 /// </summary>
-public class FrmMainTests : IDisposable
+public class FrmMainTests : FormTests
 {
     const int CabinetBytes = 128 * 128 * 18, ModuleBytes = 64 * 64 * 18;
     /// <summary>
     /// The TWS012's module addresses, row by row.
     /// </summary>
     static readonly ushort[] Modules = { 2570, 3338, 2826, 3082 };
-    static readonly Dictionary<string, string> hostDefaults = new Dictionary<string, string>(BaseFormV2.Settings);
-    readonly string folder = Path.Combine(Path.GetTempPath(), "lornevan-" + Guid.NewGuid().ToString("N"));
-    Form form;
 
-    public FrmMainTests()
+    public FrmMainTests() : base("LorneVan")
     {
-        foreach (KeyValuePair<string, string> setting in hostDefaults)
-            BaseFormV2.Settings[setting.Key] = setting.Value;
-        Directory.CreateDirectory(folder);
-        Device.Mark();
-    }
-
-    void Start()
-    {
-        form = Ui.Show(Program.CreateForm(new[] { "LorneVan" }));
-        Device.Mark();
-    }
-
-    public void Dispose()
-    {
-        form?.Close();
-        Directory.Delete(folder, true);
-    }
-
-    static DorreDorOper Unit(out int device)
-    {
-        DorreDorOper unit = new DorreDorOper(Plugin.Path + "/tws.dll");
-        device = unit.sys_OpenDev(1, 8000, 8001, "127.0.0.1", 0);
-        return unit;
-    }
-
-    string NewFile(string name, int length, int seed = 1)
-    {
-        string file = Path.Combine(folder, name);
-        File.WriteAllBytes(file, Enumerable.Range(0, length).Select(i => (byte)(i * seed + i / 251)).ToArray());
-        return file;
-    }
-
-    /// <summary>
-    /// Whether the form is ready for the next command: none running, no device open.
-    /// </summary>
-    bool Idle()
-    {
-        Func<string, object> field = name => typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        return !(bool)field("m_bCommandRunning") && (int)field("m_hDevice") == -1 && Ui.Find<Panel>(form, "panel1").Enabled;
-    }
-
-    /// <summary>
-    /// Clicks a button and lets the message loop run until the output tells the job's end and the
-    /// form is idle again.
-    /// </summary>
-    void Run(string button, string end)
-    {
-        Ui.Click(form, button);
-        Ui.WaitFor(() => Device.Output().Contains(end) && Idle());
-    }
-
-    /// <summary>
-    /// Starts a job, clicks its button again (Stop) once the transfer is under way, and waits
-    /// for the end it then reports; the form is then ready for another command.
-    /// </summary>
-    void RunAndStop(string button, string end)
-    {
-        Device.Mark();
-        Ui.Click(form, button);
-        Ui.WaitFor(() => Device.Output().Contains("[progress] 25%"));
-        Assert.Equal("停止", Ui.Find<Button>(form, button).Text);
-        Ui.Click(form, button);
-        Ui.WaitFor(() => Device.Output().Contains(end) && Idle());
-        Assert.NotEmpty(Device.Calls("sys_Stop"));
-        Assert.NotEqual("停止", Ui.Find<Button>(form, button).Text);
     }
 
     [Fact]
@@ -104,14 +35,14 @@ public class FrmMainTests : IDisposable
         using (new Dialogs(rpd))
         {
             Ui.Click(form, "btnBrowseMBFPGA");
-            Run("btnUploadMBFPGA", "主板 FPGA 上传 成功!");
+            Ui.Run(form, "btnUploadMBFPGA", "主板 FPGA 上传 成功!");
             Assert.True(Ui.Find<Button>(form, "btnReloadFPGA").Enabled);
-            RunAndStop("btnUploadMBFPGA", "主板 FPGA 上传 失败!");
-            Run("btnReloadFPGA", "重新加载主板FPGA成功");
+            Ui.RunAndStop(form, "btnUploadMBFPGA", "主板 FPGA 上传 失败!");
+            Ui.Run(form, "btnReloadFPGA", "重新加载主板FPGA成功");
         }
         int device;
         string back = Path.Combine(folder, "back.rpd");
-        Unit(out device).tws_ReadFPGA(device, 257, back, 0, null);
+        Device.Unit(out device).tws_ReadFPGA(device, 257, back, 0, null);
         Assert.Equal(File.ReadAllBytes(rpd), File.ReadAllBytes(back));
         Assert.Single(Device.Calls("tws_ReloadFPGA"));
     }
@@ -124,12 +55,12 @@ public class FrmMainTests : IDisposable
         using (new Dialogs(bin))
         {
             Ui.Click(form, "btnBrowseMCU");
-            Run("btnUploadMCU", "主板 MCU 上传 成功!");
-            RunAndStop("btnUploadMCU", "主板 MCU 上传 失败!");
+            Ui.Run(form, "btnUploadMCU", "主板 MCU 上传 成功!");
+            Ui.RunAndStop(form, "btnUploadMCU", "主板 MCU 上传 失败!");
         }
         int device;
         string back = Path.Combine(folder, "back.bin");
-        Unit(out device).tws_ReadMCU(device, 257, back, null);
+        Device.Unit(out device).tws_ReadMCU(device, 257, back, null);
         Assert.Equal(File.ReadAllBytes(bin), File.ReadAllBytes(back));
     }
 
@@ -141,9 +72,9 @@ public class FrmMainTests : IDisposable
         using (new Dialogs(sdat, back))
         {
             Ui.Click(form, "btnBrowseCalibrationFile_Write");
-            Run("btnWriteCalibrationData", "主板 校正数据 写入 成功!");
+            Ui.Run(form, "btnWriteCalibrationData", "主板 校正数据 写入 成功!");
             Ui.Click(form, "btnBrowseCalibrationFile_Read");
-            Run("btnReadCalibrationData", "主板 校正数据 读取 成功!");
+            Ui.Run(form, "btnReadCalibrationData", "主板 校正数据 读取 成功!");
         }
         Assert.Equal(File.ReadAllBytes(sdat), File.ReadAllBytes(back));
         Assert.Contains("addrMB=257, width=128, height=128", Device.Calls("tws_WriteCorrectionData").Single());
@@ -208,10 +139,10 @@ public class FrmMainTests : IDisposable
 
         using (new Dialogs { MessageAnswer = DialogResult.Yes })
         {
-            Run("btnWriteAllModuleSN", "时间码写入完毕");
+            Ui.Run(form, "btnWriteAllModuleSN", "时间码写入完毕");
             string[] all = Device.Output().Split(new[] { "时间码写入完毕:" }, StringSplitOptions.None)[1].Split('\n').Take(5).ToArray();
             Device.Mark();
-            Run("btnReadAllModuleSN", "时间码读取完毕");
+            Ui.Run(form, "btnReadAllModuleSN", "时间码读取完毕");
             Assert.Equal(all, Device.Output().Split(new[] { "时间码读取完毕:" }, StringSplitOptions.None)[1].Split('\n').Take(5).ToArray());
             Assert.Equal(4, all.Count(l => l.Contains("列模块:" + DateTime.Now.ToString("yyyyMMdd"))));
         }
@@ -224,14 +155,14 @@ public class FrmMainTests : IDisposable
     {
         Start();
         int device;
-        DorreDorOper unit = Unit(out device);
+        DorreDorOper unit = Device.Unit(out device);
         byte[] blank = Enumerable.Repeat((byte)0xff, 1024).ToArray(), bad = Encoding.ASCII.GetBytes("2024010203040506X").Concat(new byte[1007]).ToArray();
         unit.tws_Module_SerialNumber(device, 257, Modules[0], true, blank, blank.Length, true);
         unit.tws_Module_SerialNumber(device, 257, Modules[1], true, bad, bad.Length, true);
         using (new Dialogs())
         {
             Ui.Click(form, "btnReadOneModuleSN");
-            Run("btnReadAllModuleSN", "时间码读取完毕");
+            Ui.Run(form, "btnReadAllModuleSN", "时间码读取完毕");
         }
         Assert.Contains("第1行 第1列 时间码 成功! 00000000000000000", Device.Output());
         Assert.Contains("第1行 第2列模块:序列号格式有误", Device.Output());
@@ -271,8 +202,8 @@ public class FrmMainTests : IDisposable
         BaseFormV2.Settings["ModuleAddress"] = "2,2";
         using (new Dialogs(dat, back) { MessageAnswer = DialogResult.Yes })
         {
-            Run("btnWriteOneModule", "写入模块校正数据 行:2 列:2... 成功!");
-            Run("btnReadOneModule", "读取模块校正数据 行:2 列:2... 成功!");
+            Ui.Run(form, "btnWriteOneModule", "写入模块校正数据 行:2 列:2... 成功!");
+            Ui.Run(form, "btnReadOneModule", "读取模块校正数据 行:2 列:2... 成功!");
         }
         Assert.Equal(File.ReadAllBytes(dat), File.ReadAllBytes(back));
         Assert.Contains("addrModule=3082, width=64, height=64", Device.Calls("tws_Module_WriteCorrectionData").Single());
@@ -286,16 +217,16 @@ public class FrmMainTests : IDisposable
         Directory.CreateDirectory(modules);
         using (new Dialogs(sdat, modules) { MessageAnswer = DialogResult.Yes })
         {
-            Run("btnWriteCabinetFileToAllModules", "写入所有模块文件到模块FLASH... 成功!");
-            Run("btnReadAllModules", "读取模块校正数据 行:2 列:2 成功!");
-            Run("btnModulesToMainboard", "校正数据写入主板成功!");
+            Ui.Run(form, "btnWriteCabinetFileToAllModules", "写入所有模块文件到模块FLASH... 成功!");
+            Ui.Run(form, "btnReadAllModules", "读取模块校正数据 行:2 列:2 成功!");
+            Ui.Run(form, "btnModulesToMainboard", "校正数据写入主板成功!");
         }
         byte[] cabinet = File.ReadAllBytes(sdat);
         for (int i = 0; i < 4; i++)
             Assert.Equal(cabinet.Skip(i * ModuleBytes).Take(ModuleBytes), File.ReadAllBytes(Path.Combine(modules, (i / 2) + "_" + (i % 2) + ".dat")));
         int device;
         string back = Path.Combine(folder, "back.sdat");
-        Unit(out device).tws_ReadCorrectionData(device, 257, 128, 128, back, null);
+        Device.Unit(out device).tws_ReadCorrectionData(device, 257, 128, 128, back, null);
         Assert.Equal(cabinet, File.ReadAllBytes(back));
     }
 
@@ -306,7 +237,7 @@ public class FrmMainTests : IDisposable
         string modules = Path.Combine(folder, "modules");
         Directory.CreateDirectory(modules);
         using (new Dialogs(modules, modules) { MessageAnswer = DialogResult.Yes })
-            RunAndStop("btnReadAllModules", "用户终止");
+            Ui.RunAndStop(form, "btnReadAllModules", "用户终止");
         Assert.True(Directory.GetFiles(modules).Length < 4);
         Assert.EndsWith("val=3)", Device.Calls("tws_SetTestColor").Last());
     }
@@ -324,10 +255,10 @@ public class FrmMainTests : IDisposable
             Assert.Equal("箱体校正数据拆分 成功!", dialogs.Messages.Last());
         }
         using (new Dialogs("\"" + string.Join("\" \"", files.Reverse()) + "\""))
-            Run("btnWriteModuleFiles", "写入所有模块文件到模块FLASH... 成功!");
+            Ui.Run(form, "btnWriteModuleFiles", "写入所有模块文件到模块FLASH... 成功!");
         Assert.EndsWith("total=4, func=set)", Device.Calls("tws_Module_WriteCDAll").Single());
         int device;
-        DorreDorOper unit = Unit(out device);
+        DorreDorOper unit = Device.Unit(out device);
         string back = Path.Combine(folder, "back.dat");
         unit.tws_Module_ReadCorrectionData(device, 257, Modules[2], 64, 64, 1024, true, back, null);
         Assert.Equal(File.ReadAllBytes(files[2]), File.ReadAllBytes(back));
@@ -361,7 +292,7 @@ public class FrmMainTests : IDisposable
     {
         Start();
         int device;
-        DorreDorOper unit = Unit(out device);
+        DorreDorOper unit = Device.Unit(out device);
         for (int i = 0; i < 4; i++)
         {
             byte[] sn = Encoding.ASCII.GetBytes("2024010203040506" + i).Concat(new byte[1007]).ToArray();
@@ -484,7 +415,7 @@ public class FrmMainTests : IDisposable
     {
         Start();
         int device;
-        DorreDorOper unit = Unit(out device);
+        DorreDorOper unit = Device.Unit(out device);
         byte[] parameters = new byte[512];
         new byte[] { 10, 0, 0, 5 }.CopyTo(parameters, 0);
         parameters[183] = 7; parameters[187] = 8; parameters[191] = 9;
@@ -536,7 +467,7 @@ public class FrmMainTests : IDisposable
         parameters[148 + 2 * 8] = 1; parameters[148 + 2 * 8 + 1] = 2;
         parameters[166] = 0; parameters[167] = 66;
         parameters[172] = 1; parameters[173] = 0;
-        Unit(out device).tws_WriteParams(device, 257, parameters, 512);
+        Device.Unit(out device).tws_WriteParams(device, 257, parameters, 512);
         using (new Dialogs())
             Ui.Handler(form, "btnPockmarkReadBack_Click");
         Assert.Equal(0x0102, Ui.Find<NumericUpDown>(form, "numPockmark_B3").Value);
@@ -573,7 +504,7 @@ public class FrmMainTests : IDisposable
         Assert.Equal(6, Device.Calls("tws_Module_CurrentGain5060Hz").Length);
         int device;
         byte[] flash = new byte[512];
-        Unit(out device).tws_ReadFLASH(device, 0, 0x1E0000, flash, 512);
+        Device.Unit(out device).tws_ReadFLASH(device, 0, 0x1E0000, flash, 512);
         Assert.Equal(new byte[] { 0, 20, 0, 21, 0, 22, 0, 20, 0, 21, 0, 22 }, flash.Skip(24).Take(12));
     }
 
@@ -630,7 +561,7 @@ public class FrmMainTests : IDisposable
         using (Dialogs dialogs = new Dialogs(rpd))
         {
             Ui.Click(form, "btnOpenModuleFPGAfile");
-            Run("btnUploadModuleFPGA", "模块FPGA 上传 成功!");
+            Ui.Run(form, "btnUploadModuleFPGA", "模块FPGA 上传 成功!");
             Ui.WaitFor(() => dialogs.Messages.Contains("请断电重启箱体!"));
         }
         Assert.Contains("addrMB=257, addrModule=3338", Device.Calls("tws_Module_WriteFPGA").Single());

@@ -55,6 +55,16 @@ namespace TestKit
             lock (output)
                 return output.ToString();
         }
+
+        /// <summary>
+        /// The unit itself, as a test reads and writes it behind a form (tws.dll, this machine).
+        /// </summary>
+        public static DorreDor.DorreDorOper Unit(out int device)
+        {
+            DorreDor.DorreDorOper unit = new DorreDor.DorreDorOper(PluginLib.Plugin.Path + "/tws.dll");
+            device = unit.sys_OpenDev(1, 8000, 8001, "127.0.0.1", 0);
+            return unit;
+        }
     }
 
     /// <summary>
@@ -147,6 +157,50 @@ namespace TestKit
         }
     }
 
+    /// <summary>
+    /// The frame of a plug-in form's tests: the host's settings back at their defaults, a folder of
+    /// their own for files, the form as Program creates it from args (Start), closed afterwards.
+    /// </summary>
+    public abstract class FormTests : IDisposable
+    {
+        static readonly Dictionary<string, string> hostDefaults = new Dictionary<string, string>(PluginLib.BaseFormV2.Settings);
+        protected readonly string folder = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
+        protected Form form;
+        readonly string[] args;
+
+        protected FormTests(params string[] args)
+        {
+            this.args = args;
+            foreach (KeyValuePair<string, string> setting in hostDefaults)
+                PluginLib.BaseFormV2.Settings[setting.Key] = setting.Value;
+            Directory.CreateDirectory(folder);
+            Device.Mark();
+        }
+
+        protected Form Start()
+        {
+            form = Ui.Show(BeltaVel.Program.CreateForm(args));
+            Device.Mark();
+            return form;
+        }
+
+        public void Dispose()
+        {
+            form?.Close();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A file of length bytes in the folder, its content a pattern that seed varies.
+        /// </summary>
+        protected string NewFile(string name, int length, int seed = 1)
+        {
+            string file = Path.Combine(folder, name);
+            File.WriteAllBytes(file, Enumerable.Range(0, length).Select(i => (byte)(i * seed + i / 251)).ToArray());
+            return file;
+        }
+    }
+
     public static class Ui
     {
         /// <summary>
@@ -190,6 +244,42 @@ namespace TestKit
         {
             form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
             Pump();
+        }
+
+        /// <summary>
+        /// Whether a plug-in form is ready for its next command: none running (m_bCommandRunning),
+        /// no device open (m_hDevice) and its panel enabled.
+        /// </summary>
+        public static bool Idle(Form form)
+        {
+            Func<string, object> field = name => form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return !(bool)field("m_bCommandRunning") && (int)field("m_hDevice") == -1 && Find<Panel>(form, "panel1").Enabled;
+        }
+
+        /// <summary>
+        /// Clicks a button and lets the message loop run until the output tells the job's end and
+        /// the form is idle again (jobs that run on worker threads).
+        /// </summary>
+        public static void Run(Form form, string name, string end)
+        {
+            Click(form, name);
+            WaitFor(() => Device.Output().Contains(end) && Idle(form));
+        }
+
+        /// <summary>
+        /// Starts a job, clicks its button again (Stop) once a transfer is under way, and waits for
+        /// the end it then reports and for the form to be idle.
+        /// </summary>
+        public static void RunAndStop(Form form, string name, string end)
+        {
+            Device.Mark();
+            Click(form, name);
+            WaitFor(() => Device.Output().Contains("[progress] 25%"));
+            Assert.Equal("停止", Find<Button>(form, name).Text);
+            Click(form, name);
+            WaitFor(() => Device.Output().Contains(end) && Idle(form));
+            Assert.NotEmpty(Device.Calls("sys_Stop"));
+            Assert.NotEqual("停止", Find<Button>(form, name).Text);
         }
 
         public static T Find<T>(Control form, string name) where T : Control

@@ -13,43 +13,8 @@ using Xunit;
 /// <summary>
 /// AdvForm's jobs, through the form as Program creates it, with the tws.dll stand-in as the unit.
 /// </summary>
-public class AdvFormTests : IDisposable
+public class AdvFormTests : FormTests
 {
-    static readonly Dictionary<string, string> hostDefaults = new Dictionary<string, string>(BaseFormV2.Settings);
-    readonly string folder = Path.Combine(Path.GetTempPath(), "advform-" + Guid.NewGuid().ToString("N"));
-    Form form;
-
-    public AdvFormTests()
-    {
-        foreach (KeyValuePair<string, string> setting in hostDefaults)
-            BaseFormV2.Settings[setting.Key] = setting.Value;
-        Directory.CreateDirectory(folder);
-        Device.Mark();
-    }
-
-    Form Start()
-    {
-        form = Ui.Show(Program.CreateForm(new string[0]));
-        Device.Mark();
-        return form;
-    }
-
-    public void Dispose()
-    {
-        form?.Close();
-        Directory.Delete(folder, true);
-    }
-
-    /// <summary>
-    /// The unit itself, as the test reads and writes it behind the form.
-    /// </summary>
-    static DorreDorOper Unit(out int device)
-    {
-        DorreDorOper unit = new DorreDorOper(Plugin.Path + "/tws.dll");
-        device = unit.sys_OpenDev(1, 8000, 8001, "127.0.0.1", 0);
-        return unit;
-    }
-
     static byte[] GammaTable(int bits, double gamma)
     {
         // The table rule (16-bit output, full scale 65535, rounded half up) written out once more.
@@ -163,7 +128,7 @@ public class AdvFormTests : IDisposable
     {
         Start();
         int device;
-        DorreDorOper unit = Unit(out device);
+        DorreDorOper unit = Device.Unit(out device);
         byte[] saved = Enumerable.Range(0, 512).Select(i => (byte)i).ToArray();
         unit.tws_WriteParams(device, 257, saved, saved.Length);
         Ui.Find<ComboBox>(form, "SavePointCb").SelectedIndex = 3;
@@ -184,7 +149,7 @@ public class AdvFormTests : IDisposable
     {
         Start();
         int device;
-        DorreDorOper unit = Unit(out device);
+        DorreDorOper unit = Device.Unit(out device);
         unit.tws_WriteParams(device, 257, new byte[512], 512);
         Device.Mark();
         using (new Dialogs { MessageAnswer = DialogResult.No })
@@ -206,7 +171,7 @@ public class AdvFormTests : IDisposable
     {
         Start();
         int device;
-        DorreDorOper unit = Unit(out device);
+        DorreDorOper unit = Device.Unit(out device);
         byte[] parameters = new byte[512];
         new byte[] { 10, 0, 0, 5 }.CopyTo(parameters, 0);
         parameters[183] = 7; parameters[187] = 8; parameters[191] = 9;
@@ -275,7 +240,7 @@ public class AdvFormTests : IDisposable
         Assert.Equal(6, Device.Calls("tws_Module_CurrentGain5060Hz").Length);
         int device;
         byte[] flash = new byte[512];
-        Unit(out device).tws_ReadFLASH(device, 0, 0x1E0000, flash, 512);
+        Device.Unit(out device).tws_ReadFLASH(device, 0, 0x1E0000, flash, 512);
         // Custom is preset 2: six high-byte-first values from byte 24, the 50 Hz ones equal to the 60 Hz.
         Assert.Equal(new byte[] { 0, 20, 0, 21, 0, 22, 0, 20, 0, 21, 0, 22 }, flash.Skip(24).Take(12));
     }
