@@ -27,6 +27,10 @@ namespace BeltaVel
             {
                 case "AdvForm":
                     return new AdvForm();
+                case "LorneVan":
+                    return new LorneVan.frmMain();
+                case "NormeVel":
+                    return new NormeVel.frmMain();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }

@@ -14,68 +14,12 @@ namespace LorneVan
 {
     public partial class frmMain : BaseFormV2
     {
-        //sdat转dat
-        private void btnSdat2dat_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Writes an .sdat (18 bytes per pixel, row after row) as a headed .dat: each pixel row gets
+        /// a 9-byte header before it and a checksum byte after it.
+        /// </summary>
+        public static void Sdat2Dat(Stream sfs, Stream tfs, int width, int height)
         {
-            string sfile;
-            string tfile;
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Filter = Trans("校正数据文件") + "(*.sdat)|*.sdat";
-            if(dlg.ShowDialog() == DialogResult.OK)
-            {
-                sfile = dlg.FileName;
-            }
-            else
-            {
-                return;
-            }
-            FileStream sfs = null;
-            try
-            {
-                sfs = new FileStream(sfile, FileMode.Open, FileAccess.Read);
-            }
-            catch
-            {
-                MessageBox.Show(sfile + Trans("文件打开失败") + "!");
-                return;
-            }
-
-            // The cabinet size comes from the panel type picked in the base form. A wrong
-            // selection shows up as a size mismatch below.
-            UnitTypeV2 modelSetting = BaseFormV2.GetSelectedPanelType();
-            int width = modelSetting.ModuleWidth * modelSetting.ModulePixelWidth;
-            int height = modelSetting.ModuleHeight * modelSetting.ModulePixelHeight;
-            // The source holds 18 bytes per pixel for the whole cabinet, so the file size must
-            // match exactly. For 4x4 modules of 16x16 pixels that is 64*64*18 = 73728 bytes.
-            int nLength = width * height * 18;
-            if(nLength != sfs.Length)
-            {
-                sfs.Close();
-                MessageBox.Show(Trans("文件大小错误!请检查箱体类型"));
-                return;
-            }
-            SaveFileDialog dlg2 = new SaveFileDialog();
-            dlg2.Filter = Trans("有头箱体校正数据文件") + "(*.dat)|*.dat";
-            if(dlg2.ShowDialog() == DialogResult.OK)
-            {
-                tfile = dlg2.FileName;
-            }
-            else
-            {
-                sfs.Close();
-                return;
-            }
-            FileStream tfs = null;
-            try
-            {
-                tfs = new FileStream(tfile, FileMode.Create, FileAccess.Write);
-            }
-            catch
-            {
-                MessageBox.Show(Trans("输出文件创建失败") + "!");
-                sfs.Close();
-                return;
-            }
             // Each output record is one pixel row: a 9-byte header, the row's 18-byte-per-pixel
             // data, then a 1-byte checksum. For a width of 64 that gives 1152 data bytes and a
             // 1162-byte record.
@@ -102,14 +46,24 @@ namespace LorneVan
                 sfs.Read(buf, 9, nConvertLength);
                 // The checksum covers every byte before it, header included. Any header change has
                 // to come before this line.
-                buf[nFinalLength - 1] = CheckSum8(buf, 0, nFinalLength - 1);
+                buf[nFinalLength - 1] = CalibrationProcessLib.CalibrationProcess.CheckSum(buf, 0, nFinalLength - 1);
                 tfs.Write(buf, 0, nFinalLength);
             }
-            // Flush and close the output before the source, and only after every row is written.
-            tfs.Flush();
-            tfs.Close();
-            sfs.Close();
-            MessageBox.Show(Trans("文件转换完毕") + "!");
+        }
+
+        /// <summary>
+        /// Writes a headed .dat as an .sdat: the pixel data of each row without its 9-byte header
+        /// and its checksum byte (the reverse of Sdat2Dat).
+        /// </summary>
+        public static void Dat2Sdat(Stream sfs, Stream tfs, int width, int height)
+        {
+            int nRowLength = width * 18;
+            byte[] buf = new byte[nRowLength + 10];
+            for (int y = 0; y < height; y++)
+            {
+                sfs.Read(buf, 0, buf.Length);
+                tfs.Write(buf, 9, nRowLength);
+            }
         }
 
         //读取每一色的OE值
@@ -274,6 +228,20 @@ namespace LorneVan
         }
         private void btnReadOE_Click(object sender, EventArgs e)
         {
+            ReadWriteOE(false);
+        }
+
+        private void btnWriteOE_Click(object sender, EventArgs e)
+        {
+            ReadWriteOE(true);
+        }
+
+        /// <summary>
+        /// Reads the OE registers of the three colours into R.txt, G.txt and B.txt of a folder the
+        /// user picks, or with bWrite writes them from those files.
+        /// </summary>
+        private void ReadWriteOE(bool bWrite)
+        {
             //读取地址
             ushort mbaddr = GetMBAddr();
             // Address 0 is the broadcast address. The user gets one chance to pick a unit, and
@@ -319,8 +287,8 @@ namespace LorneVan
             // A failure on one colour is only reported and does not stop the remaining colours.
             for(int i = 0; i < 3; i ++)
             {
-                string szMessage = Trans("正在读取") + " " + szdesc[i] + " " + Trans("寄存器OE值") + " ";
-                if(ReadOE2File(i, szfile[i]))
+                string szMessage = Trans(bWrite ? "正在写入" : "正在读取") + " " + szdesc[i] + " " + Trans("寄存器OE值") + " ";
+                if(bWrite ? WriteFile2OE(i, szfile[i]) : ReadOE2File(i, szfile[i]))
                 {
                     szMessage += " " + Trans("成功") + "!";
                 }
@@ -334,6 +302,51 @@ namespace LorneVan
             panel1.Enabled = true;
             CloseCommunication();
         }
+        /// <summary>
+        /// Writes one register group of OE values with the write that matches the 60 Hz/50 Hz/3D
+        /// selection, as ReadOE2File reads them.
+        /// </summary>
+        private byte WriteOERegisters(ushort addr, byte[] regs, ushort[] values, int length)
+        {
+            const ushort reg = 0x0A0A;
+            switch(cbOEConfig5060Hz.SelectedIndex)
+            {
+                case 0:
+                    return twsOper.tws_Module_WriteOE(m_hDevice, addr, reg, regs, values, length, true);
+                case 1:
+                    return twsOper.tws_Module_WriteOE50Hz(m_hDevice, addr, reg, regs, values, length, true);
+                default:
+                    return twsOper.tws_Module_WriteOE3D(m_hDevice, addr, reg, regs, values, length, true);
+            }
+        }
+
+        /// <summary>
+        /// Sets the MY9552 registers of every module, colour by colour (R, G, B = 0, 1, 2) for the
+        /// 60 Hz or 50 Hz mode: high/low current, low-grey compensation, first-scan compensation
+        /// and ghost-removal voltage, each the index chosen in its list.
+        /// </summary>
+        private void btnMY9552RegisterSetting_Click(object sender, EventArgs e)
+        {
+            ComboBox[,] settings = {
+                { cbMY9552RegisterSetting_R1, cbMY9552RegisterSetting_G1, cbMY9552RegisterSetting_B1 },
+                { cbMY9552RegisterSetting_R2, cbMY9552RegisterSetting_G2, cbMY9552RegisterSetting_B2 },
+                { cbMY9552RegisterSetting_R3, cbMY9552RegisterSetting_G3, cbMY9552RegisterSetting_B3 },
+                { cbMY9552RegisterSetting_R4, cbMY9552RegisterSetting_G4, cbMY9552RegisterSetting_B4 } };
+            byte mode = (byte)cbMY9552RegisterSetting_5060hz.SelectedIndex;
+            SendCommand(gpMY9552RegisterSetting.Text + " " + cbMY9552RegisterSetting_5060hz.Text + " ", addr =>
+            {
+                byte ret = 0;
+                for(byte color = 0; color < 3; color ++)
+                {
+                    ret |= twsOper.tws_Module_SetLowGrayLevelGain_HighLow(m_hDevice, addr, 0, color, mode, (byte)settings[0, color].SelectedIndex, true);
+                    ret |= twsOper.tws_Module_SetLowGrayLevelGain_Level(m_hDevice, addr, 0, color, mode, (byte)settings[1, color].SelectedIndex, true);
+                    ret |= twsOper.tws_Module_SetFirstScanDarkGain(m_hDevice, addr, 0, color, mode, (byte)settings[2, color].SelectedIndex, true);
+                    ret |= twsOper.tws_Module_SetClearGhostShadowVoltage(m_hDevice, addr, 0, color, mode, (byte)settings[3, color].SelectedIndex, true);
+                }
+                return ret;
+            });
+        }
+
         private string AnalyzeMBParams(byte[] data)
         {
             ConvertHelper helper = new ConvertHelper();
@@ -815,119 +828,6 @@ namespace LorneVan
             WriteStatusMessage(szMessage);
             WriteOutputWithTime(szMessage);
             return;
-        }
-        //坏点参数回读
-        private void btnPockmarkReadBack_Click(object sender, EventArgs e)
-        {
-            ushort mbaddr = GetMBAddr();
-            if(mbaddr == 0)
-            {
-                if(ShowUnitAddressDialog() == DialogResult.Cancel)
-                {
-                    return;
-                }
-            }
-            mbaddr = GetMBAddr();
-            if(mbaddr == 0)
-            {
-                MessageBox.Show(Trans("该命令箱体不能使用广播地址"), Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return;
-            }
-            if(!CheckMBAddr(mbaddr))
-            {
-                MessageBox.Show(Trans("箱体地址错误"), Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return;
-            }
-            DorreDor.OperationResult result = null;
-            if ((result = OpenCommunication()).Status==false)
-            {
-                WriteStatusMessage(result.Message);
-                this.WriteOutputWithTime(result.Message);
-                return;
-            }
-            panel1.Enabled = false;
-            byte[] pData = new byte[512];
-            byte retval = twsOper.tws_ReadParams(m_hDevice, mbaddr, pData, 512);
-            panel1.Enabled = true;
-            CloseCommunication();
-            string szMessage = btnPockmarkReadBack.Text + " ";
-            if(retval == 0)
-            {
-                szMessage += Trans("成功");
-                ushort[] values = new ushort[9];
-                for(int i = 0; i < 9; i ++)
-                {
-                    // The thresholds are 9 two-byte words starting at parameter offset 148. The
-                    // odd byte of each pair is passed first to MAKEWORD.
-                    values[i] = MAKEWORD(pData[148 + 2 * i + 1], pData[148 + 2 * i]);
-                }
-                // Setting these values fails if a read value lies outside a control's Minimum or
-                // Maximum.
-                numPockmark_R1.Value = values[0];
-                numPockmark_R2.Value = values[1];
-                numPockmark_R3.Value = values[2];
-                numPockmark_G1.Value = values[3];
-                numPockmark_G2.Value = values[4];
-                numPockmark_G3.Value = values[5];
-                numPockmark_B1.Value = values[6];
-                numPockmark_B2.Value = values[7];
-                numPockmark_B3.Value = values[8];
-                // The critical point comes after the thresholds at offsets 166 and 167. The
-                // compensation values are at 168 to 173 in R, G, B order.
-                numPockmarkCriticalPoint.Value = MAKEWORD(pData[167], pData[166]);
-
-                numPockmarkCP_R.Value = MAKEWORD(pData[169], pData[168]);
-                numPockmarkCP_G.Value = MAKEWORD(pData[171], pData[170]);
-                numPockmarkCP_B.Value = MAKEWORD(pData[173], pData[172]);
-            }
-            else
-            {
-                szMessage += Trans("失败");
-            }
-            WriteStatusMessage(szMessage);
-            WriteOutputWithTime(szMessage);
-        }
-        private void frmMain_Shown(object sender, EventArgs e)
-        {
-            UnitTypeV2 modelSetting = BaseFormV2.GetSelectedPanelType();
-            bool isLowModel = false;
-            // Panel types whose sub-name contains 0.7mm hide the whole control panel.
-            if(modelSetting.SubName.Contains("0.7mm"))
-            {
-                panel1.Visible = false;
-            }
-            else
-            {
-                panel1.Visible = true;
-                if (isLowModel)
-                {
-                    // This branch caps the current gains at 63 and hides the calibration-data
-                    // groups and the file conversion buttons.
-                    inputCurrentGainRed.Maximum = 0x3F;
-                    inputCurrentGainGreen.Maximum = 0x3F;
-                    inputCurrentGainBlue.Maximum = 0x3F;
-                    gpWriteCalibrationData.Visible = false;
-                    gpReadCalibrationData.Visible = false;
-                    btnWriteCabinetFileToAllModules.Visible = false;
-                    btnModulesToMainboard.Visible = false;
-                    btnDat2Sdat.Visible = false;
-                    btnSdat2dat.Visible = false;
-                }
-                else
-                {
-                    // This branch caps the current gains at 31 and shows the calibration-data and
-                    // conversion controls.
-                    inputCurrentGainRed.Maximum = 0x1F;
-                    inputCurrentGainGreen.Maximum = 0x1F;
-                    inputCurrentGainBlue.Maximum = 0x1F;
-                    gpWriteCalibrationData.Visible = true;
-                    gpReadCalibrationData.Visible = true;
-                    btnWriteCabinetFileToAllModules.Visible = true;
-                    btnModulesToMainboard.Visible = true;
-                    btnDat2Sdat.Visible = true;
-                    btnSdat2dat.Visible = true;
-                }
-            }
         }
     }
 }

@@ -9,7 +9,8 @@
  *                            dev_copy copies one key's bytes to another.
  *   dev_mem_write/_read      a byte-addressable memory (flash) on top of the store, in pages.
  *   dev_put_file/get_file    whole files in and out of the store (file up/downloads).
- *   dev_progress             drives a progress callback from 0 to exactly 100.
+ *   dev_progress             drives a progress callback from 0 to exactly 100, in steps that
+ *                            take DEV_STEP_US each, so that dev_stop can break a transfer off.
  *   dev_set_monitor/packet   per-device monitor callback for sent (0) and received (1) packets.
  *   uput / uget / umem_* ... the store keyed by unit address (broadcast and "any unit" reads).
  *   BEGIN / END / PLAIN ...  the frame of an export: log line, monitor packets, result code.
@@ -28,6 +29,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 #include <errno.h>
 #include <math.h>
 #include <sys/stat.h>
@@ -38,6 +40,7 @@ typedef void (*dev_monitor_cb)(int device, int mode, void *data, int len);
 #define DEV_KEY 96      /* key buffer size */
 #define DEV_PAGE 256    /* page size of dev_mem_* */
 #define DEV_PATH 4096
+#define DEV_STEP_US 100000 /* one of the four steps of a transfer */
 #define DEV_FN static __attribute__((unused))
 
 static pthread_mutex_t dev_lock = PTHREAD_MUTEX_INITIALIZER;     /* store, ids, monitors */
@@ -293,14 +296,39 @@ DEV_FN int dev_get_file(const char *key, const char *path, long default_len)
 
 /* ---- callbacks ---- */
 
-/* Drives cb (if set) 0, 25, 50, 75, 100; the last step says whether the call succeeded. */
+/* Asks the transfer under way on device (if any) to break off. */
+DEV_FN void dev_stop(int device)
+{
+    char key[DEV_KEY];
+    dev_put(dev_key(key, "stop/%d", device), NULL, 0);
+}
+
+/* The steps of a transfer: drives cb (if set) 0, 25, 50, 75, one step of DEV_STEP_US each.
+ * Returns 0 when dev_stop(device) came meanwhile (the transfer breaks off), else 1; the caller
+ * ends a transfer with dev_progress. */
+DEV_FN int dev_steps(dev_progress_cb cb, int device, const char *what)
+{
+    char key[DEV_KEY];
+    dev_key(key, "stop/%d", device);
+    dev_del(key);
+    for (int pct = 0; pct < 100; pct += 25) {
+        if (cb)
+            cb(device, pct, what);
+        usleep(DEV_STEP_US);
+        if (dev_has(key)) {
+            dev_del(key);
+            return 0;
+        }
+    }
+    return 1;
+}
+
+/* Ends a transfer: cb (if set) 100, saying whether the call succeeded. */
 DEV_FN void dev_progress(dev_progress_cb cb, int device, const char *what, int ok)
 {
     char info[160];
     if (!cb)
         return;
-    for (int pct = 0; pct < 100; pct += 25)
-        cb(device, pct, what);
     snprintf(info, sizeof info, "%s %s", what, ok ? "done" : "failed");
     cb(device, 100, info);
 }
@@ -366,6 +394,7 @@ DEV_FN void dev_packet(int device, const void *sent, int slen, const void *reply
 #define E_OK 0
 #define E_ARG 1
 #define E_FILE 2
+#define E_STOP 3
 #define BCAST 0u
 #define ANY 0xffffu
 
@@ -628,8 +657,9 @@ DEV_FN u8 reply(int dev, u8 code)
 #define PLAIN(dev, mb, fmt, ...)                         \
     BEGIN(dev, mb, fmt, __VA_ARGS__);                    \
     return END(E_OK)
-/* END for a call with a progress callback: drives it to 100 first. */
-#define DONE(func, code) done(dev_, (func), __func__, (code))
+/* END for a transfer (a call with a progress callback): runs its steps, then code (unless
+ * sys_Stop broke it off), and drives the callback to 100. */
+#define DONE(func, code) (dev_steps((func), dev_, __func__) ? done(dev_, (func), __func__, (code)) : done(dev_, (func), __func__, E_STOP))
 /* An out-buffer in the log: "out[N]" (or "out" where the length is implied). */
 #define OUT(p, len) out_buf((char[32]){0}, (p), (len))
 

@@ -51,6 +51,7 @@ void sys_CloseDev(int hDevice)
 void sys_Stop(int hDevice)
 {
     dev_log("%s(hDevice=%d)", __func__, hDevice);
+    dev_stop(hDevice);
 }
 
 /* Concatenates the module files (dev_merge_files); defaultV (header flags; the callers pass 18

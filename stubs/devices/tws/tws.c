@@ -7,7 +7,8 @@
  * returns 0 (success) unless an argument makes it impossible (E_ARG), or a file cannot be read or
  * written (E_FILE); with a monitor set for the device (sys_Monitor) it reports one sent packet
  * (unit address high, low, command byte) and one reply (the status byte). Calls with a progress
- * callback drive it to 100.
+ * callback are transfers: they take four steps (device.h, DEV_STEP_US), driving the callback to
+ * 100, and sys_Stop on the device breaks one off under way (E_STOP, nothing read or written).
  *
  * What a write sends is kept so that the matching read returns it (zeros before any write), keyed
  * by unit address (addrMB) and whatever else selects the data. Unit address 0 is the broadcast
