@@ -149,6 +149,27 @@ namespace PluginLib
             return bool.Parse(Settings["ShowDataPackage"]);
         }
 
+        /// <summary>
+        /// Whether the host runs in engineer mode (more functions offered) rather than operator mode.
+        /// </summary>
+        public bool IsEnginerMode
+        {
+            get { return bool.Parse(Settings["EnginerMode"]); }
+        }
+
+        /// <summary>
+        /// The colour temperature range (K) the host offers.
+        /// </summary>
+        public static int GetStartCT()
+        {
+            return Number("StartCT");
+        }
+
+        public static int GetEndCT()
+        {
+            return Number("EndCT");
+        }
+
         public static void WriteLine(string msg, bool withTime)
         {
             Console.WriteLine(withTime ? DateTime.Now.ToString("HH:mm:ss ") + msg : msg);
@@ -157,6 +178,14 @@ namespace PluginLib
         public static void WriteStatusMessage(string msg)
         {
             Console.WriteLine("[status] " + msg);
+        }
+
+        /// <summary>
+        /// Other information for the host's status bar ("" clears it).
+        /// </summary>
+        public static void WriteOtherInfo(string info)
+        {
+            Console.WriteLine("[info] " + info);
         }
 
         public static void SetPrograss(string info, string info2, int? percent)
@@ -208,7 +237,10 @@ namespace PluginLib
             return ShowValuesDialog(HostText("选择IP"), new[] { "IP" }, ip) == DialogResult.OK ? ip.Text : "";
         }
 
-        static DialogResult ShowValuesDialog(string title, string[] labels, params Control[] inputs)
+        /// <summary>
+        /// A small dialog of labelled inputs with OK and Cancel.
+        /// </summary>
+        protected static DialogResult ShowValuesDialog(string title, string[] labels, params Control[] inputs)
         {
             using (Form dialog = new Form { Text = title, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false, ClientSize = new Size(260, 40 + 30 * inputs.Length) })
             {
@@ -256,6 +288,28 @@ namespace PluginLib
             {
                 control.Text = TranslateCodeText(control.Text);
                 TranslateControls(control.Controls);
+            }
+        }
+
+        static bool callingBack;
+
+        /// <summary>
+        /// The host's call back: a form calls it to have the host hand arg to the other plug-in forms
+        /// that are open (their CallBack).
+        /// </summary>
+        public virtual void CallBack(object arg)
+        {
+            if (callingBack)
+                return;
+            callingBack = true;
+            try
+            {
+                foreach (BaseFormV2 form in Application.OpenForms.OfType<BaseFormV2>().Where(f => f != this).ToList())
+                    form.CallBack(arg);
+            }
+            finally
+            {
+                callingBack = false;
             }
         }
 

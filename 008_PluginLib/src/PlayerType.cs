@@ -8,6 +8,7 @@ namespace PluginLib
         PlayerV1,
         PlayerV2,
         PlayerV3,
-        TV60
+        TV60,
+        Player54
     }
 }

@@ -31,10 +31,10 @@ namespace LanguageLib
         }
 
         /// <summary>
-        /// Loads the form's section from folder/lang.xml, where there is one, and gives each control
-        /// the text its name is a key for.
+        /// Loads the form's (or user control's) section from folder/lang.xml, where there is one,
+        /// and gives each control the text its name is a key for.
         /// </summary>
-        public static void GetNames(Form form, string lang, string folder)
+        public static void GetNames(Control form, string lang, string folder)
         {
             string file = Path.Combine(folder.Replace('\\', Path.DirectorySeparatorChar), lang + ".xml");
             if (File.Exists(file))

@@ -6,6 +6,14 @@ namespace CustomizeExtention
     public static class BytesExtention
     {
         /// <summary>
+        /// The bytes in hex, split by split.
+        /// </summary>
+        public static string ToString(this byte[] bytes, string split)
+        {
+            return bytes.ToString(split, NumStyle.Hex);
+        }
+
+        /// <summary>
         /// to the bytes convert to string,if format is Hex,make sure the item length is two.
         /// </summary>
         public static string ToString(this byte[] bytes, string split, NumStyle style)
