@@ -1,13 +1,5 @@
 using CommonLib;
-using CommonLib.Logger;
 using CustomizeExtention;
-using FullScrOper.UI;
-using FullScrOper_50;
-using FullScrOper_50.UI;
-using Phoebus;
-using Phoebus.Communication.ComDevice;
-using Phoebus.Communication.Protocal;
-using Phoebus.Communication.UserEvnt;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,6 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
+using PluginLib;
 
 namespace FullScrOper_54_V3
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using TVComm.Tools;
 
 namespace FullScrOper_54_V3
 {
@@ -264,7 +265,7 @@ namespace FullScrOper_54_V3
         /// <param name="rgb"></param>
         /// <param name="data"></param>
         /// <param name="cmdArg"></param>
-        private void SetGammaEx(RGB rgb, byte[] data, CommandArg cmdArg)
+        private void SetGammaEx(ColorRGB rgb, byte[] data, CommandArg cmdArg)
         {
             // The form is marked busy only when there are used players. With none, no reply will
             // ever clear the flag.

@@ -6,14 +6,8 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using DevComponents.Editors.IntegerInput;
 using DevComponents.AdvTree;
 
-using CommonClass;
-using TVCommonDraw;
-using TVCDataPackage;
-using TVCConfig;
-using TVCDataPackageRich;
 using PluginLib;
 
 namespace FullScrOper_54_V3

@@ -14,13 +14,11 @@ using FontFamily = System.Drawing.FontFamily;
 using FontStyle = System.Drawing.FontStyle;
 using Bitmap = System.Drawing.Bitmap;
 using CommonLib;
-using HardwareLib;
 using LanguageLib;
 using PluginLib;
 using TVComm;
 using TVComm.Tools;
 using UnitInfo;
-using Logger;
 
 namespace FullScrOper_54_V3
 {
@@ -31,6 +29,9 @@ namespace FullScrOper_54_V3
     {
         private sealed partial class ab
         {
+            public Form1 qe;
+            public int curPlayerIndex;
+
             /// <summary>
             /// Runs once per unit when its version read finishes. The shared counter is what
             /// detects the last reply, so every reply, success or failure, must reach the increment

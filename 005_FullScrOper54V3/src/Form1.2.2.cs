@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Linq;
 
 using TVComm;
-using TVComm.Commands;
 using TVComm.Tools;
 
 using System.Xml.Linq;
@@ -16,14 +15,12 @@ using System.Xml.XPath;
 using System.IO;
 
 using LanguageLib;
-using LanguageLib.Kernel;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
 using CommonLib;
 using PluginLib;
-using PluginLib.UserControls;
 using CustomizeExtention;
 using UnitInfo;
 namespace FullScrOper_54_V3

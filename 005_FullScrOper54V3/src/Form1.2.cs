@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using PluginLib;
 using TVComm;
 using System.IO;
-using CommonLib.I_O;
 using CommonLib;
 using System.Xml.Linq;
 using UnitInfo;
@@ -15,6 +14,7 @@ using DevComponents.DotNetBar;
 using CustomizeExtention;
 using System.Drawing;
 using System.Globalization;
+using TVComm.Tools;
 
 namespace FullScrOper_54_V3
 {
@@ -28,7 +28,7 @@ namespace FullScrOper_54_V3
         /// <param name="rgb"></param>
         /// <param name="value"></param>
         /// <param name="cmdArg"></param>
-        public void SetGamma(RGB rgb, float value, CommandArg cmdArg)
+        public void SetGamma(ColorRGB rgb, float value, CommandArg cmdArg)
         {
             IList<PlayerBase> players = CommonUtil.GetAllEntrancePlayer(Scr.Players);
             // Busy and zoom are changed only when there is at least one entrance player, yet the
@@ -156,7 +156,7 @@ namespace FullScrOper_54_V3
         /// <param name="rgb"></param>
         /// <param name="data"></param>
         /// <param name="cmdArg"></param>
-        private void SetGammaEx(RGB rgb, byte[] data, CommandArg cmdArg)
+        private void SetGammaEx(ColorRGB rgb, byte[] data, CommandArg cmdArg)
         {
             IList<PlayerBase> players = CommonUtil.GetAllEntrancePlayer(Scr.Players);
             if (players.Count > 0)
@@ -880,28 +880,7 @@ namespace FullScrOper_54_V3
             panelDraw.Width = colCount * UNIT_WIDTH;
             panelDraw.Height = rowCount * UNIT_HEIGHT;
 
-            Point player_p;
-            player_p = new Point();
-
-            // If the grid is larger than the container, it is pinned at the top-left. Otherwise it
-            // is centred on that axis.
-            if (panelDraw.Width > playerContainer.Width)
-            {
-                player_p.X = 0;
-            }
-            else
-            {
-                player_p.X = playerContainer.Width / 2 - panelDraw.Width / 2;
-            }
-            if (panelDraw.Height > playerContainer.Height)
-            {
-                player_p.Y = 0;
-            }
-            else
-            {
-                player_p.Y = playerContainer.Height / 2 - panelDraw.Height / 2;
-            }
-            panelDraw.Location = player_p;
+            CenterInContainer(panelDraw, playerContainer);
         }
         #endregion
 

@@ -435,7 +435,6 @@ namespace FullScrOper_54_V3
         /// </summary>
         private Rectangle MouseRect = Rectangle.Empty;
 
-        private System.ComponentModel.IContainer components = null;
 
         public Form1()
         {

@@ -7,9 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using CommonLib;
-using CustomizeExtention.CustomizeControl;
 using FullScrOper_54_V3.BarEx;
-using FullScrOper_54_V3.DataAccess;
 using FullScrOper_54_V3.Properties;
 using FullScrOper_54_V3.Util;
 using LanguageLib;
@@ -79,7 +77,7 @@ namespace FullScrOper_54_V3
             InterfaceDataBind(Scr.PlayerType);
             InitialData();
 
-            FunctionLevel fType = GetIsEnginer() ? FunctionLevel.Enginner : FunctionLevel.User;
+            FunctionLevel fType = GetIsEnginer() ? FunctionLevel.Enginer : FunctionLevel.Operator;
 
             //如果不是工程权限,则隐藏所有工程功能
             ShowUserFunction();
@@ -148,9 +146,9 @@ namespace FullScrOper_54_V3
 
             playerContainer.Width = this.Width;
             playerContainer.Height = this.Height - PLAYER_CONTAINER_START_Y - 5;
-            // Fixed top offset of 164 keeps the grid below the header panel. Form1_SizeChanged
-            // repeats the same three lines.
-            playerContainer.Location = new Point(0, 164);
+            // The grid starts under the status bar (panelEx4), wherever font scaling has put it.
+            // Form1_SizeChanged repeats the same three lines.
+            playerContainer.Location = new Point(0, panelEx4.Bottom);
 
             List<ComboxList> cbSourceVideo = new List<ComboxList>();
             cbSourceVideo.Add(new ComboxList() { Text = MultiLanguage.GetNames(Name, "playerV"), Value = 0 });
@@ -314,7 +312,7 @@ namespace FullScrOper_54_V3
             // data before it opens.
             pCommand.AllPlayers = Scr.Players;
             new PlayerCommandForm(GetIsEnginer(), Path, Scr.PlayerType, Scr.Players, selectedPlayer, pCommand,
-                                  FormType.RightClick)
+                                  (int)FormType.RightClick)
             {
                 CTMax = GetEndCT(),
                 CTMin = GetStartCT(),
@@ -332,7 +330,7 @@ namespace FullScrOper_54_V3
             else
             {
                 new PlayerCommandForm(GetIsEnginer(), Path, Scr.PlayerType, Scr.Players, selectedPlayer, pCommand,
-                                      FormType.LeftClick)
+                                      (int)FormType.LeftClick)
                 {
                     // Only the left-click form receives the selected panel type.
                     UnitType = GetSelectedPanelType(),
@@ -388,7 +386,7 @@ namespace FullScrOper_54_V3
         {
             playerContainer.Width = this.Width;
             playerContainer.Height = this.Height - PLAYER_CONTAINER_START_Y - 5;
-            playerContainer.Location = new Point(0, 164);
+            playerContainer.Location = new Point(0, panelEx4.Bottom);
             LocationPlayerContainer(playerDraw, playerContainer);
             LocationPlayerMonitorContainer(unitMonitorDraw, playerContainer);
 

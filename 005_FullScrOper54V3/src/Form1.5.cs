@@ -9,6 +9,7 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using LanguageLib;
 using PluginLib;
+using TVComm.Tools;
 
 namespace FullScrOper_54_V3
 {
@@ -177,7 +178,7 @@ namespace FullScrOper_54_V3
 
 
                 CommandArg arg=new CommandArg{MbAddr=0X00};
-                SetGamma(RGB.RGB,(float)dblSimple.Value,arg);
+                SetGamma(ColorRGB.All,(float)dblSimple.Value,arg);
             }
             else if(rbR.Checked)
             {
@@ -197,7 +198,7 @@ namespace FullScrOper_54_V3
                 }
 
                 CommandArg arg=new CommandArg{MbAddr=0x00};
-                SetGamma(RGB.R,(float)dblSimple.Value,arg);
+                SetGamma(ColorRGB.R,(float)dblSimple.Value,arg);
             }
             else if(rbG.Checked)
             {
@@ -215,7 +216,7 @@ namespace FullScrOper_54_V3
                 }
 
                 CommandArg arg=new CommandArg{MbAddr=0X00};
-                SetGamma(RGB.G,(float)dblSimple.Value,arg);
+                SetGamma(ColorRGB.G,(float)dblSimple.Value,arg);
             }
             else if(rbB.Checked)
             {
@@ -233,7 +234,7 @@ namespace FullScrOper_54_V3
                 }
 
                 CommandArg arg=new CommandArg{MbAddr=0X00};
-                SetGamma(RGB.B,(float)dblSimple.Value,arg);
+                SetGamma(ColorRGB.B,(float)dblSimple.Value,arg);
             }
         }
 

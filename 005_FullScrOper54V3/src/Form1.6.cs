@@ -4,7 +4,6 @@ using CommonLib;
 using LanguageLib;
 using PluginLib;
 using DevComponents.DotNetBar;
-using FullScrOper.Properties;
 using FullScrOper_54_V3.PCommand;
 
 using CustomizeExtention;

@@ -4,17 +4,14 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using PluginLib;
-using DevComponents.DotNetBar.Schedule;
 using DevComponents.DotNetBar;
 using TVComm;
 using UnitInfo;
-using TVComm.Common;
 using System.Timers;
 using System.IO;
 using CommonLib;
 using LanguageLib;
 using System.Net.Configuration;
-using CommandErrorDefines;
 using CustomizeExtention;
 
 
@@ -589,7 +586,7 @@ namespace FullScrOper_54_V3
         // 显示模式设置
         private void SetDisplayModeCommand(byte value, byte color, CommandArg cmdArg)
         {
-            List<PlayerBase> players = CommonUtil.GetAllEntrancePlayer(Scr.Players);
+            IList<PlayerBase> players = CommonUtil.GetAllEntrancePlayer(Scr.Players);
 
             // The busy state and zoom lock are set only when some player is in use; otherwise
             // buttons stay enabled while the command runs.
@@ -635,14 +632,13 @@ namespace FullScrOper_54_V3
                 , new ThreadProgaressCompleteHandler(
                     delegate(ThreadEventArgs arg)
                     {
-                        // Each completion moves on to the next entrance player; the command is
-                        // re-issued with no arguments until every player in the list has been
-                        // handled, and only after the last one does CommandComplete run.
+                        // The command runs for every entrance player at once; each completion is
+                        // counted, and only after the last one does CommandComplete run.
                         curPlayerIndex++;
                         if (curPlayerIndex < players.Count)
                         {
                             TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                            PlayerBase hsd = result.AppendData as PlayerBase;
+                            PlayerTW54 hsd = result.AppendData as PlayerTW54;
                             int i = 0;
 
                             // Every sub-player inherits the entrance player's own result, so a
@@ -656,13 +652,12 @@ namespace FullScrOper_54_V3
                                     sub.CommandStatus = i == 2 ? true : false;
                                 }
                             }
-                            pCommand.SetDisplayModeCommand();
                             return;
                         }
                         else
                         {
                             TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                            PlayerBase hsd = result.AppendData as PlayerBase;
+                            PlayerTW54 hsd = result.AppendData as PlayerTW54;
                             int i = 0;
 
                             if (!hsd.CommandStatus) i = 1;
@@ -747,7 +742,7 @@ namespace FullScrOper_54_V3
                             if (curPlayerIndex < Scr.GetUsedPlayer().Count)
                             {
                                 TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                                PlayerBase hsd = result.AppendData as PlayerBase;
+                                PlayerTW54 hsd = result.AppendData as PlayerTW54;
                                 int i = 0;
 
                                 if (!hsd.CommandStatus) i = 1;
@@ -759,13 +754,12 @@ namespace FullScrOper_54_V3
                                         sub.CommandStatus = i == 2 ? true : false;
                                     }
                                 }
-                                pCommand.tv_WriteFPGACommand();
                                 return;
                             }
                             else
                             {
                                 TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                                PlayerBase hsd = result.AppendData as PlayerBase;
+                                PlayerTW54 hsd = result.AppendData as PlayerTW54;
                                 int i = 0;
 
                                 if (!hsd.CommandStatus) i = 1;
@@ -835,7 +829,7 @@ namespace FullScrOper_54_V3
                         if (curPlayerIndex < Scr.GetUsedPlayer().Count)
                         {
                             TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                            PlayerBase hsd = result.AppendData as PlayerBase;
+                            PlayerTW54 hsd = result.AppendData as PlayerTW54;
                             int i = 0;
 
                             if (!hsd.CommandStatus) i = 1;
@@ -847,13 +841,12 @@ namespace FullScrOper_54_V3
                                     sub.CommandStatus = i == 2 ? true : false;
                                 }
                             }
-                            pCommand.HDMIInputSelectCommand();
                             return;
                         }
                         else
                         {
                             TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                            PlayerBase hsd = result.AppendData as PlayerBase;
+                            PlayerTW54 hsd = result.AppendData as PlayerTW54;
                             int i = 0;
 
                             if (!hsd.CommandStatus) i = 1;
@@ -1067,7 +1060,7 @@ namespace FullScrOper_54_V3
         /// </summary>
         private void tv_WriteFPGACommand(int section, string szFile, CommandArg cmdArg)
         {
-            List<PlayerBase> players = CommonUtil.GetAllEntrancePlayer(Scr.Players);
+            IList<PlayerBase> players = CommonUtil.GetAllEntrancePlayer(Scr.Players);
 
             // Busy state and zoom lock are set only when there is at least one entrance player.
             if (players.Count > 0){IsCommandBusy(true);IsEnableZoom(false);}
@@ -1094,7 +1087,7 @@ namespace FullScrOper_54_V3
                             if (curPlayerIndex < players.Count)
                             {
                                 TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                                PlayerBase hsd = result.AppendData as PlayerBase;
+                                PlayerTW54 hsd = result.AppendData as PlayerTW54;
                                 int i = 0;
 
                                 if (!hsd.CommandStatus) i = 1;
@@ -1106,13 +1099,12 @@ namespace FullScrOper_54_V3
                                         sub.CommandStatus = i == 2 ? true : false;
                                     }
                                 }
-                                pCommand.tv_WriteFPGACommand();
                                 return;
                             }
                             else
                             {
                                 TVComm.Tools.OperationResult result = arg.Data as TVComm.Tools.OperationResult;
-                                PlayerBase hsd = result.AppendData as PlayerBase;
+                                PlayerTW54 hsd = result.AppendData as PlayerTW54;
                                 int i = 0;
 
                                 if (!hsd.CommandStatus) i = 1;

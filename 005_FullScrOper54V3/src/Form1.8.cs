@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using TVComm;
-using TVComm.Commands;
 using TVComm.Tools;
 
 using LanguageLib;
@@ -13,7 +12,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
 using PluginLib;
-using PluginLib.UserControls;
 using CustomizeExtention;
 using CommonLib;
 using UnitInfo;

@@ -8,7 +8,6 @@ using TVComm.Tools;
 using LanguageLib;
 using PluginLib;
 using DevComponents.DotNetBar;
-using CommomUI;
 using UnitInfo;
 using CustomizeExtention;
 
@@ -799,48 +798,7 @@ namespace FullScrOper_54_V3
                         }
                     }
                 }
-            }, delegate(OperationResult op)
-            {
-                lock (this)
-                {
-                    // curPlayerIndex counts the entrances whose command has completed. Each
-                    // completed entrance has its CommandStatus cleared so that it is counted only
-                    // once.
-                    foreach (PlayerBase itemPlayer in players)
-                    {
-                        if (itemPlayer.CommandStatus)
-                        {
-                            if (op != null && op.Result == true)
-                            {
-                                if (curPlayerIndex >= players.Count)
-                                {
-                                    IsCommandBusy(false);
-                                    cmdProgress.Value = 0;
-                                    IsEnableZoom(true);
-                                    break; 
-                                }
-                                itemPlayer.CommandStatus = false;
-                                curPlayerIndex++;
-                                ResetProgress();
-                                CreateProgressPercent(itemPlayer, CreateGraphics(), MultiLanguage.GetNames(this.Name, "commandSendError"));
-                            }
-                        }
-                    }
-                    // While some entrances are still pending, the value is sent again through
-                    // GridForeCastCommand. Once all have finished, the busy state, progress bar
-                    // and zoom are restored.
-                    if (curPlayerIndex < players.Count)
-                    {
-                        GridForeCastCommand(value, (byte)cmdArg.MbAddr);
-                    }
-                    else
-                    {
-                        IsCommandBusy(false);
-                        cmdProgress.Value = 0;
-                        IsEnableZoom(true);
-                    }
-                }
-            }, value, cmdArg);
+            }, EntranceCompletion(players.Count), value, cmdArg);
         }
         private void btnCasCadeMode_Click(object sender, EventArgs e)
         {
@@ -898,42 +856,7 @@ namespace FullScrOper_54_V3
                         }
                     }
                 }
-            }, delegate(OperationResult op)
-            {
-                lock (this)
-                {
-                    foreach (PlayerBase itemPlayer in players)
-                    {
-                        if (itemPlayer.CommandStatus)
-                        {
-                            if (op != null && op.Result == true)
-                            {
-                                if (curPlayerIndex >= players.Count)
-                                {
-                                    IsCommandBusy(false);
-                                    cmdProgress.Value = 0;
-                                    IsEnableZoom(true);
-                                    break; 
-                                }
-                                itemPlayer.CommandStatus = false;
-                                curPlayerIndex++;
-                                ResetProgress();
-                                CreateProgressPercent(itemPlayer, CreateGraphics(), MultiLanguage.GetNames(this.Name, "commandSendError"));
-                            }
-                        }
-                    }
-                    if (curPlayerIndex < players.Count)
-                    {
-                        GridForeCastCommand(value, (byte)cmdArg.MbAddr);
-                    }
-                    else
-                    {
-                        IsCommandBusy(false);
-                        cmdProgress.Value = 0;
-                        IsEnableZoom(true);
-                    }
-                }
-            }, value, cmdArg);
+            }, EntranceCompletion(players.Count), value, cmdArg);
         }
 
 
@@ -958,8 +881,7 @@ namespace FullScrOper_54_V3
         }
 
         /// <summary>
-        /// Same pattern, switching the firmware section. Any further sends use a fixed address byte
-        /// of 0.
+        /// Same pattern, switching the firmware section.
         /// </summary>
         private void SetSwitchFPGASection(int val, CommandArg cmdArg)
         {
@@ -992,42 +914,7 @@ namespace FullScrOper_54_V3
                         }
                     }
                 }
-            }, delegate(OperationResult op)
-            {
-                lock (this)
-                {
-                    foreach (PlayerBase itemPlayer in players)
-                    {
-                        if (itemPlayer.CommandStatus)
-                        {
-                            if (op != null && op.Result == true)
-                            {
-                                if (curPlayerIndex >= players.Count)
-                                {
-                                    IsCommandBusy(false);
-                                    cmdProgress.Value = 0;
-                                    IsEnableZoom(true);
-                                    break;
-                                }
-                                itemPlayer.CommandStatus = false;
-                                curPlayerIndex++;
-                                ResetProgress();
-                                CreateProgressPercent(itemPlayer, CreateGraphics(), MultiLanguage.GetNames(this.Name, "commandSendError"));
-                            }
-                        }
-                    }
-                    if (curPlayerIndex < players.Count)
-                    {
-                        GridForeCastCommand(val, (byte)0);
-                    }
-                    else
-                    {
-                        IsCommandBusy(false);
-                        cmdProgress.Value = 0;
-                        IsEnableZoom(true);
-                    }
-                }
-            }, val, cmdArg);
+            }, EntranceCompletion(players.Count), val, cmdArg);
         }
         private void btnSwitchFpgaSection_Click(object sender, EventArgs e)
         {
@@ -1134,42 +1021,7 @@ namespace FullScrOper_54_V3
                         }
                     }
                 }
-            }, delegate(OperationResult op)
-            {
-                lock (this)
-                {
-                    foreach (PlayerBase itemPlayer in players)
-                    {
-                        if (itemPlayer.CommandStatus)
-                        {
-                            if (op != null && op.Result == true)
-                            {
-                                if (curPlayerIndex >= players.Count)
-                                {
-                                    IsCommandBusy(false);
-                                    cmdProgress.Value = 0;
-                                    IsEnableZoom(true);
-                                    break;
-                                }
-                                itemPlayer.CommandStatus = false;
-                                curPlayerIndex++;
-                                ResetProgress();
-                                CreateProgressPercent(itemPlayer, CreateGraphics(), MultiLanguage.GetNames(this.Name, "commandSendError"));
-                            }
-                        }
-                    }
-                    if (curPlayerIndex < players.Count)
-                    {
-                        GridForceSetDCONOFF(mRow, mCol, 0, dc, ram, (byte)cmdArg.MbAddr);
-                    }
-                    else
-                    {
-                        IsCommandBusy(false);
-                        cmdProgress.Value = 0;
-                        IsEnableZoom(true);
-                    }
-                }
-            }, mRow, mCol, 0, dc, ram, cmdArg);
+            }, EntranceCompletion(players.Count), mRow, mCol, 0, dc, ram, cmdArg);
         }
     }
 }

@@ -1,4 +1,3 @@
-using CommonLib.Data;
 
 namespace FullScrOper_54_V3
 {

@@ -9,10 +9,10 @@ using CommonLib;
 using LanguageLib;
 using PluginLib;
 using DevComponents.DotNetBar;
-using FullScrOper.Properties;
 using FullScrOper_54_V3.PCommand;
 
 using CustomizeExtention;
+using TVComm.Tools;
 
 namespace FullScrOper_54_V3
 {
@@ -600,19 +600,19 @@ namespace FullScrOper_54_V3
 
             if (rbGammaAll.Checked)
             {
-                SetGammaEx(RGB.RGB, data, arg);
+                SetGammaEx(ColorRGB.All, data, arg);
             }
             else if (rbR.Checked)
             {
-                SetGammaEx(RGB.R, data, arg);
+                SetGammaEx(ColorRGB.R, data, arg);
             }
             else if (rbG.Checked)
             {
-                SetGammaEx(RGB.G, data, arg);
+                SetGammaEx(ColorRGB.G, data, arg);
             }
             else if (rbB.Checked)
             {
-                SetGammaEx(RGB.B, data, arg);
+                SetGammaEx(ColorRGB.B, data, arg);
             }
         }
 
@@ -733,11 +733,10 @@ namespace FullScrOper_54_V3
 
             if (pCommand != null)
             {
-                // The previous command object is released before a new one is loaded from
+                // The previous command object is released before LoadDll loads a new one from
                 // ValdetroTW30.dll, so two instances are never kept open at once.
                 pCommand.Release();
             }
-            pCommand = new TWCommand(Path + "/ValdetroTW30.dll");
 
             LoadDll();
 

@@ -4,22 +4,12 @@ using System.Windows.Forms;
 using CommonLib;
 using CustomizeExtention;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Charting;
-using DevComponents.DotNetBar.Charting.Markup;
-using DevComponents.DotNetBar.Charting.SpecializedChart;
-using DevComponents.DotNetBar.Layout;
-using DevComponents.DotNetBar.Metro;
-using DevComponents.DotNetBar.Rendering;
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.Editors;
-using DevComponents.Editors.ComboTree;
 using FullScrOper_54_V3.BarEx;
 using LanguageLib;
-using LedDebug.Core;
-using LedDebug.MCU.Result;
 using TVComm;
 using TVComm.Tools;
+using PluginLib;
 
 namespace FullScrOper_54_V3
 {
@@ -660,6 +650,9 @@ namespace FullScrOper_54_V3
                         {
                             LightSetFinishDelegate(CommandType.VisitEntrance, players);
                         }
+                        // Then the units light up again in their own colour, which makes the flash
+                        // (as LocateUnit does for a unit).
+                        RestorePlayerLight(players, sourceRgb, cmdArg);
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using PluginLib;
 namespace FullScrOper_54_V3
 {
     /// <summary>

@@ -4,7 +4,6 @@ using TVComm.TV71;
 using System.Threading;
 using TVComm.Tools;
 using TVComm;
-using TVComm.TV53;
 
 namespace FullScrOper_54_V3
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CommLib;
 
 namespace FullScrOper_54_V3
 {

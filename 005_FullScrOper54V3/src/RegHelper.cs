@@ -63,8 +63,8 @@ namespace FullScrOper_54_V3
                 
         }
         /// <summary>
-        /// Matches subkey names with ordinal, case-sensitive equality, while the registry itself
-        /// ignores case.
+        /// Matches subkey names ignoring case, as the registry does (Mono's gives them back in lower
+        /// case).
         /// </summary>
         public static bool ExistKey(string key)
         {
@@ -75,7 +75,7 @@ namespace FullScrOper_54_V3
             string[] strList=myleyard.GetSubKeyNames();
             foreach (string str in strList)
             {
-                if (str == key)
+                if (string.Equals(str, key, System.StringComparison.OrdinalIgnoreCase))
                 {
                     software.Close();
                     return true;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CommLib;
+using PluginLib;
 
 namespace FullScrOper_54_V3
 {

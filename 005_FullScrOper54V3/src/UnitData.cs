@@ -12,6 +12,7 @@ namespace FullScrOper_54_V3
         IPDuplication, //IP地址重复
         LossIP, //丢失IP
         Normal, //正常使用
+        Both, //两路输出都使用
 
     }
 
@@ -232,21 +233,17 @@ namespace FullScrOper_54_V3
 
 
     /// <summary>
-    /// Unknown is 0, so a new PlayerData reports Unknown until a response sets the value.
+    /// Mode is 0 (unknown), so a new PlayerData reports Unknown until a response sets the value.
     /// </summary>
-    public enum SignalSync
+    public class SignalSync
     {
         /// <summary>
-        /// 未知，还未获得回应数据
+        /// 0 未知，还未获得回应数据; 1 内同步; 2 外同步
         /// </summary>
-        Unknown = 0,
+        public int Mode { get; set; }
         /// <summary>
-        /// 内同步
+        /// The sync signal's line: TTL or RS232.
         /// </summary>
-        Internal,
-        /// <summary>
-        /// 外同步
-        /// </summary>
-        External
+        public int TTLRS232 { get; set; }
     }
 }

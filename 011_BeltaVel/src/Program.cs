@@ -27,6 +27,10 @@ namespace BeltaVel
             {
                 case "AdvForm":
                     return new AdvForm();
+                case "FullScrOper":
+                    return new FullScrOper_54_V3.Form1();
+                case "FullScrOperOption":
+                    return new FullScrOper_54_V3.OptionForm();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }

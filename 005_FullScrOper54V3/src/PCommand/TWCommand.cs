@@ -5,12 +5,9 @@ using CommonLib;
 using System.Threading;
 using TVComm;
 using TVComm.Tools;
-using FullScrOper;
 using LanguageLib;
 using System.Runtime.InteropServices;
-using CommonLib.Tools;
 using FullScrOper_54_V3;
-using FullScrOper_54_V3.PCommand.Model;
 
 
 namespace FullScrOper_54_V3.PCommand
@@ -34,6 +31,10 @@ namespace FullScrOper_54_V3.PCommand
         #endregion
 
         #region 属性
+        /// <summary>
+        /// Bytes in a page of a module's flash, where its correction data is kept.
+        /// </summary>
+        private const int MODULE_PAGE_SIZE = 256;
         /// <summary>
         /// 是否显示数据包
         /// </summary>
@@ -1029,7 +1030,7 @@ namespace FullScrOper_54_V3.PCommand
         /// <summary>
         /// 写入 Gamma
         /// </summary>
-        public void SetGammaCommand(ThreadProgressChangedHandler progressChanged, ThreadProgaressCompleteHandler completeHandler, RGB rgb, float value, CommandArg arg)
+        public void SetGammaCommand(ThreadProgressChangedHandler progressChanged, ThreadProgaressCompleteHandler completeHandler, ColorRGB rgb, float value, CommandArg arg)
         {
             this.IsStop = false;
             foreach (PlayerTW54 player in Players)
@@ -1154,7 +1155,7 @@ namespace FullScrOper_54_V3.PCommand
         /// <param name="rgb"></param>
         /// <param name="value"></param>
         /// <param name="arg"></param>
-        public void SetGammaCommandEx(ThreadProgressChangedHandler progressChanged, ThreadProgaressCompleteHandler completeHandler, RGB rgb, byte[] value, CommandArg arg)
+        public void SetGammaCommandEx(ThreadProgressChangedHandler progressChanged, ThreadProgaressCompleteHandler completeHandler, ColorRGB rgb, byte[] value, CommandArg arg)
         {
             this.IsStop = false;
             foreach (PlayerTW54 player in Players)
@@ -2215,7 +2216,7 @@ namespace FullScrOper_54_V3.PCommand
                         }
                         if (opResult.Status)
                         {
-                            opResult = PlayerOperator.ModuleReadCDtoFile(playerTemp.DevNumber, (int)arg.MbAddr, (int)arg.ModuleAddr, width, height, szfile, func) ? new OperationResult(true) : new OperationResult(false);
+                            opResult = PlayerOperator.ModuleReadCDtoFile(playerTemp.DevNumber, (int)arg.MbAddr, (int)arg.ModuleAddr, width, height, MODULE_PAGE_SIZE, szfile, func) ? new OperationResult(true) : new OperationResult(false);
                             //完成
                             opResult.AppendData = playerTemp;
                             completeHandler(new ThreadEventArgs
@@ -2259,7 +2260,7 @@ namespace FullScrOper_54_V3.PCommand
                         }
                         if (opResult.Status)
                         {
-                            opResult = PlayerOperator.ModuleWriteCDFromFile(playerTemp.DevNumber, (int)arg.MbAddr, (int)arg.ModuleAddr, width, height, szfile, func) ? new OperationResult(true) : new OperationResult(false);
+                            opResult = PlayerOperator.ModuleWriteCDFromFile(playerTemp.DevNumber, (int)arg.MbAddr, (int)arg.ModuleAddr, width, height, MODULE_PAGE_SIZE, szfile, func) ? new OperationResult(true) : new OperationResult(false);
                             //完成
                             opResult.AppendData = playerTemp;
                             completeHandler(new ThreadEventArgs
@@ -2346,7 +2347,7 @@ namespace FullScrOper_54_V3.PCommand
                         }
                         if (opResult.Status)
                         {
-                            opResult = PlayerOperator.ModuleWriteCDAll(playerTemp.DevNumber, (int)arg.MbAddr, numWidth, numHeight, width, height, szfiles, func) ? new OperationResult(true) : new OperationResult(false);
+                            opResult = PlayerOperator.ModuleWriteCDAll(playerTemp.DevNumber, (int)arg.MbAddr, numWidth, numHeight, width, height, MODULE_PAGE_SIZE, szfiles, func) ? new OperationResult(true) : new OperationResult(false);
                             opResult.AppendData = playerTemp;
                             //完成
                             completeHandler(new ThreadEventArgs

@@ -207,7 +207,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
             }
         }
 
-        internal void SetPrograss(PlayerBase p, string text, int? percent, bool isSuccess)
+        internal void SetPrograss(PlayerBase p, string text, int? percent, bool isSuccess = true)
         {
             SetProgress(p, text, percent, isSuccess);
         }

@@ -6,16 +6,9 @@ using System.Windows.Forms;
 
 
 using TVComm.Tools;
-using TVComm.Interface;
-using TVComm.Module;
-using TVComm.Comm;
 
 
 using CommonLib;
-using CommonLib.Classes;
-using CommonLib.BaseInfoManager;
-using CommonLib.Function;
-using CommonLib.CommaandType;
 
 
 using UnitInfo;
@@ -25,7 +18,6 @@ using PluginLib;
 
 
 
-using DevComponents.DotNetBar.SuperGrid;
 
 namespace FullScrOper_54_V3.PlayerFunctionControl
 {
@@ -230,7 +222,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// 设置单元板的黑场时间
         /// </summary>
         /// <param name="val"></param>
-        private void TV_SetUnitBlackBurstTime(ushort val, TVComm.Module.CommandArg cmdArg)
+        private void TV_SetUnitBlackBurstTime(ushort val, CommandArg cmdArg)
         {
             // IsBusy blocks both buttons until a completion callback clears it, so only one
             // command is sent at a time.
@@ -341,7 +333,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// 设置单元板行消隐时间
         /// </summary>
         /// <param name="val"></param>
-        private void TV_SetUnitLineBlankingTime(ushort val, TVComm.Module.CommandArg cmdArg)
+        private void TV_SetUnitLineBlankingTime(ushort val, CommandArg cmdArg)
         {
             IsBusy = true;
             ResetStatusControl();

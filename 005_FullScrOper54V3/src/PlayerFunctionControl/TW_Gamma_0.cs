@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.IO;
-using CSSPCommLib;
 using UnitInfo;
 using CustomizeExtention;
 using LanguageLib;
 using TVComm.Tools;
-using TVComm.Command.SysCommand;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
 
@@ -78,7 +76,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// <summary>
         /// This sends one gamma value to a single colour channel.
         /// </summary>
-        public void SetGamma(IList<PlayerBase> players, RGB rgb, float value, CommandArg cmdArg)
+        public void SetGamma(IList<PlayerBase> players, ColorRGB rgb, float value, CommandArg cmdArg)
         {
             IsBusy = true;
             ResetStatusControl();
@@ -113,7 +111,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// <summary>
         /// This sends a gamma table loaded from a file to one channel.
         /// </summary>
-        private void SetGammaEx(IList<PlayerBase> players, RGB rgb, byte[] data,
+        private void SetGammaEx(IList<PlayerBase> players, ColorRGB rgb, byte[] data,
            CommandArg cmdArg)
         {
             IsBusy = true;
@@ -242,7 +240,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                 {
                     MbAddr = base.GetUnitAddr()
                 };
-                SetGamma(this.Players, RGB.R, (float)dblSimple.Value, cmdArg);
+                SetGamma(this.Players, ColorRGB.R, (float)dblSimple.Value, cmdArg);
             }
             else if (rbG.Checked)
             {
@@ -259,7 +257,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                 {
                     MbAddr = base.GetUnitAddr()
                 };
-                SetGamma(this.Players, RGB.G, (float)dblSimple.Value, cmdArg);
+                SetGamma(this.Players, ColorRGB.G, (float)dblSimple.Value, cmdArg);
             }
             else if (rbB.Checked)
             {
@@ -276,7 +274,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                 {
                     MbAddr = base.GetUnitAddr()
                 };
-                SetGamma(this.Players, RGB.B, (float)dblSimple.Value, cmdArg);
+                SetGamma(this.Players, ColorRGB.B, (float)dblSimple.Value, cmdArg);
             }
         }
 
@@ -325,15 +323,15 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             }
             else if (this.rbR.Checked)
             {
-                SetGammaEx(this.Players, RGB.R, b, cmdArg);
+                SetGammaEx(this.Players, ColorRGB.R, b, cmdArg);
             }
             else if (this.rbG.Checked)
             {
-                SetGammaEx(this.Players, RGB.G, b, cmdArg);
+                SetGammaEx(this.Players, ColorRGB.G, b, cmdArg);
             }
             else if (this.rbB.Checked)
             {
-                SetGammaEx(this.Players, RGB.B, b, cmdArg);
+                SetGammaEx(this.Players, ColorRGB.B, b, cmdArg);
             }
         }
 

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using TVComm.Tools;
 using TVComm;
-using PlayerLib;
 using CustomizeExtention;
 using LanguageLib;
 

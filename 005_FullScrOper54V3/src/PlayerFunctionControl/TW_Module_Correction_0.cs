@@ -3,12 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CommonLib.Delegate;
 using CustomizeExtention;
-using FullScrOper_54_V3.PlayerMonitor;
 using TVComm;
 using TVComm.Tools;
-using UnitInfo.UnitParameterInfo;
 
 #endregion
 

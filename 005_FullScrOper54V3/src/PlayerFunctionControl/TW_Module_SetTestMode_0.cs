@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using FullScrOper_54_V3.PublicLogic;
 using LanguageLib;
 using CustomizeExtention;
 using PluginLib;
@@ -30,8 +29,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
 
 
             source = new List<ComboxList>() { 
-                new ComboxList(){ Text="工装模式" , Value=VideoMode.External},
-                new ComboxList(){ Text="视频模式" , Value= VideoMode.Internal},
+                new ComboxList(){ Text="工装模式" , Value=TestSignalMode.External},
+                new ComboxList(){ Text="视频模式" , Value= TestSignalMode.Internal},
             };
             cbVideoMode.DisplayMember = "Text";
             cbVideoMode.ValueMember = "Value";

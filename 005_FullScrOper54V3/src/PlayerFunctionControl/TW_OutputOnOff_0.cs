@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TVCommExchanger;
 using TVComm;
 using DevComponents.DotNetBar;
 namespace FullScrOper_54_V3.PlayerFunctionControl
