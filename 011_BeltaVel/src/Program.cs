@@ -31,6 +31,10 @@ namespace BeltaVel
                     return new LorneVan.frmMain();
                 case "NormeVel":
                     return new NormeVel.frmMain();
+                case "FullScrOper":
+                    return new FullScrOper_54_V3.Form1();
+                case "FullScrOperOption":
+                    return new FullScrOper_54_V3.OptionForm();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }

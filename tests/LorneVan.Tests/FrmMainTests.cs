@@ -254,7 +254,7 @@ public class FrmMainTests : FormTests
             Ui.Click(form, "btnSplit");
             Assert.Equal("箱体校正数据拆分 成功!", dialogs.Messages.Last());
         }
-        using (new Dialogs("\"" + string.Join("\" \"", files.Reverse()) + "\""))
+        using (new Dialogs("\"" + string.Join("\" \"", files.AsEnumerable().Reverse()) + "\""))
             Ui.Run(form, "btnWriteModuleFiles", "写入所有模块文件到模块FLASH... 成功!");
         Assert.EndsWith("total=4, func=set)", Device.Calls("tws_Module_WriteCDAll").Single());
         int device;
