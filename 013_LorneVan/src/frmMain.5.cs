@@ -98,16 +98,6 @@ namespace LorneVan
             Black = 5
         }
 
-        /// <summary>
-        /// The unit's display mode (tws_SetDisplayMode): the normal picture or the test (fixture)
-        /// colour that tws_SetTestColor picks.
-        /// </summary>
-        private enum DisplayMode
-        {
-            NORMAL = 0,
-            TEST = 1
-        }
-
         #endregion
     }
 }

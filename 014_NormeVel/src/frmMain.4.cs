@@ -11,7 +11,12 @@ using PluginLib;
 using DorreDor;
 using CustomizeExtention;
 
+// MellaVel.csproj compiles this file too, with MELLAVEL defined.
+#if MELLAVEL
+namespace MellaVel
+#else
 namespace NormeVel
+#endif
 {
     public partial class frmMain : BaseFormV2
     {

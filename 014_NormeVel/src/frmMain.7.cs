@@ -245,16 +245,6 @@ namespace NormeVel
             SendCommand(gPReloadMY9553WidthControl.Text + " " + cbMY9553_5060Hz.Text + " ",
                 addr => twsOper.tws_Module_ReLoadMY9553Data(m_hDevice, addr, 0, (byte)cbMY9553_5060Hz.SelectedIndex));
         }
-
-        /// <summary>
-        /// Switches every module to the high (1) or low (0) refresh rate.
-        /// </summary>
-        private void btnSwithRefreshRate_Click(object sender, EventArgs e)
-        {
-            byte val = (byte)(cbSwithRefreshRate.SelectedIndex == 0 ? 1 : 0);
-            SendCommand(gpSwithRefreshRate.Text + " " + cbSwithRefreshRate.Text + " ",
-                addr => twsOper.tws_Module_9553SwitchRefreshRate(m_hDevice, addr, 0, val));
-        }
         #endregion
 
         #region 对比度与BlackLevel
