@@ -20,12 +20,16 @@ namespace TestKit
     {
         public static readonly string LogFile = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N") + ".log");
         static readonly StringWriter output = new StringWriter();
+        /// <summary>
+        /// The host's output as worker threads write it: each write holds this writer's lock.
+        /// </summary>
+        static readonly TextWriter synced = TextWriter.Synchronized(output);
 
         static Device()
         {
             Environment.SetEnvironmentVariable("DEVICE_LOG", LogFile);
             File.WriteAllText(LogFile, "");
-            Console.SetOut(TextWriter.Synchronized(output));
+            Console.SetOut(synced);
         }
 
         /// <summary>
@@ -34,7 +38,8 @@ namespace TestKit
         public static void Mark()
         {
             File.WriteAllText(LogFile, "");
-            output.GetStringBuilder().Clear();
+            lock (synced)
+                output.GetStringBuilder().Clear();
         }
 
         public static string[] Calls()
@@ -52,7 +57,7 @@ namespace TestKit
 
         public static string Output()
         {
-            lock (output)
+            lock (synced)
                 return output.ToString();
         }
 
@@ -248,12 +253,13 @@ namespace TestKit
 
         /// <summary>
         /// Whether a plug-in form is ready for its next command: none running (m_bCommandRunning),
-        /// no device open (m_hDevice) and its panel enabled.
+        /// no device open (m_hDevice) and its panel (the form, where it has none) enabled.
         /// </summary>
         public static bool Idle(Form form)
         {
             Func<string, object> field = name => form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-            return !(bool)field("m_bCommandRunning") && (int)field("m_hDevice") == -1 && Find<Panel>(form, "panel1").Enabled;
+            Control panel = form.Controls.Find("panel1", true).SingleOrDefault() ?? form;
+            return !(bool)field("m_bCommandRunning") && (int)field("m_hDevice") == -1 && panel.Enabled;
         }
 
         /// <summary>
