@@ -91,6 +91,15 @@ namespace PluginLib
         }
 
         /// <summary>
+        /// Whether the host's unit address names one cabinet: neither X nor Y is 0.
+        /// </summary>
+        protected static bool VerifyIsSingleCabinet()
+        {
+            Point pt = GetUnitAddr();
+            return pt.X != 0 && pt.Y != 0;
+        }
+
+        /// <summary>
         /// X is the module's column and Y its row, from 1; 0,0 is every module.
         /// </summary>
         public static Point GetModuleAddr()

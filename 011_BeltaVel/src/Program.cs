@@ -31,6 +31,8 @@ namespace BeltaVel
                     return new LorneVan.frmMain();
                 case "NormeVel":
                     return new NormeVel.frmMain();
+                case "MellaVel":
+                    return new MellaVel.frmMain();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }

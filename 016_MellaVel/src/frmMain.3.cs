@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
-using TWSLib;
 using CustomizeExtention;
 
 namespace MellaVel

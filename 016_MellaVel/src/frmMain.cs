@@ -31,12 +31,17 @@ namespace MellaVel
         private bool m_bReadModuleCD_Stop;
         private bool m_bWriteCabinetFileToModules_Stop;
         DorreDorOper twsOper = null;
-        Hashtable m_hDevice = new Hashtable();
+        Hashtable m_hDeviceList = new Hashtable();
+        /// <summary>
+        /// The device that the single-cabinet jobs shared with the factory forms (module data, serial
+        /// numbers, refresh rate) work on: the last one OpenCommunication opened; -1 once closed.
+        /// </summary>
+        int m_hDevice = -1;
         ProgressCallBackByDevice m_monitor_progress = null;
         MonitorCallBackByDevice m_monitor_data = null;
         private string GetDeviceName(int devNum)
         {
-            foreach (DictionaryEntry de in m_hDevice)
+            foreach (DictionaryEntry de in m_hDeviceList)
             {
                 // A reverse lookup from handle to key. With several -1 handles, the first key
                 // found is returned for any of them. An empty result means the handle is unknown,
@@ -52,7 +57,7 @@ namespace MellaVel
             string endIP = commType.EndIPAddress;
             int start = 1, end = 254;
             start = startIP.Substring(startIP.LastIndexOf('.') + 1).ToInt32();
-            end = endIP.Substring(startIP.LastIndexOf('.') + 1).ToInt32();
+            end = endIP.Substring(endIP.LastIndexOf('.') + 1).ToInt32();
             maxIP = Math.Max(start, end);
             minIP = Math.Min(start, end);
         }
@@ -69,7 +74,7 @@ namespace MellaVel
         {
             // Clearing drops stale handles from the last open. Callers must call
             // CloseCommunication before the next open, or those handles are lost.
-            m_hDevice.Clear();
+            m_hDeviceList.Clear();
 
             int hDevice = 0;
             int timeOut = GetReceiveDataTime();
@@ -87,11 +92,12 @@ namespace MellaVel
                 hDevice = twsOper.sys_OpenDev(commType.CommunicationWay, commType.Localport, 0, "", commType.Baudrate);
                 // The handle is stored even when it is -1, so GetDeviceName can still label the
                 // port. CloseCommunication skips -1 entries.
-                m_hDevice.Add(commType.COM.ToString(), hDevice);
+                m_hDeviceList.Add(commType.COM.ToString(), hDevice);
                 if (hDevice == -1)
                 {
                     return new OperationResult(false, Trans("串口打开失败", "default"));
                 }
+                m_hDevice = hDevice;
                 twsOper.sys_PacketDelay(hDevice, deviceLatency);
                 twsOper.sys_SendWait(hDevice, timeOut);
 
@@ -127,8 +133,9 @@ namespace MellaVel
                     // Every address in the range is recorded, including ones whose open returned
                     // -1. Assign-address therefore reports each one, and the close loop skips the
                     // failed handles.
-                    m_hDevice.Add(_ip, hDevice);
+                    m_hDeviceList.Add(_ip, hDevice);
                     if (hDevice == -1) continue;
+                    m_hDevice = hDevice;
                     twsOper.sys_PacketDelay(hDevice, deviceLatency);
                     twsOper.sys_SendWait(hDevice, timeOut);
 
@@ -153,7 +160,7 @@ namespace MellaVel
         {
             // The table is cleared so that each command talks only to the devices opened for it.
             // Handles from the previous command are expected to be closed already.
-            m_hDevice.Clear();
+            m_hDeviceList.Clear();
 
             int hDevice = 0;
             int timeOut = GetReceiveDataTime();
@@ -167,11 +174,12 @@ namespace MellaVel
             if (commType.CommunicationWay == 0)
             {
                 hDevice = twsOper.sys_OpenDev(commType.CommunicationWay, commType.Localport, 0, "", commType.Baudrate);
-                m_hDevice.Add(commType.COM.ToString(), hDevice);
+                m_hDeviceList.Add(commType.COM.ToString(), hDevice);
                 if (hDevice == -1)
                 {
                     return new OperationResult(false, Trans("串口打开失败", "default"));
                 }
+                m_hDevice = hDevice;
                 twsOper.sys_PacketDelay(hDevice, deviceLatency);
                 twsOper.sys_SendWait(hDevice, timeOut);
 
@@ -196,9 +204,10 @@ namespace MellaVel
                 // The ip argument is opened directly. _ip is computed here but not used further.
                 string _ip = commType.StartIPAddress.Substring(0, commType.StartIPAddress.LastIndexOf('.'));
                 hDevice = twsOper.sys_OpenDev(commType.CommunicationWay, 0, commType.RemotePort, ip, 0);
-                m_hDevice.Add(ip, hDevice);
+                m_hDeviceList.Add(ip, hDevice);
                 if (hDevice != -1)
                 {
+                    m_hDevice = hDevice;
                     twsOper.sys_PacketDelay(hDevice, deviceLatency);
                     twsOper.sys_SendWait(hDevice, timeOut);
                     if (GetShowDataPackage())
@@ -220,12 +229,13 @@ namespace MellaVel
         }
         private void CloseCommunication()
         {
-            foreach (DictionaryEntry de in m_hDevice)
+            foreach (DictionaryEntry de in m_hDeviceList)
             {
                 if (de.Value.ToString().ToInt32() == -1)
                     continue;
                 twsOper.sys_CloseDev(de.Value.ToString().ToInt32());
             }
+            m_hDevice = -1;
         }
         private ushort GetMBAddr()
         {
@@ -259,26 +269,26 @@ namespace MellaVel
             if (string.IsNullOrEmpty(deviceName)) return;
             // Mode 0 is logged as sent data; every other mode is logged as received.
             if (mode == 0)
-                this.WriteLine(Trans(deviceName + Trans("发送", "default"), "default") + ":" + bySrc.ToString(" ", NumStyle.X2), true);
+                WriteLine(Trans(deviceName + Trans("发送", "default"), "default") + ":" + bySrc.ToString(" ", NumStyle.X2), true);
             else
-                this.WriteLine(Trans(deviceName + Trans("接收", "default"), "default") + ":" + bySrc.ToString(" ", NumStyle.X2), true);
+                WriteLine(Trans(deviceName + Trans("接收", "default"), "default") + ":" + bySrc.ToString(" ", NumStyle.X2), true);
 
         }
         public void Monitor_Progress(int device, int percent, string info)
         {
-            this.SetPrograss("", "", percent);
+            SetPrograss("", "", percent);
         }
         private void WriteTime()
         {
-            this.WriteLine("", true);
+            WriteLine("", true);
         }
         private void WriteOutputWithTime(string msg)
         {
-            this.WriteLine(msg, true);
+            WriteLine(msg, true);
         }
         private void WriteOutputWithoutTime(string msg)
         {
-            this.WriteLine(msg, false);
+            WriteLine(msg, false);
         }
         private ushort MAKEWORD(byte Lo, byte Hi)
         {
@@ -492,7 +502,7 @@ namespace MellaVel
             string strTemp = Trans(gpAssignAddr.Text);
             strTemp += "\r\n";
             byte success = 1;
-            foreach (DictionaryEntry de in m_hDevice)
+            foreach (DictionaryEntry de in m_hDeviceList)
             {
                 // success is reset to 0 for each device, so the else branch below is never taken.
                 // After the loop, success holds only the last device's result.
@@ -534,9 +544,9 @@ namespace MellaVel
             FormatData format = dataHelper.ReadFormatData();
             IList<ParamRowData> list = helper.ConverToInfoGridData(data, format);
             StringBuilder sb = new StringBuilder();
-            foreach (ParamRowData row in list)
+            foreach (ParamRowData paramRow in list)
             {
-                sb.AppendLine(Trans(row.Key) + ":" + Trans(row.StrValue));
+                sb.AppendLine(Trans(paramRow.Key) + ":" + Trans(paramRow.StrValue));
             }
 
             string temp = Trans("最大亮度") + ":{0}%(R={1},G={2},B={3})";
@@ -614,7 +624,7 @@ namespace MellaVel
             this.Enabled = false;
             string strTemp = Trans(gpGetParam.Text);
             strTemp += "\r\n";
-            foreach (DictionaryEntry de in m_hDevice)
+            foreach (DictionaryEntry de in m_hDeviceList)
             {
                 byte[] buffer = new byte[512];
                 byte[] versionbuf = new byte[4];
