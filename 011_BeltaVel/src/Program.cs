@@ -35,6 +35,8 @@ namespace BeltaVel
                     return new FullScrOper_54_V3.Form1();
                 case "FullScrOperOption":
                     return new FullScrOper_54_V3.OptionForm();
+                case "MellaVel":
+                    return new MellaVel.frmMain();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }
