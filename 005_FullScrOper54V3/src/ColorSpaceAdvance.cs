@@ -267,6 +267,13 @@ namespace FullScrOper_54_V3
             xmlDocS = null;
         }
 
+        /// <summary>
+        /// Keeps the nine values for the chosen board, under the id its selection reads them from.
+        /// </summary>
+        private void btn_ColorZoneSet_Click(object sender, EventArgs e)
+        {
+            this.SaveSingleSpaceData(this.cbBoardAddr.SelectedIndex == 0 ? "31" : (this.cbBoardAddr.SelectedIndex - 1).ToString());
+        }
 
         /// <summary>
         /// Hexadecimal only changes how the fields show and parse typed text; Value itself is
@@ -690,6 +697,7 @@ namespace FullScrOper_54_V3
             this.btn_ColorZoneSet.TabIndex = 6;
             this.btn_ColorZoneSet.Text = "设置";
             this.btn_ColorZoneSet.UseVisualStyleBackColor = true;
+            this.btn_ColorZoneSet.Click += new System.EventHandler(this.btn_ColorZoneSet_Click);
             // 
             // label26
             // 

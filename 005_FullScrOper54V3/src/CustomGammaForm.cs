@@ -337,6 +337,7 @@ namespace FullScrOper_54_V3
             int curPlayerIndex = 0;
 
             pCommand.Players = screen.Players;
+            pCommand.AllPlayers = screen.Players;
             pCommand.SetGammaCommandEx
             (
                new ThreadProgressChangedHandler(delegate(ThreadEventArgs arg) { }),

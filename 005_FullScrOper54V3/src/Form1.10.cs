@@ -526,8 +526,8 @@ namespace FullScrOper_54_V3
             // together with the primaries read from SanYuanSe.xml.
             CommonLib.RGB rgb = cal.Caculator(Scr.GlobalData.Brightness, Scr.GlobalData.ColorTemperature, sanyuanse);
             CommandArg cmdArg = new CommandArg() { MbAddr = 0 };
-            // Both open and close buttons are disabled until SetLight1 is done, so a second
-            // command cannot start while this one runs.
+            // Both open and close buttons are disabled until SetLight1 is done (LightSetFinish), so
+            // a second command cannot start while this one runs.
             this.btnOpenScr.Enabled = this.btnCloseScr.Enabled = false;
             this.SetLight1(CommonUtil.GetAllEntrancePlayer(Scr.Players), rgb, cmdArg);
 

@@ -17,10 +17,36 @@ namespace FullScrOper_54_V3
     public partial class Form1 : BaseFormV2
     {
         /// <summary>
-        /// Told when a light command on the entrance players has finished (nothing listens by
-        /// default).
+        /// Told when a light command on the entrance players has finished.
         /// </summary>
-        private Action<CommandType, IList<PlayerBase>> LightSetFinishDelegate;
+        private Action<CommandType, IList<PlayerBase>> LightSetFinishDelegate => LightSetFinish;
+
+        /// <summary>
+        /// The end of a light command (on a worker thread): the open and close buttons, disabled
+        /// while the screen opens or closes, work again, and an open screen frees what a closed
+        /// one held.
+        /// </summary>
+        private void LightSetFinish(CommandType type, IList<PlayerBase> players)
+        {
+            BeginInvoke(new MethodInvoker(() =>
+            {
+                btnOpenScr.Enabled = btnCloseScr.Enabled = true;
+                if (ScrOpenStatus)
+                    EnableScreenControls(true);
+            }));
+        }
+
+        /// <summary>
+        /// What a closed screen holds: every tab's page but the one that opens the screen, the
+        /// grid and the bar under the tabs.
+        /// </summary>
+        private void EnableScreenControls(bool enable)
+        {
+            foreach (TabItem tab in tabControl1.Tabs)
+                if (tab != tabOpencloseScreen)
+                    tab.AttachedControl.Enabled = enable;
+            playerContainer.Enabled = panelEx4.Enabled = enable;
+        }
 
         private TextBox txtMsgBox;
 

@@ -452,6 +452,7 @@ namespace FullScrOper_54_V3
 
             int curPlayerIndex = 0;
             pCommand.Players = Scr.Players;
+            pCommand.AllPlayers = Scr.Players;
 
             pCommand.SetGAMMATagCommand((arg) =>
             {

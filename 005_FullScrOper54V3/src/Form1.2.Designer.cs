@@ -236,6 +236,8 @@ namespace FullScrOper_54_V3
             this.rbRGBSingle.Controls.Add(this.sliderLightSingleBlue);
             this.rbRGBSingle.Controls.Add(this.sliderLightSingleGreen);
             this.rbRGBSingle.Controls.Add(this.sliderLightSingleRed);
+            // The colour-space dialog's launcher, whose own bar the designer lacks.
+            this.rbRGBSingle.DialogLauncherVisible = true;
             this.rbRGBSingle.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             this.itemContainer22});
             this.rbRGBSingle.Location = new System.Drawing.Point(476, 3);
@@ -246,6 +248,7 @@ namespace FullScrOper_54_V3
             this.rbRGBSingle.Text = "RGB单色";
             this.rbRGBSingle.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.rbRGBSingle.TitleStyleMouseOver.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.rbRGBSingle.DialogLauncherMouseDown += new System.Windows.Forms.MouseEventHandler(this.ribColorSpace_DialogLauncherMouseDown);
             // 
             // ckChageAll
             // 

@@ -121,13 +121,11 @@ namespace FullScrOper_54_V3
             // Set before the check below, so the check depends only on ScrOpenStatus.
             formLoadComplete = true;
 
-            // When the screen is closed, editing controls stay disabled and the operator is told
-            // to open the screen first.
+            // When the screen is closed, editing controls (all but the page that opens it) stay
+            // disabled and the operator is told to open the screen first.
             if (!ScrOpenStatus && formLoadComplete)
             {
-                this.tabControl1.Enabled = false;
-                this.playerContainer.Enabled = false;
-                this.panelEx4.Enabled = false;
+                EnableScreenControls(false);
 
                 MessageBoxEx.Show(this, MultiLanguage.GetNames(Name, "afteropenscrcanoptother"), MultiLanguage.GetNames(Name, "tips"), MessageBoxButtons.OK,
                                   MessageBoxIcon.Information);

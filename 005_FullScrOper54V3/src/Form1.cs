@@ -782,6 +782,12 @@ namespace FullScrOper_54_V3
                 IsCommandBusy(true);
                 IsEnableZoom(false);
             }
+            else
+            {
+                // Nothing goes out to no player: the run is over at once.
+                LightSetFinishDelegate(CommandType.VisitEntrance, players);
+                LightSetFinishDelegate(CommandType.RestorePlayer, players);
+            }
             ResetStatusControl();
             var curPlayerIndex = 0;
             pCommand.Players = players;

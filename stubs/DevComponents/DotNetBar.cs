@@ -583,10 +583,22 @@ namespace DevComponents.DotNetBar
                 itemsPanel.SendToBack();
         }
 
+        /// <summary>
+        /// The launcher sits in the bottom corner of the part of the bar that its parent shows (a
+        /// bar scaled to a larger font can reach below a parent of fixed height).
+        /// </summary>
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
-            launcher.Location = new Point(ClientSize.Width - launcher.Width - 1, ClientSize.Height - launcher.Height - 1);
+            int bottom = Parent == null ? ClientSize.Height : Math.Min(ClientSize.Height, Parent.ClientSize.Height - Top);
+            launcher.Location = new Point(ClientSize.Width - launcher.Width - 1, bottom - launcher.Height - 1);
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null)
+                Parent.SizeChanged += delegate { PerformLayout(); };
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -17,7 +17,7 @@ using Xunit;
 /// stand-in as the units. Each test works in a folder of its own (a copy of the data files and the
 /// stand-in) and a registry of its own, as on a fresh machine.
 /// </summary>
-public class FullScrOperTests : IDisposable
+public partial class FullScrOperTests : IDisposable
 {
     static readonly Dictionary<string, string> hostDefaults = new Dictionary<string, string>(BaseFormV2.Settings);
     static readonly string programFolder = Plugin.Path;
@@ -157,7 +157,12 @@ public class FullScrOperTests : IDisposable
             Start();
             Assert.Equal(new[] { "afteropenscrcanoptother" }, dialogs.Messages);
         }
-        Assert.False(Ui.Find<DevComponents.DotNetBar.TabControl>(form, "tabControl1").Enabled);
+        Assert.False(Get<TabItem>("tabColorAdjust").AttachedControl.Enabled);
+        // Its own page opens it (the layout has no entrance: nothing to send) and frees the rest.
+        Tab(9);
+        Ui.Click(form, "btnOpenScr");
+        Ui.WaitFor(() => Get<TabItem>("tabColorAdjust").AttachedControl.Enabled && Ui.Find<ButtonX>(form, "btnCloseScr").Enabled);
+        Assert.Equal("0", Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Valdetro\FullScreen_V2").GetValue("ScreenStatus"));
     }
 
     [Fact]

@@ -48,7 +48,11 @@ namespace FullScrOper_54_V3.BarEx
             e.Graphics.Clear(Background.SolidColor.IsEmpty ? BackColor : Background.SolidColor);
             if (dataSource == null || dataSource.Rows.Count == 0)
                 return;
-            int textHeight = Values.Visible ? Values.Font.Height : 0, full = ClientSize.Height - textHeight - 2;
+            // A value's text takes its bar's width and one gap: the font is made smaller where full
+            // scale would not fit.
+            int wide = TextRenderer.MeasureText("65535", Values.Font).Width;
+            Font font = new Font(Values.Font.FontFamily, Values.Font.Size * Math.Min(1f, (float)(BarWidth + BarsGap) / wide));
+            int textHeight = Values.Visible ? font.Height : 0, full = ClientSize.Height - textHeight - 2;
             for (int i = 0; i < dataSource.Columns.Count; i++)
             {
                 int value = Convert.ToInt32(dataSource.Rows[0][i]), x = BarsGap + i * (BarWidth + BarsGap);
@@ -56,9 +60,10 @@ namespace FullScrOper_54_V3.BarEx
                 using (Brush brush = new SolidBrush(i < Colors.Length ? Colors[i] : ForeColor))
                     e.Graphics.FillRectangle(brush, x, full - height, BarWidth, height);
                 if (Values.Visible)
-                    TextRenderer.DrawText(e.Graphics, value.ToString(), Values.Font, new Rectangle(x - BarsGap, full, BarWidth + 2 * BarsGap, textHeight), Values.Color,
-                        TextFormatFlags.HorizontalCenter);
+                    TextRenderer.DrawText(e.Graphics, value.ToString(), font, new Rectangle(x - BarsGap / 2, full, BarWidth + BarsGap, textHeight), Values.Color,
+                        TextFormatFlags.HorizontalCenter | TextFormatFlags.NoPadding);
             }
+            font.Dispose();
         }
     }
 

@@ -57,10 +57,16 @@ u8 tw_SetDisplayMode(int device, u16 addrMB, u8 val) { PLAIN(device, addrMB, DM 
 u8 tw_SetTestColor(int device, u16 addrMB, u8 val) { PLAIN(device, addrMB, DM ", val=%u", device, addrMB, val); }
 u8 tw_SetOutputONOFF(int device, u16 addrMB, u8 value) { PLAIN(device, addrMB, DM ", value=%u", device, addrMB, value); }
 u8 tw_SetUnitBrightness(int device, u16 addrMB, int r, int g, int b) { PLAIN(device, addrMB, DM ", r=%d, g=%d, b=%d", device, addrMB, r, g, b); }
-u8 tw_WriteGAMMA(int device, u16 addrMB, u8 color, float gamma) { PLAIN(device, addrMB, DM ", color=%u, gamma=%g", device, addrMB, color, gamma); }
+/* GAMMA channels: 0 red, 1 green, 2 blue, 3 all three. */
+u8 tw_WriteGAMMA(int device, u16 addrMB, u8 color, float gamma)
+{
+    BEGIN(device, addrMB, DM ", color=%u, gamma=%g", device, addrMB, color, gamma);
+    return END(color > 3 ? E_ARG : E_OK);
+}
 u8 tw_WriteGAMMAEx(int device, u16 addrMB, u8 color, u8 *gamma, int len)
 {
-    PLAIN(device, addrMB, DM ", color=%u, gamma=%s, len=%d", device, addrMB, color, DEV_HEX(gamma, len), len);
+    BEGIN(device, addrMB, DM ", color=%u, gamma=%s, len=%d", device, addrMB, color, DEV_HEX(gamma, len), len);
+    return END(color > 3 || !gamma || len < 0 ? E_ARG : E_OK);
 }
 u8 tw_InputPortSelect(int device, u16 addrMB, int val) { PLAIN(device, addrMB, DM ", val=%d", device, addrMB, val); }
 u8 tw_SetIP(int device, u16 addrMB, const char *ip, const char *mac)
