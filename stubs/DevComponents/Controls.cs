@@ -95,6 +95,8 @@ namespace DevComponents.DotNetBar.Controls
     public class Slider : TrackBar
     {
         private int accepted;
+        private bool asking;
+        private int shown;
 
         public Slider()
         {
@@ -102,7 +104,14 @@ namespace DevComponents.DotNetBar.Controls
             TickStyle = TickStyle.None;
             Maximum = 100;
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            // Mono's TrackBar raises ValueChanged without calling OnValueChanged.
+            base.ValueChanged += delegate { OnValueChanged(EventArgs.Empty); };
         }
+
+        /// <summary>
+        /// Raised once a change is taken (ValueChanging did not cancel it).
+        /// </summary>
+        public new event EventHandler ValueChanged;
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
@@ -115,12 +124,35 @@ namespace DevComponents.DotNetBar.Controls
             set { SmallChange = value; }
         }
 
+        /// <summary>
+        /// While ValueChanging is raised, the value before the change (NewValue is the new one),
+        /// or what the handler sets. A value past either end is taken as that end.
+        /// </summary>
+        public new int Value
+        {
+            get { return asking ? shown : base.Value; }
+            set
+            {
+                shown = Math.Max(Minimum, Math.Min(Maximum, value));
+                base.Value = shown;
+            }
+        }
+
         protected override void OnValueChanged(EventArgs e)
         {
-            if (Value != accepted && ValueChanging != null)
+            if (base.Value != accepted && ValueChanging != null)
             {
-                CancelIntValueEventArgs changing = new CancelIntValueEventArgs { NewValue = Value };
-                ValueChanging(this, changing);
+                CancelIntValueEventArgs changing = new CancelIntValueEventArgs { NewValue = base.Value };
+                shown = accepted;
+                asking = true;
+                try
+                {
+                    ValueChanging(this, changing);
+                }
+                finally
+                {
+                    asking = false;
+                }
                 if (changing.Cancel)
                 {
                     Value = accepted;
@@ -128,7 +160,7 @@ namespace DevComponents.DotNetBar.Controls
                 }
             }
             accepted = Value;
-            base.OnValueChanged(e);
+            ValueChanged?.Invoke(this, e);
         }
     }
 
