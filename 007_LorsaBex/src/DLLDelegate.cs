@@ -29,10 +29,11 @@ namespace LorsaBex
             dll.sys_Release();
         }
 
-        public int OpenDevUDP(string ip, int localPort)
+        public int OpenDevUDP(string ip, int localPort, int nType = DorreDor.PROTOCOL.UDP)
         {
-            // Opens over UDP to remote port 8001. The 115200 rate is passed as well.
-            return dll.sys_OpenDev(DorreDor.PROTOCOL.UDP, localPort, 8001, ip, 115200);
+            // Opens over UDP to remote port 8001, or with PROTOCOL.COM the serial port localPort.
+            // The 115200 rate is passed as well.
+            return dll.sys_OpenDev(nType, localPort, 8001, ip, 115200);
         }
 
         public void CloseDEV(int hDevice)

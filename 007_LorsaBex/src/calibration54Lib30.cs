@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using System.IO;
-using LorroVikEdgModel_9552;
+using TWishEdgModel_9553;
 
 namespace LorsaBex
 {
@@ -35,12 +35,12 @@ namespace LorsaBex
             return true;
         }
 
-        public bool OpenDevice(string ip, int localPort)
+        public bool OpenDevice(string ip, int localPort, int nType = DorreDor.PROTOCOL.UDP)
         {
             // Returns true without opening anything when the DLL wrapper is absent.
             if (null == m_DLL) return true;
 
-            m_hDevice = m_DLL.OpenDevUDP(ip, localPort);
+            m_hDevice = m_DLL.OpenDevUDP(ip, localPort, nType);
 
             return -1 == m_hDevice ? false : true;
         }

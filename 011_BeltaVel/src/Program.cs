@@ -37,6 +37,8 @@ namespace BeltaVel
                     return new FullScrOper_54_V3.OptionForm();
                 case "MellaVel":
                     return new MellaVel.frmMain();
+                case "CyveLio":
+                    return new CyveLio.Form1();
                 default:
                     throw new ArgumentException("Unknown form: " + args[0]);
             }

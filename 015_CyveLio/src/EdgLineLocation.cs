@@ -1,5 +1,5 @@
 using System.Drawing;
-using LorroVikEdgModel_9553;
+using TWishEdgModel_9553;
 
 namespace CyveLio
 {

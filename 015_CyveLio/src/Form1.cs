@@ -3,8 +3,10 @@ using System.Collections;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using LorroVikEdgModel_9553;
-using LorroVikCalibration54Lib30_9553;
+using TWishEdgModel_9553;
+using LorroVikEdgModel_9553 = TWishEdgModel_9553;
+using LorsaBex;
+using LorroVikCalibration54Lib30_9553 = LorsaBex;
 using DorreDor;
 using System.IO;
 using PluginLib;
@@ -14,6 +16,7 @@ using CalibrationProcessLib;
 using System.Net;
 using System.Threading;
 using LanguageLib;
+using TimeElapsed = LorneVan.TimeElapsed;
 
 namespace CyveLio
 {
@@ -125,8 +128,10 @@ namespace CyveLio
             if (commType.CommunicationWay == 0)
             {
                 // For serial links, the selected text has its "com" prefix removed, so "COM3" is
-                // passed as "3".
-                bool flag = m_DLL.OpenDevice(cbIPList.Text.ToLower().Replace("com", ""), commType.Localport);
+                // passed as "3"; both links open that port (Localport).
+                twsOper.sys_CloseDev(devNum);
+                devNum = twsOper.sys_OpenDev(PROTOCOL.COM, commType.Localport, 0, "", commType.Baudrate);
+                bool flag = m_DLL.OpenDevice(cbIPList.Text.ToLower().Replace("com", ""), commType.Localport, PROTOCOL.COM);
                 return flag;
             }
             else
@@ -530,7 +535,7 @@ namespace CyveLio
             {
                 // Only nodes of the current level carry edge data. Root, output and other-level
                 // nodes are ignored, and areaData keeps the previous selection.
-                if (e.Node.TagString != "LorroVikEdgModel.Cabinate") return;
+                if (!(e.Node.Tag is Cabinate)) return;
                 Cabinate cabinate = e.Node.Tag as Cabinate;
                 areaData = cabinate.Area;
                 edgCtrl.TM1Percent = areaData.AreaTC.HGray;
@@ -540,7 +545,7 @@ namespace CyveLio
             }
             else
             {
-                if (e.Node.TagString != "LorroVikEdgModel.Module") return;
+                if (!(e.Node.Tag is Module)) return;
                 Module module = e.Node.Tag as Module;
                 areaData = module.Area;
                 edgCtrl.TM1Percent = areaData.AreaTC.HGray;
@@ -548,7 +553,12 @@ namespace CyveLio
                 edgCtrl.BM1Percent = areaData.AreaBC.HGray;
                 edgCtrl.MR1Percent = areaData.AreaR.HGray;
             }
-
+            // The corner fields are hidden: they take the corners' values, which an edit of a
+            // line then keeps.
+            edgCtrl.TL1Percent = areaData.AreaLT.HGray;
+            edgCtrl.TR1Percent = areaData.AreaRT.HGray;
+            edgCtrl.BL1Percent = areaData.AreaBL.HGray;
+            edgCtrl.BR1Percent = areaData.AreaBR.HGray;
         }
 
         /// <summary>
@@ -696,9 +706,8 @@ namespace CyveLio
                         }
                     }
                     #endregion
-                    // A copy of the freshly read data is kept as the ...tmp.sdat file. Later
-                    // modifications start from this copy, so repeated writes do not compound onto
-                    // already modified data.
+                    // A copy of the freshly read data is kept as the ...tmp.sdat file, which a
+                    // write then scales the source into.
                     File.Copy(source, tmpsource, true);
                 }
                 finally
@@ -1064,14 +1073,10 @@ namespace CyveLio
                                         // The edge model is rebuilt and datapercent is reset to
                                         // 100. The written data already contains the previous
                                         // scaling, so applying it again would scale twice.
-                                        InitData();
+                                        // On the form's thread: the tree and the preview follow the new model.
+                                        Invoke(new MethodInvoker(InitDataInterface));
                                         _formData.datapercent = 100;
                                         MessageBox.Show(this, TranslateCodeText("请断电重启箱体"));
-                                    }
-                                    if (previewForm != null && !previewForm.IsDisposed)
-                                    {
-                                        previewForm.Reset();
-                                        previewForm.Refresh();
                                     }
                                 }
                             }
@@ -1127,7 +1132,7 @@ namespace CyveLio
                 // The rewritten whole-cabinet file goes to one fixed path. The divide call below
                 // reads it back and splits it into per-module .dat files in targetFolder. Each
                 // call overwrites the file left by the previous one.
-                string tmpFile = "c:\\tmp.dat";
+                string tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tmp.dat");
                 // The whole-cabinet data read above is rewritten as a single file for the divide
                 // step.
                 calPro.data_WriteCalibrationFile(tmpFile, dataIn, 0, col * uWidth, row * uHeight, 1);
@@ -1471,12 +1476,7 @@ namespace CyveLio
                                         // After a successful write, the restored file becomes the
                                         // Source baseline, and the edge model is reset.
                                         File.Copy(destFile, source, true);
-                                        InitData();
-                                        if (previewForm != null && !previewForm.IsDisposed)
-                                        {
-                                            previewForm.Reset();
-                                            previewForm.Refresh();
-                                        }
+                                        Invoke(new MethodInvoker(InitDataInterface));
                                     }
                                     else
                                     {
@@ -1496,7 +1496,7 @@ namespace CyveLio
                                         // in btnWriteToMB_Click, applied to the restore file.
                                         Split09Data(numHeight, numWidth, uWidth, uHeight, target, divideFolder);
                                         Translatedata2zdata(divideFolder, numHeight, numWidth, uWidth, uHeight);
-                                        bool isWriteSuccess = false;
+                                        bool isWriteSuccess = true;
                                         while (!Write09DataToMB(mi, numWidth, numHeight, uWidth, uHeight, Gettwa09Zfiles(numHeight, numWidth)))
                                         {
                                             result = MessageBox.Show(this, MultiLanguage.GetNames(Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
@@ -1510,20 +1510,14 @@ namespace CyveLio
                                         if (isWriteSuccess)
                                         {
                                             string source = Path + string.Format("/Calibration/Source/{0}.sdat", cabinateSN);
-                                            target = Path + string.Format("/Calibration/Target/{0}.sdat", cabinateSN);
                                             if (File.Exists(source))
                                             {
                                                 string newFile = System.IO.Path.GetDirectoryName(source) + "/" + System.IO.Path.GetFileNameWithoutExtension(source) + DateTime.Now.ToString("yyyyMMddHHmmss") + ".sdat";
                                                 File.Move(source, newFile);
                                             }
                                             File.Copy(target, source, true);
-                                            InitData();
+                                            Invoke(new MethodInvoker(InitDataInterface));
                                             _formData.datapercent = 100;
-                                        }
-                                        if (previewForm != null && !previewForm.IsDisposed)
-                                        {
-                                            previewForm.Reset();
-                                            previewForm.Refresh();
                                         }
                                     }
                                 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using LorroVikEdgModel_9553;
+using TWishEdgModel_9553;
 using PluginLib;
 
 namespace CyveLio

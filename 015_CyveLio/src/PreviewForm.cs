@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using LanguageLib;
-using TWishCalibration54Lib30_9553;
+using LorsaBex;
 using TWishEdgModel_9553;
 using System.Runtime.InteropServices;
 using DorreDor;
@@ -12,7 +12,6 @@ using System.IO;
 using System.Threading;
 using PluginLib;
 using System.Diagnostics;
-using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar;
 using CyveLio.Properties;
 
@@ -1008,7 +1007,7 @@ namespace CyveLio
         {
             if (myIncrease != null)
             {
-                this.Invoke(myIncrease, txt, val);
+                this.Invoke(myIncrease, txt, val, false);
             }
         }
         /// <summary>
@@ -1169,8 +1168,8 @@ namespace CyveLio
         }
         /// <summary>
         /// Every key that reaches the form runs through here. It also changes the selection and
-        /// redraws, so one arrow press applies one 0.1 step here. PreviewForm_KeyDown runs
-        /// ModifySelectData again when the key is also delivered as KeyDown.
+        /// redraws, so one arrow press applies one 0.1 step here. PreviewForm_KeyDown only keeps
+        /// the key flags, so a key also delivered as KeyDown is not applied twice.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -1912,7 +1911,6 @@ namespace CyveLio
                 altKey = false;
             }
             #endregion
-            ModifySelectData();
             DrawPreview();
            
         }
@@ -1984,10 +1982,10 @@ namespace CyveLio
             {
                 this.BeginInvoke(mi);
                 Thread.Sleep(DOWN_FINISH_SLEEP);
-                this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "readfrommb"), 0);
+                this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "readfrommb"), 0, false);
                 if (m_DLL.ReadCalibrationFromCabinet(unitWidth,unitHeight ,szFile, m_progressCallBack) == false)
                 {
-                    this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "readfrommbfailed"), 100);
+                    this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "readfrommbfailed"), 100, false);
                     Thread.Sleep(DOWN_FINISH_SLEEP);
                     return false;
                 }
@@ -2004,8 +2002,7 @@ namespace CyveLio
         }
         /// <summary>
         /// Reads calibration from the hardware into Source/&lt;sn&gt;.sdat and copies it to
-        /// &lt;sn&gt;tmp.sdat. Write later rescales from that tmp copy, so the copy must follow a
-        /// successful read.
+        /// &lt;sn&gt;tmp.sdat, the file a write later scales the source into.
         /// </summary>
         private void btnReadData_Click(object sender, EventArgs e)
         {
@@ -2067,7 +2064,7 @@ namespace CyveLio
             {
                 this.BeginInvoke(mi);
                 Thread.Sleep(DOWN_FINISH_SLEEP);
-                this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "dealdata"), 0);
+                this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "dealdata"), 0, false);
 
                 UnitTypeV2 unitType = _formData.UnitType;
 
@@ -2084,7 +2081,7 @@ namespace CyveLio
                 {
                     if (calibration54Lib30.ChangCalibrationFile(pixelWidth, pixelHeight, moduleWidth, moduleHeight, cabinate, newGamma, source, target) == false)
                     {
-                        this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "dealdatafailed"), 100);
+                        this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "dealdatafailed"), 100, false);
                         Thread.Sleep(DOWN_FINISH_SLEEP);
                         return false;
                     }
@@ -2181,7 +2178,9 @@ namespace CyveLio
                                 // StartGray percent mapped to 0..255. Example: 50 gives 127.
                                 cabinate.StartGray = (byte)(255.0f * percent);
                                 #region W50_3和VX17_3
-                                while (!ModifyCalibrationData(mi, cabinate, tmpsource,sn, targetFile, _formData.Gamma))
+                                // As in Form1 the source, what the cabinet holds, is scaled into the
+                                // tmp copy: the edits made since the last write apply to it.
+                                while (!ModifyCalibrationData(mi, cabinate, sn, tmpsource, targetFile, _formData.Gamma))
                                 {
                                     DialogResult dr = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "modifydatafailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 
@@ -2220,7 +2219,7 @@ namespace CyveLio
                                     // The new source already contains the scaling, so the factor
                                     // returns to 100% to avoid applying it twice.
                                     _formData.datapercent = 100;
-                                    ParentForm.InitDataInterface();
+                                    ParentForm.Invoke(new MethodInvoker(ParentForm.InitDataInterface));
                                 }
                                
                             }
@@ -2252,10 +2251,10 @@ namespace CyveLio
             {
                 this.BeginInvoke(mi);
                 Thread.Sleep(DOWN_FINISH_SLEEP);
-                this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "writeToMB"), 0);
+                this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "writeToMB"), 0, false);
                 if (m_DLL.tws_WriteCorrectionData(szfile, width, height, m_progressCallBack) == false)
                 {
-                    this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "writeToMBfailed"), 100);
+                    this.Invoke(myIncrease, MultiLanguage.GetNames(this.Name, "writeToMBfailed"), 100, false);
                     Thread.Sleep(DOWN_FINISH_SLEEP);
                     return false;
                 }
@@ -2603,7 +2602,7 @@ namespace CyveLio
                                 #endregion
                                 string tmpFileName = Path + string.Format(@"/Calibration/Source/{0}.sdat", sncabinate);
                                 System.IO.File.Copy(target, tmpFileName, true);
-                                ParentForm.InitDataInterface();
+                                ParentForm.Invoke(new MethodInvoker(ParentForm.InitDataInterface));
                             }
                         }
                     }

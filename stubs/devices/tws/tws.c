@@ -446,9 +446,10 @@ static u8 module_cd_in(u16 addrMB, u16 addrModule, const char *szfile)
     return ufile_in("mcd", addrMB, SUB("%u", addrModule), szfile);
 }
 
-static u8 module_cd_out(u16 addrMB, u16 addrModule, int width, int height, const char *szfile)
+/* Unwritten data reads as zeros: 18 bytes a pixel (.dat), 16 for the "2" reads (.zdat). */
+static u8 module_cd_out(u16 addrMB, u16 addrModule, int width, int height, long bytes, const char *szfile)
 {
-    long size = width > 0 && height > 0 ? 18L * width * height : 0; /* 18 bytes a pixel */
+    long size = width > 0 && height > 0 ? bytes * width * height : 0;
     return ufile_out("mcd", addrMB, SUB("%u", addrModule), szfile, size);
 }
 
@@ -461,7 +462,7 @@ u8 tws_Module_WriteCorrectionData(int hDevice, u16 addrMB, u16 addrModule, int w
 u8 tws_Module_ReadCorrectionData(int hDevice, u16 addrMB, u16 addrModule, int width, int height, int pageSize, int colorControl, const char *szfile, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DMM ", width=%d, height=%d, pageSize=%d, colorControl=%d, szfile=\"%s\", func=%s", hDevice, addrMB, addrModule, width, height, pageSize, colorControl, DEV_STR(szfile), func ? "set" : "NULL");
-    return DONE(func, module_cd_out(addrMB, addrModule, width, height, szfile));
+    return DONE(func, module_cd_out(addrMB, addrModule, width, height, 18, szfile));
 }
 
 u8 tws_Module_WriteCorrectionData2(int hDevice, u16 addrMB, u16 addrModule, int width, int height, int pageSize, int colorControl, const char *szfile, dev_progress_cb func)
@@ -473,7 +474,7 @@ u8 tws_Module_WriteCorrectionData2(int hDevice, u16 addrMB, u16 addrModule, int 
 u8 tws_Module_ReadCorrectionData2(int hDevice, u16 addrMB, u16 addrModule, int width, int height, int pageSize, int colorControl, const char *szfile, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DMM ", width=%d, height=%d, pageSize=%d, colorControl=%d, szfile=\"%s\", func=%s", hDevice, addrMB, addrModule, width, height, pageSize, colorControl, DEV_STR(szfile), func ? "set" : "NULL");
-    return DONE(func, module_cd_out(addrMB, addrModule, width, height, szfile));
+    return DONE(func, module_cd_out(addrMB, addrModule, width, height, 16, szfile));
 }
 
 /* szfiles lists one file per module address ('|' or ';' between them), in the same order. */
