@@ -425,8 +425,9 @@ namespace LorsaBex
         }
 
         /// <summary>
-        /// Reads a cabinet correction file and rescales each module's regions. It writes the result
-        /// to fileOut. Returns false, deleting a partial output, on any mismatch.
+        /// Reads a cabinet correction file and rescales each module's regions, then the cabinet's.
+        /// It writes the result to fileOut. Returns false, deleting a partial output, on any
+        /// mismatch.
         /// </summary>
         public static bool ChangCalibrationFile(int moduleW, int moduleH, int numW, int numH, Cabinate cab, GAMMA54 gamma, string fileIn, string fileOut)
         {
@@ -530,6 +531,8 @@ namespace LorsaBex
                     ChangeModuleValue2(cab.StartGray, m, i, j, moduleW, moduleH, numW, numH, gamma, colorBuf);
                 }
             }
+            // The cabinet's own edges (edited in cabinet mode) take the whole cabinet as one module.
+            ChangeModuleValue2(cab.StartGray, new Module(0, 0, 100, 100) { Area = cab.Area }, 0, 0, wCol, hRow, 1, 1, gamma, colorBuf);
 
             byte[] arrLine = new byte[wCol * 18];
             byte[] arrSeg = new byte[18];

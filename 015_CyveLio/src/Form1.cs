@@ -1073,7 +1073,8 @@ namespace CyveLio
                                         // The edge model is rebuilt and datapercent is reset to
                                         // 100. The written data already contains the previous
                                         // scaling, so applying it again would scale twice.
-                                        // On the form's thread: the tree and the preview follow the new model.
+                                        // On the form's thread: the tree and the preview follow
+                                        // the new model.
                                         Invoke(new MethodInvoker(InitDataInterface));
                                         _formData.datapercent = 100;
                                         MessageBox.Show(this, TranslateCodeText("请断电重启箱体"));

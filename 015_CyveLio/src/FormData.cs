@@ -104,6 +104,8 @@ namespace CyveLio
                     Output output = new Output(int.Parse(outputNode.Attributes["row"].Value), 
                         int.Parse(outputNode.Attributes["column"].Value),
                         unitType.ModuleHeight, unitType.ModuleWidth, 100, 100);
+                    // Save names the element after the ID: it is the output's position.
+                    output.ID = k;
                     output.Player = player;
                     for (int i = 0; i < output.CabinateRowCount; ++i)
                     {

@@ -58,7 +58,8 @@ namespace CyveLio
 
         public void CloseProgress()
         {
-            if (IsDisposed) return;
+            // Closed already (Stop closes it before the job ends).
+            if (IsDisposed || !IsHandleCreated) return;
             if (InvokeRequired)
             {
                 BeginInvoke(new CloseHandler(CloseProgress));

@@ -696,7 +696,9 @@ DEV_FN int split_files(char *list, char **paths, int max)
     return n;
 }
 
-DEV_FN int append_file(FILE *out, const char *path)
+/* Appends a file; one of w x h pixels in rows with their frames (9 bytes before a row's 18 bytes a
+ * pixel, a checksum after: the framed .dat files of 001's CalibrationProcess) without them. */
+DEV_FN int append_file(FILE *out, const char *path, int w, int h)
 {
     char p[DEV_PATH];
     unsigned char buf[65536];
@@ -704,17 +706,21 @@ DEV_FN int append_file(FILE *out, const char *path)
     if (!in)
         return -1;
     size_t n;
-    int bad = 0;
-    while (!bad && (n = fread(buf, 1, sizeof buf, in)) > 0)
+    int bad = fseek(in, 0, SEEK_END), framed = w > 0 && h > 0 && 18L * w <= (long)sizeof buf && ftell(in) == (18L * w + 10) * h;
+    rewind(in);
+    for (int row = 0; framed && !bad && row < h; row++)
+        bad = fseek(in, (18L * w + 10) * row + 9, SEEK_SET) || fread(buf, 1, 18 * w, in) != (size_t)(18 * w) ||
+              fwrite(buf, 1, 18 * w, out) != (size_t)(18 * w);
+    while (!framed && !bad && (n = fread(buf, 1, sizeof buf, in)) > 0)
         bad = fwrite(buf, 1, n, out) != n;
     bad |= ferror(in);
     fclose(in);
     return bad ? -1 : 0;
 }
 
-/* Concatenates the nRows*nCols files of the list szfiles (left to right, top to bottom) into
- * szOutfile: E_OK, E_ARG (not that many names) or E_FILE. */
-DEV_FN u8 dev_merge_files(int nRows, int nCols, const char *szfiles, const char *szOutfile)
+/* Concatenates the nRows*nCols files of the list szfiles (left to right, top to bottom; modules
+ * of w x h pixels, see append_file) into szOutfile: E_OK, E_ARG (not that many names) or E_FILE. */
+DEV_FN u8 dev_merge_files(int nRows, int nCols, int w, int h, const char *szfiles, const char *szOutfile)
 {
     int want = nRows * nCols;
     char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want > 0 ? want + 1 : 1, sizeof *paths), p[DEV_PATH];
@@ -723,7 +729,7 @@ DEV_FN u8 dev_merge_files(int nRows, int nCols, const char *szfiles, const char 
         FILE *out = fopen(dev_path(p, szOutfile), "wb");
         code = out ? E_OK : E_FILE;
         for (int i = 0; out && i < want && code == E_OK; i++)
-            if (append_file(out, paths[i]) != 0)
+            if (append_file(out, paths[i], w, h) != 0)
                 code = E_FILE;
         if (out && fclose(out) != 0)
             code = E_FILE;

@@ -54,14 +54,14 @@ void sys_Stop(int hDevice)
     dev_stop(hDevice);
 }
 
-/* Concatenates the module files (dev_merge_files); defaultV (header flags; the callers pass 18
- * bytes) is only logged. */
+/* Concatenates the module files (dev_merge_files: framed ones without their frames); defaultV
+ * (header flags; the callers pass 18 bytes) is only logged. */
 u8 sys_CorrectionFile_merge(u8 nRows, u8 nCols, u8 nModulePixelWidth, u8 nModulePixelHeight, u8 *defaultV, const char *szfiles, const char *szOutfile)
 {
     dev_log("%s(nRows=%u, nCols=%u, nModulePixelWidth=%u, nModulePixelHeight=%u, defaultV=%s, szfiles=\"%s\", szOutfile=\"%s\")",
             __func__, nRows, nCols, nModulePixelWidth, nModulePixelHeight, DEV_HEX(defaultV, 18),
             DEV_STR(szfiles), DEV_STR(szOutfile));
-    u8 code = dev_merge_files(nRows, nCols, szfiles, szOutfile);
+    u8 code = dev_merge_files(nRows, nCols, nModulePixelWidth, nModulePixelHeight, szfiles, szOutfile);
     dev_log("%s = %u", __func__, code);
     return code;
 }

@@ -1008,7 +1008,7 @@ u8 tv2_CorrectionFile_merge(u8 nRows, u8 nCols, u8 boardPixelsWidth, u8 boardPix
 {
     BEGIN(0, BCAST, "nRows=%u, nCols=%u, boardPixelsWidth=%u, boardPixelsHeight=%u, defaultV=%s, szfiles=\"%s\", szOutfile=\"%s\"", nRows, nCols,
           boardPixelsWidth, boardPixelsHeight, DEV_HEX(defaultV, 18), DEV_STR(szfiles), DEV_STR(szOutfile));
-    return END(dev_merge_files(nRows, nCols, szfiles, szOutfile));
+    return END(dev_merge_files(nRows, nCols, boardPixelsWidth, boardPixelsHeight, szfiles, szOutfile));
 }
 
 /* Firmware: FPGA per section, MCU program. */
