@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using System.IO;
-using LorroVikEdgModel_9552;
+using TWishEdgModel_9553;
 
 namespace LorsaBex
 {
@@ -35,12 +35,12 @@ namespace LorsaBex
             return true;
         }
 
-        public bool OpenDevice(string ip, int localPort)
+        public bool OpenDevice(string ip, int localPort, int nType = DorreDor.PROTOCOL.UDP)
         {
             // Returns true without opening anything when the DLL wrapper is absent.
             if (null == m_DLL) return true;
 
-            m_hDevice = m_DLL.OpenDevUDP(ip, localPort);
+            m_hDevice = m_DLL.OpenDevUDP(ip, localPort, nType);
 
             return -1 == m_hDevice ? false : true;
         }
@@ -425,8 +425,9 @@ namespace LorsaBex
         }
 
         /// <summary>
-        /// Reads a cabinet correction file and rescales each module's regions. It writes the result
-        /// to fileOut. Returns false, deleting a partial output, on any mismatch.
+        /// Reads a cabinet correction file and rescales each module's regions, then the cabinet's.
+        /// It writes the result to fileOut. Returns false, deleting a partial output, on any
+        /// mismatch.
         /// </summary>
         public static bool ChangCalibrationFile(int moduleW, int moduleH, int numW, int numH, Cabinate cab, GAMMA54 gamma, string fileIn, string fileOut)
         {
@@ -530,6 +531,8 @@ namespace LorsaBex
                     ChangeModuleValue2(cab.StartGray, m, i, j, moduleW, moduleH, numW, numH, gamma, colorBuf);
                 }
             }
+            // The cabinet's own edges (edited in cabinet mode) take the whole cabinet as one module.
+            ChangeModuleValue2(cab.StartGray, new Module(0, 0, 100, 100) { Area = cab.Area }, 0, 0, wCol, hRow, 1, 1, gamma, colorBuf);
 
             byte[] arrLine = new byte[wCol * 18];
             byte[] arrSeg = new byte[18];
