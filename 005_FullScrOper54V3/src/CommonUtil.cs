@@ -669,6 +669,34 @@ namespace FullScrOper_54_V3
 
         #endregion
 
+        /// <summary>
+        /// The functions of the player command form (PLAYER_FUNCTION items) offered at a level: an
+        /// operator gets the operator functions, an engineer every function.
+        /// </summary>
+        public static IList<PlayerFunction> GetPlayerFunctions(string dataFile, FunctionLevel level)
+        {
+            IList<PlayerFunction> list = new List<PlayerFunction>();
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load(dataFile);
+            foreach (XmlNode item in xmlDoc.SelectNodes("root/function"))
+            {
+                if ((FunctionLevel)Enum.Parse(typeof(FunctionLevel), item.Attributes["level"].Value) > level)
+                {
+                    continue;
+                }
+                list.Add(new PlayerFunction()
+                {
+                    ControlName = item.Attributes["control"].Value,
+                    NameSpace = item.Attributes["namespace"].Value,
+                    EnableOutput = bool.Parse(item.Attributes["enableOutput"].Value),
+                    EnableUnitSelect = bool.Parse(item.Attributes["enableUnitSelect"].Value),
+                    EnableAllOutputSelect = bool.Parse(item.Attributes["enableAllOutputSelect"].Value)
+                });
+            }
+            return list;
+        }
+
         #region 网络监听相关
 
         /// <summary>

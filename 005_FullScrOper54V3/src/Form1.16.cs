@@ -259,7 +259,7 @@ namespace FullScrOper_54_V3
         }
 
         /// <summary>
-        /// Draws the unit monitor view.
+        /// Draws the unit monitor view, and keeps it as Path/tmp/monitorView.bmp for its export.
         /// </summary>
         private void CreatePlayerMonitorGrid(Panel panelDraw, Panel playerContainer)
         {
@@ -267,7 +267,14 @@ namespace FullScrOper_54_V3
                 return;
             using (Bitmap view = CreatePlayerMonitorBmp())
             using (Graphics g = panelDraw.CreateGraphics())
+            {
                 g.DrawImage(view, 0, 0);
+                lock (this)
+                {
+                    System.IO.Directory.CreateDirectory(Path + "/tmp");
+                    view.Save(Path + "/tmp/monitorView.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                }
+            }
         }
 
         /// <summary>
@@ -308,7 +315,7 @@ namespace FullScrOper_54_V3
                 return;
             player.ProgressPercent = percent;
             foreach (PlayerBase sub in Scr.Players)
-                if (sub.EntrancePlayer == player)
+                if (sub.EntrancePlayer == (player.EntrancePlayer ?? player))
                 {
                     sub.ProgressPercent = percent;
                     CreateProgressPercent(sub, playerDraw.CreateGraphics(), info);

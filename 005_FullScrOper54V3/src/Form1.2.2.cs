@@ -92,9 +92,28 @@ namespace FullScrOper_54_V3
             }
         }
 
+        /// <summary>
+        /// Selects the unit under the mouse (and its player) on the monitor view; the right button
+        /// opens the unit's menu (locate, command).
+        /// </summary>
         private void unitMonitorDraw_MouseDown(object sender, MouseEventArgs e)
         {
-            
+            Point p = GetUnitLocation(e.X, e.Y);
+            UnitData ud = Scr.GetSelectedUnit(p.Y, p.X);
+            PlayerBase player = Scr.GetPlayerBySelectedUnit(p.Y, p.X);
+            if (ud == null || player == null)
+            {
+                return;
+            }
+            selectedUnit.Clear();
+            selectedUnit.Add(ud);
+            selectedPlayer.Clear();
+            selectedPlayer.Add(player);
+            CreateSelectedUnitEdge(unitMonitorDraw.CreateGraphics());
+            if (e.Button == MouseButtons.Right && player.IsUsed)
+            {
+                btnUnitMonitor.PopupMenu(unitMonitorDraw.PointToScreen(e.Location).X, unitMonitorDraw.PointToScreen(e.Location).Y);
+            }
         }
                 
         private void unitMonitorDraw_MouseMove(object sender, MouseEventArgs e)
@@ -496,8 +515,29 @@ namespace FullScrOper_54_V3
             SetGammaTagCommand(gammaTag, cmdArg);
         }
         #endregion
+        /// <summary>
+        /// The host's show-data-package flag: the units' packets then go to the host's output and,
+        /// for each used entrance unit, to a data window of its own (closed again with the flag).
+        /// </summary>
         private void Form1_IsShowDataPackageChanged(bool isShowDataPackage)
         {
+            pCommand.IsShowDataPackage = isShowDataPackage;
+            pCommand.AllPlayers = Scr.Players;
+            foreach (PlayerBase player in CommonUtil.GetAllEntrancePlayer(Scr.Players))
+            {
+                string ip = player.IP;
+                if (isShowDataPackage && player.IsUsed && !monitorDataForms.ContainsKey(ip))
+                {
+                    MonitorDataForm dataForm = new MonitorDataForm(pCommand, player) { Text = ip };
+                    dataForm.FormClosed += (s, e) => monitorDataForms.Remove(ip);
+                    monitorDataForms.Add(ip, dataForm);
+                    dataForm.Show(this);
+                }
+                else if (!isShowDataPackage && monitorDataForms.ContainsKey(ip))
+                {
+                    monitorDataForms[ip].Close();
+                }
+            }
         }
 
         /// <summary>

@@ -633,7 +633,8 @@ namespace FullScrOper_54_V3
                     delegate(ThreadEventArgs arg)
                     {
                         // The command runs for every entrance player at once; each completion is
-                        // counted, and only after the last one does CommandComplete run.
+                        // counted, and only after the last one does CommandComplete run and the
+                        // busy state end.
                         curPlayerIndex++;
                         if (curPlayerIndex < players.Count)
                         {
@@ -671,6 +672,8 @@ namespace FullScrOper_54_V3
                             }
                         }
 
+                        IsCommandBusy(false);
+                        IsEnableZoom(true);
                         CommandComplete(arg);
                     }
                 )
@@ -790,6 +793,7 @@ namespace FullScrOper_54_V3
 
         private void btnMonitorLog_Click(object sender, EventArgs e)
         {
+            new UnitMonitorLog(_dbName) { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this);
         }
 
         #region HDMI输入选择
@@ -860,6 +864,8 @@ namespace FullScrOper_54_V3
                             }
                         }
 
+                        IsCommandBusy(false);
+                        IsEnableZoom(true);
                         CommandComplete(arg);
                     }
                 )
@@ -1118,6 +1124,8 @@ namespace FullScrOper_54_V3
                                 }
                             }
 
+                            IsCommandBusy(false);
+                            IsEnableZoom(true);
                             CommandComplete(arg);
                         }
                     )

@@ -982,6 +982,23 @@ namespace FullScrOper_54_V3
             // The unit is queued on its entrance, so it must already be wired (EntrancePlayer
             // non-null). Picking a file twice queues the unit twice.
             selectedPlayer[0].EntrancePlayer.CorrectionDataPlayerQueue.Enqueue(selectedPlayer[0]);
+            // The entrance writes its queue unit by unit; a sequence still running takes this unit
+            // too. Each unit shows its result.
+            PlayerTW54 entrance = selectedPlayer[0].EntrancePlayer as PlayerTW54;
+            if (entrance.IsFinishCommand)
+            {
+                pCommand.WriteCorrectionDataSequenceCommand(arg => { }, arg =>
+                {
+                    lock (this)
+                    {
+                        OperationResult result = arg.Data as OperationResult;
+                        PlayerBase player = result.AppendData as PlayerBase;
+                        player.ProgressPercent = 100;
+                        player.CommandStatus = result.Status;
+                        CreateProgressPercent(player, playerDraw.CreateGraphics(), MultiLanguage.GetNames(this.Name, result.Status ? "Success" : "Failed"));
+                    }
+                }, callback, currentOperatePlayer, entrance, new CommandArg() { MbAddr = 0 });
+            }
             CreateCorrectionDataText(selectedPlayer[0], playerDraw.CreateGraphics());
             CreatePlayerGrid(playerDraw, playerContainer);
         }

@@ -151,6 +151,10 @@ namespace FullScrOper_54_V3
             treeFunction.Nodes.Clear();
 
             FunctionLevel level = isEnginer ? FunctionLevel.Enginer : FunctionLevel.Operator;
+            foreach (PlayerFunction function in CommonUtil.GetPlayerFunctions(path + "/" + CommonUtil.PLAYER_FUNCTION, level))
+            {
+                treeFunction.Nodes.Add(new Node(MultiLanguage.GetNames(this.Name, function.ControlName)) { Name = function.ControlName, Tag = function });
+            }
 
             treeFunction.ExpandAll();
             progressBarX1.Text = MultiLanguage.GetNames(this.Name, "waitCommand");

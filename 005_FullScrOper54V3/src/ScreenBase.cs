@@ -60,6 +60,13 @@ namespace FullScrOper_54_V3
         public UnitData GetSelectedUnit(int row, int column)
         {
             UnitData unitData = null;
+            // A cell of the unit monitor is one player: its unit has the player's address, light
+            // and place.
+            PlayerTW54 player = GetPlayer(row, column) as PlayerTW54;
+            if (player != null)
+            {
+                unitData = new UnitData() { AddrX = player.AddrX, AddrY = player.AddrY, Brightness = player.Data.Brightness, ColorTemperature = player.Data.ColorTemperature, InScreenRow = row, InScreenColumn = column };
+            }
             return unitData;
         }
         /// <summary>
@@ -70,7 +77,7 @@ namespace FullScrOper_54_V3
         /// <returns></returns>
         public PlayerBase GetPlayerBySelectedUnit(int row,int column)
         {
-            PlayerBase uData = null;
+            PlayerBase uData = GetPlayer(row, column);
             
             return uData;
         }

@@ -16,17 +16,18 @@ namespace FullScrOper_54_V3
         {
             InitializeComponent();
             this.dataSource = dataSource;
+            buttonX1.Click += UnitMonitorLog_Load;
         }
 
         /// <summary>
-        /// Runs on load and reads all recorded temperatures through the data source given to the
-        /// constructor.
+        /// Runs on load (and on refresh) and shows all recorded temperatures, read through the
+        /// data source given to the constructor.
         /// </summary>
         private void UnitMonitorLog_Load(object sender, EventArgs e)
         {
             UnitBll unitBll = new UnitBll(dataSource);
             DataTable data = unitBll.SelectAllTemperature();
-            
+            dataGridView1.DataSource = data;
         }
     }
 }

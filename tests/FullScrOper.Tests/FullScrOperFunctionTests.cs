@@ -1,0 +1,350 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.AdvTree;
+using FullScrOper_54_V3;
+using FullScrOper_54_V3.PlayerFunctionControl;
+using PluginLib;
+using TestKit;
+using Xunit;
+
+/// <summary>
+/// FullScrOper's function, firmware, correction-data and monitoring jobs, through Form1 as Program
+/// creates it and the per-unit function panel it opens, with the ValdetroTW30.dll stand-in as the
+/// units: a screen of one row, its entrance (right) at this machine wired to the unit on its left.
+/// </summary>
+public class FullScrOperFunctionTests : FormTests, IDisposable
+{
+    static readonly string programFolder = Plugin.Path;
+
+    static FullScrOperFunctionTests()
+    {
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "fullscroper-registry-" + Guid.NewGuid().ToString("N")));
+    }
+
+    public FullScrOperFunctionTests() : base("FullScrOper")
+    {
+        Directory.CreateDirectory(Path.Combine(folder, "Data"));
+        foreach (string file in Directory.GetFiles(Path.Combine(programFolder, "Data")))
+            File.Copy(file, Path.Combine(folder, "Data", Path.GetFileName(file)));
+        foreach (string file in new[] { "UnitInfoCurrent.xml", "ValdetroTW30.dll" })
+            File.Copy(Path.Combine(programFolder, file), Path.Combine(folder, file));
+        Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE").DeleteSubKeyTree("Valdetro", false);
+        Plugin.Path = CommonUtil.evnPath = folder;
+
+        ScreenBase screen = CommonUtil.GetDefault50ScreenData(1, 2, 1, 1);
+        PlayerTW54 entrance = (PlayerTW54)screen.GetPlayer(0, 1), sub = (PlayerTW54)screen.GetPlayer(0, 0);
+        entrance.IsMain = entrance.IsUsed = sub.IsUsed = true;
+        entrance.IP = "127.0.0.1";
+        entrance.SubIDList = new List<int> { entrance.ID, sub.ID };
+        entrance.SubUnitCount = 2;
+        screen.Group.Add(new List<int> { entrance.ID, sub.ID });
+        CommonUtil.SetScreen50Data(screen, Path.Combine(folder, "Data", "Data-50.xml"));
+    }
+
+    public new void Dispose()
+    {
+        base.Dispose();
+        Plugin.Path = programFolder;
+    }
+
+    T Get<T>(string name)
+    {
+        for (Type type = form.GetType(); type != null; type = type.BaseType)
+        {
+            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return (T)field.GetValue(form);
+            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (property != null)
+                return (T)property.GetValue(form);
+        }
+        throw new MissingMemberException(form.GetType().Name, name);
+    }
+
+    ScreenBase Scr => Get<ScreenBase>("Scr");
+    PlayerTW54 Entrance => (PlayerTW54)Scr.GetPlayer(0, 1);
+
+    void WaitIdle()
+    {
+        Ui.WaitFor(() => !Get<bool>("IsBusy"));
+        Ui.Pump();
+    }
+
+    /// <summary>
+    /// Clicks the entrance (selecting it) and opens its function panel (the unit menu's command
+    /// item); use gets the panel, then the panel closes when its function is done.
+    /// </summary>
+    void Panel(Action<PlayerCommandForm> use, string handler = "btnCommandPrimary_Click")
+    {
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, Get<int>("_gridWidth") * 3 / 2, Get<int>("GRID_HEIGHT") / 2, 0);
+        form.GetType().GetMethod("playerDraw_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e });
+        using (Dialogs dialogs = new Dialogs())
+        {
+            dialogs.OnForm = dialog =>
+            {
+                if (!(dialog is PlayerCommandForm panel))
+                    return false;
+                use(panel);
+                Idle(panel);
+                panel.Close();
+                return true;
+            };
+            Ui.Handler(form, handler);
+        }
+    }
+
+    /// <summary>
+    /// Runs a click whose questions are answered yes (the forms already open are left alone) and
+    /// gives the messages shown.
+    /// </summary>
+    static List<string> Yes(Action click)
+    {
+        using (Dialogs dialogs = new Dialogs { MessageAnswer = DialogResult.Yes, OnForm = open => true })
+        {
+            click();
+            return dialogs.Messages;
+        }
+    }
+
+    /// <summary>
+    /// Waits until the panel's function has finished its command.
+    /// </summary>
+    static void Idle(PlayerCommandForm panel)
+    {
+        FieldInfo busy = typeof(ControlBase).GetField("busy", BindingFlags.Instance | BindingFlags.NonPublic);
+        Ui.WaitFor(() => panel.Controls.Find("panelControlContainer", true)[0].Controls.OfType<ControlBase>().All(c => !(bool)busy.GetValue(c)));
+    }
+
+    /// <summary>
+    /// Picks a function in the panel's tree (once the one before is done) and gives its control.
+    /// </summary>
+    static T Function<T>(PlayerCommandForm panel) where T : ControlBase
+    {
+        Idle(panel);
+        AdvTree tree = Ui.Find<AdvTree>(panel, "treeFunction");
+        tree.SelectedNode = tree.Nodes.Single(n => n.Name == typeof(T).Name);
+        Ui.Pump();
+        return panel.Controls.Find("panelControlContainer", true)[0].Controls.OfType<T>().Single();
+    }
+
+    [Fact]
+    public void The_function_panel_offers_the_operator_functions_and_in_engineer_mode_all()
+    {
+        Start();
+        string[] names = null;
+        Panel(panel => names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray());
+        Assert.Equal(new[] { "TW_DisplayMode_0", "TW_Module_SetTestMode_0", "TW_Gamma_0", "TW_BlankBurst_0", "TW_HdmiSelect_0", "TW_OutputOnOff_0", "TW_CascadeSpeed_0" }, names);
+
+        BaseFormV2.Settings["EnginerMode"] = "true";
+        Panel(panel => names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray());
+        Assert.Equal(14, names.Length);
+        Assert.Contains("TW_Parameter_0", names);
+    }
+
+    [Fact]
+    public void Reads_parameters_temperature_and_versions_of_a_unit()
+    {
+        BaseFormV2.Settings["EnginerMode"] = "true";
+        Start();
+        string read = null, versions = null;
+        Panel(panel =>
+        {
+            TW_Parameter_0 parameters = Function<TW_Parameter_0>(panel);
+            Ui.Click(parameters, "btnReadFront");
+            Idle(panel);
+            read = Ui.Find<RichTextBox>(parameters, "richTextFront").Text;
+            Ui.Click(parameters, "btnClear");
+            Idle(panel);
+            versions = Ui.Find<RichTextBox>(parameters, "richTextFront").Text;
+        });
+        Assert.Contains("ipaddr0.0.0.0", read);
+        Assert.Contains("temperature:35", read);
+        Assert.Equal("fpgaversion2\r\nmcuversion4\r\n", versions);
+        Assert.Single(Device.Calls("tw_GetParams"));
+        Assert.Contains("addrMB=257", Device.Calls("tw_GetVersion").Single());
+    }
+
+    void Tab(int index)
+    {
+        Ui.Find<DevComponents.DotNetBar.TabControl>(form, "tabControl1").SelectedTabIndex = index;
+        Ui.Pump();
+    }
+
+    /// <summary>
+    /// Clicks a button of the form that asks first (answered yes) and waits for its command.
+    /// </summary>
+    void Confirmed(Control owner, string button)
+    {
+        Yes(() => Ui.Click(owner, button));
+        WaitIdle();
+    }
+
+    /// <summary>
+    /// Clicks the browse button at the end of a text box.
+    /// </summary>
+    void Browse(string textBox)
+    {
+        Ui.Find<TextBox>(form, textBox).Controls.OfType<Button>().Single().PerformClick();
+        Ui.Pump();
+    }
+
+    [Fact]
+    public void Reads_the_versions_and_parameters_of_every_unit()
+    {
+        Start();
+        Tab(5);
+        Ui.Click(form, "btnfrontfpgaTest");
+        WaitIdle();
+        Assert.Equal(new[] { "addrMB=257", "addrMB=258" }, Device.Calls("tw_GetVersion").Select(c => c.Split(',')[1].Trim()).OrderBy(a => a));
+        Assert.Contains("[progress] 100%", Device.Output());
+
+        Ui.Handler(form, "btnReadParam_Click");
+        WaitIdle();
+        Assert.Equal(2, Device.Calls("tw_GetParams").Length);
+    }
+
+    [Fact]
+    public void Sets_black_and_line_blanking_times_on_the_screen_and_on_one_unit()
+    {
+        Start();
+        Tab(3);
+        Ui.Find<DevComponents.Editors.IntegerInput>(form, "intBlankTime").Value = 12;
+        Confirmed(form, "btnBlackChang");
+        Assert.EndsWith("val=12, mode=0)", Device.Calls("tw_Module_SetBlackTime").Single());
+        Assert.Equal(12, Scr.GetPlayer(0, 0).Data.BlackTime);
+
+        Panel(panel =>
+        {
+            TW_BlankBurst_0 blanking = Function<TW_BlankBurst_0>(panel);
+            Ui.Find<DevComponents.Editors.IntegerInput>(blanking, "intUnitLineBlankingTime").Value = 7;
+            Yes(() => Ui.Click(blanking, "btnRowXiaoYin"));
+        });
+        Assert.Contains("addrMB=257, addrModule=0, val=7", Device.Calls("tw_Module_SetHBlank").Single());
+    }
+
+    [Fact]
+    public void Sets_display_mode_and_test_colour_and_the_form_is_free_again()
+    {
+        Start();
+        Tab(3);
+        Get<DevComponents.DotNetBar.ComboBoxItem>("cbVideoMode").ComboBoxEx.SelectedValue = 1;
+        Get<DevComponents.DotNetBar.ComboBoxItem>("cbWorkColor").ComboBoxEx.SelectedValue = 3;
+        Ui.Click(form, "btnVideoMode");
+        WaitIdle();
+        Assert.EndsWith("val=1)", Device.Calls("tw_SetDisplayMode").Single());
+        Assert.EndsWith("val=3)", Device.Calls("tw_SetTestColor").Single());
+        Assert.Equal(1, Scr.GlobalData.VideoMode);
+
+        Panel(panel =>
+        {
+            TW_Module_SetTestMode_0 testMode = Function<TW_Module_SetTestMode_0>(panel);
+            Ui.Find<ComboBox>(testMode, "cbVideoMode").SelectedIndex = 1;
+            Ui.Find<ComboBox>(testMode, "cbWorkColor").SelectedIndex = 2;
+            Ui.Click(testMode, "btnSetTsetColor");
+        });
+        Assert.EndsWith("addrMB=257, addrModule=0, mode=0, val=2)", Device.Calls("tw_Module_SetTestMode").Single());
+    }
+
+    [Fact]
+    public void Selects_the_hdmi_input_and_switches_the_output()
+    {
+        Start();
+        Tab(4);
+        Get<DevComponents.DotNetBar.ComboBoxItem>("cbHdmiSelect").ComboBoxEx.SelectedValue = 2;
+        Ui.Click(form, "btnHdmiSelect");
+        WaitIdle();
+        Assert.All(Device.Calls("tw_InputPortSelect"), c => Assert.EndsWith("val=2)", c));
+        Assert.NotEmpty(Device.Calls("tw_InputPortSelect"));
+
+        Ui.Find<CheckBox>(form, "switchOutputONOFF").Checked = false;
+        WaitIdle();
+        Assert.EndsWith("value=0)", Device.Calls("tw_SetOutputONOFF").Single());
+        Assert.Equal(0, Scr.GetPlayer(0, 0).Data.OutputStatus);
+
+        Panel(panel =>
+        {
+            Ui.Click(Function<TW_HdmiSelect_0>(panel), "btnHdmiSelectSet");
+            Ui.Click(Function<TW_OutputOnOff_0>(panel), "btnOutputOpenCloseSet");
+        });
+        Assert.Contains("addrMB=257", Device.Calls("tw_SetOutputONOFF").Last());
+    }
+
+    [Fact]
+    public void Writes_the_main_board_fpga_with_progress_switches_its_section_and_updates_the_mcu()
+    {
+        Start();
+        Tab(5);
+        using (Dialogs dialogs = new Dialogs())
+        {
+            Ui.Click(form, "btnfrontfpgadown");
+            Ui.Find<TextBox>(form, "txtfrontfpga").Text = Path.Combine(folder, "none.rpd");
+            Ui.Click(form, "btnfrontfpgadown");
+            Assert.Equal(new[] { "fpgaFilenotnull", "fpgaFileNotExist" }, dialogs.Messages);
+        }
+        Ui.Find<TextBox>(form, "txtfrontfpga").Text = NewFile("main.rpd", 1000);
+        Confirmed(form, "btnfrontfpgadown");
+        Assert.Contains("section=0, file=\"" + Path.Combine(folder, "main.rpd"), Device.Calls("tw_WriteFPGA").Single());
+        Assert.Equal(100, Entrance.ProgressPercent);
+
+        Ui.Click(form, "btnSwitchFpgaSection");
+        WaitIdle();
+        Assert.EndsWith("val=0)", Device.Calls("tw_ChangeFPGASection").Single());
+
+        Ui.Find<TextBox>(form, "txtMbMCU").Text = NewFile("mcu.bin", 100);
+        Confirmed(form, "btnDownMCU");
+        Assert.Contains("mcu.bin", Device.Calls("tw_UpdateMCU").Single());
+    }
+
+    [Fact]
+    public void Writes_unit_and_module_firmware_and_the_mcu_from_the_function_panel()
+    {
+        BaseFormV2.Settings["EnginerMode"] = "true";
+        Start();
+        string fpga = NewFile("unit.rpd", 500), mcu = NewFile("unit.bin", 50);
+        Panel(panel =>
+        {
+            TW_MbFPGA_0 unitFpga = Function<TW_MbFPGA_0>(panel);
+            Ui.Find<TextBox>(unitFpga, "txtUnitFpga").Text = fpga;
+            Yes(() => Ui.Click(unitFpga, "btnDownUnitFPGA"));
+            TW_Module_WriteFPGA_0 moduleFpga = Function<TW_Module_WriteFPGA_0>(panel);
+            Ui.Find<TextBox>(moduleFpga, "txtUnitFpga").Text = fpga;
+            Yes(() => Ui.Click(moduleFpga, "btnDownUnitFPGA"));
+            TW_MbUpdateMCU_0 unitMcu = Function<TW_MbUpdateMCU_0>(panel);
+            Ui.Find<TextBox>(unitMcu, "txtUnitFpga").Text = mcu;
+            Yes(() => Ui.Click(unitMcu, "btnDownUnitFPGA"));
+        });
+        Assert.Contains("addrMB=257, section=0, file=\"" + fpga, Device.Calls("tw_WriteFPGA").Single());
+        Assert.Contains(fpga, Device.Calls("tw_Module_WriteFPGA").Single());
+        Assert.Contains("addr=257, file=\"" + mcu, Device.Calls("tw_UpdateMCU").Single());
+    }
+
+    [Fact]
+    public void Writes_correction_data_from_a_folder_and_reads_it_back_to_files()
+    {
+        Start();
+        Tab(5);
+        string written = Path.Combine(folder, "written"), read = Path.Combine(folder, "read");
+        Directory.CreateDirectory(written);
+        Directory.CreateDirectory(read);
+        File.Copy(NewFile("a.sdat", 300, 3), Path.Combine(written, "a.sdat"));
+        File.Copy(NewFile("b.sdat", 300, 5), Path.Combine(written, "b.sdat"));
+        using (new Dialogs(written))
+            Browse("textBoxX1");
+        Assert.EndsWith("a.sdat", Scr.GetPlayer(0, 0).CorrectionDataFile);
+        Confirmed(form, "btnCorrectDown");
+        Assert.Equal(2, Device.Calls("tw_WriteCorrectionData").Length);
+
+        using (new Dialogs(read))
+            Browse("textBoxX2");
+        Confirmed(form, "btnReadCorrect");
+        // The form is free again after the first unit's data; the other unit's follows.
+        Ui.WaitFor(() => Device.Calls("tw_ReadCorrectionData").Length == 2 && File.Exists(Path.Combine(read, "127.0.0.1(1_2).sdat")) && File.Exists(Path.Combine(read, "127.0.0.1(1_1).sdat")));
+        Ui.Pump();
+        Assert.Equal(File.ReadAllBytes(Path.Combine(written, "a.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_2).sdat")));
+        Assert.Equal(File.ReadAllBytes(Path.Combine(written, "b.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_1).sdat")));
+    }
+}
