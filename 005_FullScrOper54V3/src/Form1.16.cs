@@ -215,6 +215,11 @@ namespace FullScrOper_54_V3
             if (finished >= expected)
             {
                 finishedReports = 0;
+                // Every unit the command reached (its strip shows) has answered.
+                foreach (PlayerBase player in Scr.Players)
+                    if (player.ProgressPercent != null)
+                        player.ProgressPercent = 100;
+                CreatePlayerGrid(playerDraw, playerContainer);
                 IsCommandBusy(false);
                 IsEnableZoom(true);
             }

@@ -660,8 +660,15 @@ namespace FullScrOper_54_V3
             btnNetTest.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "btnNetPingPrimary");
         }
 
+        /// <summary>
+        /// Offers every user a unit's function panel (which picks its functions by level), and the
+        /// engineer functions kept hidden otherwise (reading parameters, a unit's correction file,
+        /// the monitor log) in engineer mode only.
+        /// </summary>
         private void ShowUserFunction()
         {
+            btnCommandPrimary.Visible = btnCommandSecond.Visible = btnUnitCommand.Visible = true;
+            ribReadPara.Visible = btnDownCorrectionData.Visible = ribUnitMonitorLog.Visible = GetIsEnginer();
         }
 
     }

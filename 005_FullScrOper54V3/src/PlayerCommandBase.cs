@@ -16,6 +16,12 @@ namespace FullScrOper_54_V3
         private MonitorProgressHandler monitorProgressEvent;
         private MonitorCallBackByDevice monitorDataEvent;
         /// <summary>
+        /// The one callback the library gets for a monitored device: it hands each packet to the
+        /// handlers of MonitorDataEvent (a chain of handlers cannot itself be passed to native code
+        /// under Mono).
+        /// </summary>
+        private readonly MonitorCallBackByDevice monitorForwarder;
+        /// <summary>
         /// Being static in a generic class, each closed type T keeps its own path.
         /// </summary>
         private static string libraryPath;
@@ -66,6 +72,7 @@ namespace FullScrOper_54_V3
         public PlayerCommandBase(string LibraryPath)
         {
             Players = new List<PlayerBase>();
+            monitorForwarder = (device, mode, data, len) => monitorDataEvent?.Invoke(device, mode, data, len);
 
             // Loads from the constructor argument, whose name hides the static LibraryPath
             // property; the static value is not used here.
@@ -261,9 +268,8 @@ namespace FullScrOper_54_V3
                 {
                     continue;
                 }
-                // Passes the handler chain as it is at this moment; handlers added later are not
-                // seen by devices already being monitored.
-                PlayerOperator.SysMonitor(item.DevNumber, monitorDataEvent);
+                // Handlers added later are reached through the forwarder too.
+                PlayerOperator.SysMonitor(item.DevNumber, monitorForwarder);
             }
         }
 
@@ -285,7 +291,7 @@ namespace FullScrOper_54_V3
 
         public void OpenMonitorData(int device)
         {
-            PlayerOperator.SysMonitor(device, monitorDataEvent);
+            PlayerOperator.SysMonitor(device, monitorForwarder);
         }
 
         public void CloseMonitorData(int device)

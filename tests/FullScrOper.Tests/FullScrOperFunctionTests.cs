@@ -139,7 +139,22 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Panel(panel => names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray());
         Assert.Equal(new[] { "TW_DisplayMode_0", "TW_Module_SetTestMode_0", "TW_Gamma_0", "TW_BlankBurst_0", "TW_HdmiSelect_0", "TW_OutputOnOff_0", "TW_CascadeSpeed_0" }, names);
 
+        // The unit's backup command (the menu's second item) and a unit of the monitor offer the same.
+        Panel(panel => names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray(), "btnCommandSecond_Click");
+        Assert.Equal(7, names.Length);
+        Control monitor = Ui.Find<Panel>(form, "unitMonitorDraw");
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, monitor.Width * 3 / 4, monitor.Height / 2, 0);
+        form.GetType().GetMethod("unitMonitorDraw_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e });
+        Panel(panel =>
+        {
+            names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray();
+            Assert.Equal(2, Ui.Find<DevComponents.Editors.IntegerInput>(panel, "intUnitX").Value + Ui.Find<DevComponents.Editors.IntegerInput>(panel, "intUnitY").Value);
+        }, "btnUnitCommand_Click");
+        Assert.Equal(7, names.Length);
+
+        form.Close();
         BaseFormV2.Settings["EnginerMode"] = "true";
+        Start();
         Panel(panel => names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray());
         Assert.Equal(14, names.Length);
         Assert.Contains("TW_Parameter_0", names);
@@ -153,6 +168,9 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         string read = null, versions = null;
         Panel(panel =>
         {
+            TW_ChangeIP_0 network = Function<TW_ChangeIP_0>(panel);
+            Ui.Find<DevComponents.Editors.IpAddressInput>(network, "subwayAddress").Value = "255.255.255.0";
+            Ui.Click(network, "btnSetMask");
             TW_Parameter_0 parameters = Function<TW_Parameter_0>(panel);
             Ui.Click(parameters, "btnReadFront");
             Idle(panel);
@@ -161,7 +179,7 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
             Idle(panel);
             versions = Ui.Find<RichTextBox>(parameters, "richTextFront").Text;
         });
-        Assert.Contains("ipaddr0.0.0.0", read);
+        Assert.Contains("maskAddr255.255.255.0", read);
         Assert.Contains("temperature:35", read);
         Assert.Equal("fpgaversion2\r\nmcuversion4\r\n", versions);
         Assert.Single(Device.Calls("tw_GetParams"));
@@ -195,14 +213,17 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
     [Fact]
     public void Reads_the_versions_and_parameters_of_every_unit()
     {
+        BaseFormV2.Settings["EnginerMode"] = "true";
         Start();
         Tab(5);
         Ui.Click(form, "btnfrontfpgaTest");
         WaitIdle();
         Assert.Equal(new[] { "addrMB=257", "addrMB=258" }, Device.Calls("tw_GetVersion").Select(c => c.Split(',')[1].Trim()).OrderBy(a => a));
         Assert.Contains("[progress] 100%", Device.Output());
+        Assert.All(Scr.Players, p => Assert.Equal(100, p.ProgressPercent));
 
-        Ui.Handler(form, "btnReadParam_Click");
+        Tab(6);
+        Ui.Click(form, "btnReadParam");
         WaitIdle();
         Assert.Equal(2, Device.Calls("tw_GetParams").Length);
     }
@@ -346,5 +367,164 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Ui.Pump();
         Assert.Equal(File.ReadAllBytes(Path.Combine(written, "a.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_2).sdat")));
         Assert.Equal(File.ReadAllBytes(Path.Combine(written, "b.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_1).sdat")));
+    }
+
+    [Fact]
+    public void Switches_correction_on_and_writes_reads_one_unit_s_data_in_the_function_panel()
+    {
+        BaseFormV2.Settings["EnginerMode"] = "true";
+        Start();
+        Tab(3);
+        Get<DevComponents.DotNetBar.ComboBoxItem>("cbCorrectionOnOff").ComboBoxEx.SelectedValue = 0;
+        Ui.Click(form, "btSetCorrectionOnOff");
+        WaitIdle();
+        Assert.EndsWith("addrMB=0, val=0)", Device.Calls("tw_SetCorrectionONOFF").Single());
+        Assert.Equal(0, Scr.GetPlayer(0, 0).Data.MbCorrectionONOFF);
+
+        string data = NewFile("unit.sdat", 200, 7), back = Path.Combine(folder, "back.sdat"), moduleBack = Path.Combine(folder, "module.sdat");
+        List<string> messages = null;
+        Panel(panel =>
+        {
+            TW_Correction_0 correction = Function<TW_Correction_0>(panel);
+            messages = Yes(() => Ui.Click(correction, "btnRead"));
+            Ui.Find<TextBox>(correction, "txtUnitFpga").Text = data;
+            Yes(() => Ui.Click(correction, "btnDownUnitFPGA"));
+            Idle(panel);
+            Ui.Find<TextBox>(correction, "txtRead").Text = back;
+            Ui.Click(correction, "btnRead");
+            Idle(panel);
+            Ui.Find<CheckBox>(correction, "rbOutputOpen").Checked = true;
+            Ui.Click(correction, "btnOutputOpenCloseSet");
+            TW_Module_Correction_0 module = Function<TW_Module_Correction_0>(panel);
+            Ui.Find<TextBox>(module, "txtRead").Text = moduleBack;
+            Ui.Click(module, "btnRead");
+        });
+        Assert.Equal(new[] { "filepathnotbenull" }, messages);
+        Assert.Contains("addrMB=257, dataFile=\"" + data, Device.Calls("tw_WriteCorrectionData").Single());
+        Assert.Equal(File.ReadAllBytes(data), File.ReadAllBytes(back));
+        Assert.Equal(File.ReadAllBytes(data), File.ReadAllBytes(moduleBack));
+        Assert.EndsWith("addrMB=257, val=1)", Device.Calls("tw_SetCorrectionONOFF").Last());
+    }
+
+    [Fact]
+    public void Writes_a_unit_s_correction_file_in_its_entrance_s_turn_and_switches_module_power()
+    {
+        Start();
+        Tab(0);
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Right, 1, Get<int>("_gridWidth") / 2, Get<int>("GRID_HEIGHT") / 2, 0);
+        string data = NewFile("left.sdat", 100, 9);
+        using (new Dialogs(data) { OnForm = open => true })
+        {
+            form.GetType().GetMethod("playerDraw_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e });
+            Ui.Handler(form, "btnDownCorrectionData_Click");
+        }
+        Ui.WaitFor(() => Scr.GetPlayer(0, 0).ProgressPercent == 100 && Entrance.IsFinishCommand);
+        Assert.Contains("addrMB=258, dataFile=\"" + data, Device.Calls("tw_WriteCorrectionData").Single());
+        Assert.True(Scr.GetPlayer(0, 0).CommandStatus);
+
+        Tab(3);
+        Get<DevComponents.DotNetBar.ComboBoxItem>("cbDc").ComboBoxEx.SelectedValue = 1;
+        Ui.Click(form, "btnDc");
+        WaitIdle();
+        // Every module board (4 rows of 5), each told three times.
+        string[] power = Device.Calls("tw_Module_SetPowerONOFF");
+        Assert.Equal(60, power.Length);
+        Assert.All(power, c => Assert.EndsWith("dcTurnOn=1, ramTurnOn=0)", c));
+    }
+
+    [Fact]
+    public void Stops_a_running_firmware_download()
+    {
+        Start();
+        Tab(5);
+        Ui.Find<TextBox>(form, "txtfrontfpga").Text = NewFile("main.rpd", 1000);
+        Yes(() => Ui.Click(form, "btnfrontfpgadown"));
+        Assert.True(Get<bool>("IsBusy"));
+        Ui.WaitFor(() => Entrance.ProgressPercent == 25);
+        Ui.Click(form, "btnStopCmd");
+        Assert.False(Get<bool>("IsBusy"));
+        Assert.Single(Device.Calls("sys_Stop"));
+        // The unit breaks the transfer off.
+        Ui.WaitFor(() => Entrance.ProgressText == "Failed");
+        Assert.False(Entrance.CommandStatus);
+    }
+
+    [Fact]
+    public void Monitors_temperatures_against_the_warning_levels_exports_the_view_and_locates_a_unit()
+    {
+        Start();
+        Tab(7);
+        Ui.Find<DevComponents.Editors.DoubleInput>(form, "dblEarlyWarnTemp").Value = 30;
+        Ui.Find<DevComponents.Editors.DoubleInput>(form, "dblWarnTemp").Value = 40;
+        Ui.Click(form, "btnWarnSet");
+        Ui.Click(form, "btnStartUnitMonitor");
+        Ui.WaitFor(() => Scr.Players.All(p => p.Temperature == "35"));
+        using (Dialogs dialogs = new Dialogs())
+        {
+            Ui.Click(form, "btnStartUnitMonitor");
+            Assert.Equal(new[] { "stopmonitortips" }, dialogs.Messages);
+        }
+        Assert.False(Get<bool>("IsBusy"));
+        Assert.Contains(Device.Calls("tw_ReadTemperature"), c => c.Contains("addrMB=258"));
+
+        string picture = Path.Combine(folder, "view.bmp");
+        using (new Dialogs(picture))
+            Ui.Click(form, "btnExportMonitorPic");
+        // 35 degrees lies between the early warning and the warning: yellow.
+        using (System.Drawing.Bitmap view = new System.Drawing.Bitmap(picture))
+            Assert.Contains(Enumerable.Range(0, view.Width * view.Height), i => view.GetPixel(i % view.Width, i / view.Width).ToArgb() == System.Drawing.Color.Yellow.ToArgb());
+
+        Device.Mark();
+        Control monitor = Ui.Find<Panel>(form, "unitMonitorDraw");
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, monitor.Width / 4, monitor.Height / 2, 0);
+        form.GetType().GetMethod("unitMonitorDraw_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e });
+        Ui.Handler(form, "btnUnitLocate_Click");
+        WaitIdle();
+        // Dark, then its own light again.
+        string[] lights = Device.Calls("tw_SetUnitBrightness");
+        Assert.Equal(2, lights.Length);
+        Assert.EndsWith("r=0, g=0, b=0)", lights[0]);
+        Assert.True(monitor.Enabled);
+    }
+
+    [Fact]
+    public void The_monitor_log_shows_the_temperatures_the_monitor_read()
+    {
+        BaseFormV2.Settings["EnginerMode"] = "true";
+        Start();
+        Tab(7);
+        Ui.Click(form, "btnStartUnitMonitor");
+        Ui.WaitFor(() => Scr.Players.All(p => p.Temperature == "35"));
+        using (new Dialogs())
+            Ui.Click(form, "btnStartUnitMonitor");
+        string[][] rows = null;
+        using (Dialogs dialogs = new Dialogs())
+        {
+            dialogs.OnForm = log =>
+            {
+                rows = Ui.Find<DataGridView>(log, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                    .Select(r => new[] { r.Cells["ip"].Value.ToString(), r.Cells["pColumn"].Value.ToString(), r.Cells["temperature"].Value.ToString() }).ToArray();
+                log.Close();
+                return true;
+            };
+            Ui.Click(form, "btnMonitorLog");
+        }
+        Assert.Contains(rows, r => r.SequenceEqual(new[] { "127.0.0.1", "0", "35" }));
+        Assert.Contains(rows, r => r.SequenceEqual(new[] { "127.0.0.1", "1", "35" }));
+    }
+
+    [Fact]
+    public void Shows_the_packets_of_the_units_when_the_host_asks_for_them()
+    {
+        BaseFormV2.Settings["ShowDataPackage"] = "true";
+        Start();
+        MonitorDataForm packets = Application.OpenForms.OfType<MonitorDataForm>().Single();
+        Assert.Equal("127.0.0.1", packets.Text);
+        Tab(3);
+        Ui.Click(form, "btSetCorrectionOnOff");
+        WaitIdle();
+        Ui.Pump();
+        Assert.Contains("发送数据:", Ui.Find<TextBoxBase>(packets, "txtMonitorData").Text);
+        Assert.Contains("收到数据:00", Device.Output());
     }
 }

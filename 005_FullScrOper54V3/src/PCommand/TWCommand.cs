@@ -970,7 +970,9 @@ namespace FullScrOper_54_V3.PCommand
         public void SetLightCommand(ThreadProgressChangedHandler progressChanged, ThreadProgaressCompleteHandler completeHandler, CommonLib.RGB rgb, CommandArg arg)
         {
             this.IsStop = false;
-            foreach (PlayerTW54 player in Players)
+            // A copy: a completion may already send the next light command (locate, then restore),
+            // which refills Players.
+            foreach (PlayerTW54 player in new List<PlayerBase>(Players))
             {
                 if (IsStop)
                 {

@@ -13,7 +13,7 @@
  * reply. Calls with a progress callback drive it to 100. What a write sends is kept per unit
  * (and module) address so that the matching read returns it, zeros (or an empty file) before any
  * write: correction data (whole file, or one row of it), FPGA images, module correction data,
- * serial numbers, module flash, the gamma tag. Readings with no write behind them (version,
+ * serial numbers, module flash, the gamma tag, IP, gateway, mask and origin (the parameters). Readings with no write behind them (version,
  * temperature, resolution) are fixed, plausible values. */
 #ifndef DEV_NAME
 #define DEV_NAME "tw30"
@@ -51,8 +51,24 @@ u8 sys_CorrectionFile_divide(u8 row, u8 cols, const char *srcFile)
 
 /* ---- tw_: the unit (main board) ---- */
 
+/* The start of a unit's parameter block (what tw_GetParams reads): its IP, gateway and mask (4
+ * bytes each, from the dotted text) and its origin (x and y, big-endian 16-bit), as set. */
+static u8 param_ip(u16 addrMB, int offset, const char *text)
+{
+    unsigned a, b, c, d;
+    if (!text || sscanf(text, "%u.%u.%u.%u", &a, &b, &c, &d) != 4)
+        return E_ARG;
+    u8 ip[4] = {(u8)a, (u8)b, (u8)c, (u8)d};
+    return ublob_io("params", addrMB, NULL, offset, ip, 4, 1);
+}
+
 u8 tw_SetCorrectionONOFF(int device, u16 addrMB, int val) { PLAIN(device, addrMB, DM ", val=%d", device, addrMB, val); }
-u8 tw_SetUnitOriginPos(int device, u16 addrMB, int x, int y) { PLAIN(device, addrMB, DM ", x=%d, y=%d", device, addrMB, x, y); }
+u8 tw_SetUnitOriginPos(int device, u16 addrMB, int x, int y)
+{
+    BEGIN(device, addrMB, DM ", x=%d, y=%d", device, addrMB, x, y);
+    u8 origin[4] = {(u8)(x >> 8), (u8)x, (u8)(y >> 8), (u8)y};
+    return END(ublob_io("params", addrMB, NULL, 12, origin, 4, 1));
+}
 u8 tw_SetDisplayMode(int device, u16 addrMB, u8 val) { PLAIN(device, addrMB, DM ", val=%u", device, addrMB, val); }
 u8 tw_SetTestColor(int device, u16 addrMB, u8 val) { PLAIN(device, addrMB, DM ", val=%u", device, addrMB, val); }
 u8 tw_SetOutputONOFF(int device, u16 addrMB, u8 value) { PLAIN(device, addrMB, DM ", value=%u", device, addrMB, value); }
@@ -65,10 +81,19 @@ u8 tw_WriteGAMMAEx(int device, u16 addrMB, u8 color, u8 *gamma, int len)
 u8 tw_InputPortSelect(int device, u16 addrMB, int val) { PLAIN(device, addrMB, DM ", val=%d", device, addrMB, val); }
 u8 tw_SetIP(int device, u16 addrMB, const char *ip, const char *mac)
 {
-    PLAIN(device, addrMB, DM ", ip=\"%s\", mac=\"%s\"", device, addrMB, DEV_STR(ip), DEV_STR(mac));
+    BEGIN(device, addrMB, DM ", ip=\"%s\", mac=\"%s\"", device, addrMB, DEV_STR(ip), DEV_STR(mac));
+    return END(param_ip(addrMB, 0, ip));
 }
-u8 tw_SetGateway(int device, u16 addrMB, const char *gateway) { PLAIN(device, addrMB, DM ", gateway=\"%s\"", device, addrMB, DEV_STR(gateway)); }
-u8 tw_SetMask(int device, u16 addrMB, const char *mask) { PLAIN(device, addrMB, DM ", mask=\"%s\"", device, addrMB, DEV_STR(mask)); }
+u8 tw_SetGateway(int device, u16 addrMB, const char *gateway)
+{
+    BEGIN(device, addrMB, DM ", gateway=\"%s\"", device, addrMB, DEV_STR(gateway));
+    return END(param_ip(addrMB, 4, gateway));
+}
+u8 tw_SetMask(int device, u16 addrMB, const char *mask)
+{
+    BEGIN(device, addrMB, DM ", mask=\"%s\"", device, addrMB, DEV_STR(mask));
+    return END(param_ip(addrMB, 8, mask));
+}
 
 u8 tw_SetGAMMATag(int device, u16 addrMB, u8 val)
 {
@@ -111,7 +136,7 @@ u8 tw_ReadTemperature(int device, u16 addrMB, int *val)
     return END(E_OK);
 }
 
-/* The parameter block (the callers pass 512 bytes): nothing writes it, so it reads as zeros. */
+/* The parameter block (the callers pass 512 bytes): zeros but what the setters above keep. */
 u8 tw_GetParams(int device, u16 addrMB, u8 *data)
 {
     BEGIN(device, addrMB, DM ", data=%s", device, addrMB, OUT(data, 512));
