@@ -41,7 +41,14 @@ namespace FullScrOper_54_V3
         public bool IsStop { get; set; }
         public bool IsBroadcastCommand { get; set; }
         public IList<PlayerBase> MainPlayer { get; set; }
-        public CompleteStatus Status { get; set; }
+
+        /// <summary>
+        /// How a completion ended, as Finish tells: a failed command completes unfinished.
+        /// </summary>
+        public CompleteStatus Status
+        {
+            get { return Finish ? CompleteStatus.Succeed : CompleteStatus.Failed; }
+        }
     }
 
     public delegate void ThreadProgressChangedHandler(ThreadEventArgs arg);

@@ -358,6 +358,7 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Assert.EndsWith("a.sdat", Scr.GetPlayer(0, 0).CorrectionDataFile);
         Confirmed(form, "btnCorrectDown");
         Assert.Equal(2, Device.Calls("tw_WriteCorrectionData").Length);
+        Assert.Equal("downdatasucess", Ui.Find<TextBox>(form, "txtMsg").Text);
 
         using (new Dialogs(read))
             Browse("textBoxX2");
@@ -367,6 +368,11 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Ui.Pump();
         Assert.Equal(File.ReadAllBytes(Path.Combine(written, "a.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_2).sdat")));
         Assert.Equal(File.ReadAllBytes(Path.Combine(written, "b.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_1).sdat")));
+
+        // The units now name the files read; one gone, the write fails and says so.
+        File.Delete(Path.Combine(read, "127.0.0.1(1_2).sdat"));
+        Confirmed(form, "btnCorrectDown");
+        Assert.Equal("downdatafailed", Ui.Find<TextBox>(form, "txtMsg").Text);
     }
 
     [Fact]
