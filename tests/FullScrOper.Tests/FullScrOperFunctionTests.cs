@@ -135,6 +135,9 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
     public void The_function_panel_offers_the_operator_functions_and_in_engineer_mode_all()
     {
         Start();
+        // The unit menu offers its command to everyone, a unit's correction file to the engineer.
+        Assert.True(Get<DevComponents.DotNetBar.ButtonItem>("btnCommandPrimary").Visible);
+        Assert.False(Get<DevComponents.DotNetBar.ButtonItem>("btnDownCorrectionData").Visible);
         string[] names = null;
         Panel(panel => names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray());
         Assert.Equal(new[] { "TW_DisplayMode_0", "TW_Module_SetTestMode_0", "TW_Gamma_0", "TW_BlankBurst_0", "TW_HdmiSelect_0", "TW_OutputOnOff_0", "TW_CascadeSpeed_0" }, names);
@@ -155,6 +158,7 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         form.Close();
         BaseFormV2.Settings["EnginerMode"] = "true";
         Start();
+        Assert.True(Get<DevComponents.DotNetBar.ButtonItem>("btnDownCorrectionData").Visible);
         Panel(panel => names = Ui.Find<AdvTree>(panel, "treeFunction").Nodes.Select(n => n.Name).ToArray());
         Assert.Equal(14, names.Length);
         Assert.Contains("TW_Parameter_0", names);
@@ -262,11 +266,15 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
 
         Panel(panel =>
         {
+            TW_DisplayMode_0 display = Function<TW_DisplayMode_0>(panel);
+            Ui.Find<ComboBox>(display, "cbWorkColor").SelectedIndex = 4;
+            Ui.Click(display, "btnVideoMode");
             TW_Module_SetTestMode_0 testMode = Function<TW_Module_SetTestMode_0>(panel);
             Ui.Find<ComboBox>(testMode, "cbVideoMode").SelectedIndex = 1;
             Ui.Find<ComboBox>(testMode, "cbWorkColor").SelectedIndex = 2;
             Ui.Click(testMode, "btnSetTsetColor");
         });
+        Assert.EndsWith("addrMB=257, val=5)", Device.Calls("tw_SetTestColor").Last());
         Assert.EndsWith("addrMB=257, addrModule=0, mode=0, val=2)", Device.Calls("tw_Module_SetTestMode").Single());
     }
 
@@ -331,6 +339,8 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
             TW_MbFPGA_0 unitFpga = Function<TW_MbFPGA_0>(panel);
             Ui.Find<TextBox>(unitFpga, "txtUnitFpga").Text = fpga;
             Yes(() => Ui.Click(unitFpga, "btnDownUnitFPGA"));
+            Idle(panel);
+            Ui.Click(unitFpga, "btnSwitchFPGASection");
             TW_Module_WriteFPGA_0 moduleFpga = Function<TW_Module_WriteFPGA_0>(panel);
             Ui.Find<TextBox>(moduleFpga, "txtUnitFpga").Text = fpga;
             Yes(() => Ui.Click(moduleFpga, "btnDownUnitFPGA"));
@@ -339,6 +349,7 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
             Yes(() => Ui.Click(unitMcu, "btnDownUnitFPGA"));
         });
         Assert.Contains("addrMB=257, section=0, file=\"" + fpga, Device.Calls("tw_WriteFPGA").Single());
+        Assert.EndsWith("addrMB=257, val=0)", Device.Calls("tw_ChangeFPGASection").Single());
         Assert.Contains(fpga, Device.Calls("tw_Module_WriteFPGA").Single());
         Assert.Contains("addr=257, file=\"" + mcu, Device.Calls("tw_UpdateMCU").Single());
     }
