@@ -243,7 +243,10 @@ namespace PluginLib
             for (int i = int.Parse(start[3]); i <= last; i++)
                 ip.Items.Add(string.Join(".", start.Take(3)) + "." + i);
             ip.Text = config.StartIPAddress;
-            return ShowValuesDialog(HostText("选择IP"), new[] { "IP" }, ip) == DialogResult.OK ? ip.Text : "";
+            // Read while the dialog stands: a disposed ComboBox gives back its first text.
+            string chosen = ip.Text;
+            ip.TextChanged += delegate { chosen = ip.Text; };
+            return ShowValuesDialog(HostText("选择IP"), new[] { "IP" }, ip) == DialogResult.OK ? chosen : "";
         }
 
         /// <summary>

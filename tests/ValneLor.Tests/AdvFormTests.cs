@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BeltaVel;
 using DorreDor;
@@ -192,8 +193,11 @@ public class AdvFormTests : FormTests
     [Fact]
     public void Reads_the_mcu_fpga_and_module_versions()
     {
+        BaseFormV2.Settings["EndIPAddress"] = "127.0.0.3";
         Start();
-        using (new Dialogs())
+        // The IP typed into the host's dialog (its ComboBox's own text box, as a user types).
+        FieldInfo typed = typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic);
+        using (new Dialogs { OnForm = dialog => { ((TextBox)typed.GetValue(dialog.Controls.OfType<ComboBox>().Single())).Text = "127.0.0.3"; return false; } })
         {
             Ui.Click(form, "btnReadMCUVersion");
             Ui.Click(form, "ReadFPGABt");
@@ -201,6 +205,7 @@ public class AdvFormTests : FormTests
             Ui.Click(form, "btnReadAllModuleFPGAVersion");
             Ui.WaitFor(() => Device.Output().Contains("所有模块FPGA版本号读取完毕"));
         }
+        Assert.All(Device.Calls("sys_OpenDev"), open => Assert.Contains("szIP=\"127.0.0.3\"", open));
         string[] reads = Device.Calls("tws_GetVersion_Sub");
         // MCU, mainboard FPGA, module (1,1), then the TWS012's four modules row by row.
         Assert.Equal(new[] { 0, 0, 2570, 2570, 3338, 2826, 3082 }, reads.Select(c => int.Parse(c.Split(new[] { "addrModule=" }, StringSplitOptions.None)[1].Split(',')[0])));
