@@ -114,8 +114,19 @@ namespace MellaVel
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
-            SendToDevices(groupBox6.Text + " " + cbCasedMode.Text, h => twsOper.tws_SetUnitOriginPos(h, GetMBAddr(),
-                (ushort)(int)numCoorX.Value, (ushort)numCoorY.Value, (byte)cbCasedMode.SelectedIndex, (byte)numWidth.Value, (byte)numHeight.Value));
+            // The unit counts go out as bytes: a count above 255 is refused here, nothing is sent.
+            foreach (NumericUpDown num in new[] { numWidth, numHeight })
+            {
+                if (num.Value > byte.MaxValue)
+                {
+                    string msg = (num == numWidth ? label1 : label2).Text + num.Value + ":" + Trans("错误") + "," + Trans("请修改") + "!";
+                    MessageBox.Show(msg, Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
+            ushort x = (ushort)(int)numCoorX.Value, y = (ushort)numCoorY.Value;
+            byte mode = (byte)cbCasedMode.SelectedIndex, width = (byte)numWidth.Value, height = (byte)numHeight.Value;
+            SendToDevices(groupBox6.Text + " " + cbCasedMode.Text, h => twsOper.tws_SetUnitOriginPos(h, GetMBAddr(), x, y, mode, width, height));
         }
 
         /// <summary>

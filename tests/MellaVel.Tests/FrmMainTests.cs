@@ -230,6 +230,14 @@ public class FrmMainTests : FormTests
         using (new Dialogs())
             Ui.Click(form, "btnUnitPosi");
         Assert.EndsWith("addrMB=257, x=65534, y=3, mode=2, numWidth=4, numHeight=5)", Device.Calls("tws_SetUnitOriginPos").Single());
+        // A unit count that a byte can't hold is refused with a message; nothing is sent.
+        Find<NumericUpDown>("numWidth").Value = 300;
+        using (Dialogs dialogs = new Dialogs())
+        {
+            Ui.Click(form, "btnUnitPosi");
+            Assert.Contains("箱体列数300", dialogs.Messages.Single());
+        }
+        Assert.Single(Device.Calls("tws_SetUnitOriginPos"));
         Assert.Equal(Color.Blue, Find<Label>("lblydir").ForeColor);
         Assert.NotEqual(Color.Blue, Find<Label>("lblnormal").ForeColor);
 
