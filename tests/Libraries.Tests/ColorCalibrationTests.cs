@@ -171,6 +171,13 @@ public class ColorCalibrationTests : IDisposable
         Assert.Equal(grid.ChangeFlag, imported.ChangeFlag);
         imported.CreateBmpFormImport();
         Assert.Equal(Color.FromArgb(90, 90, 120).ToArgb(), imported.GetFinalBmp().GetPixel(4, 3).ToArgb());
+
+        // Edited as a layout that Init made: the cell flagged 0 stays, the others take 10, then a gradient.
+        Add(imported, 3, 0, 3, 1);
+        imported.color = 1;
+        imported.AddColorValue(10);
+        imported.ChangeGradient();
+        Assert.Equal(new[] { 90, 90, 90, 100, 95, 90 }, Channel(imported, 1, 0));
     }
 
     [Fact]

@@ -265,6 +265,11 @@ namespace ColorCalibration_9553
 
             XmlNode pixelsChangeFlagNode = root.SelectSingleNode("ChangeFlag");
             model.ChangeFlag = pixelsChangeFlagNode.InnerText.ToIntArray(model.PixelRow, model.PixelColumn);
+            // The editing tools work on the loaded arrays, as Init links them; the flags read back
+            // mark which cells they may change.
+            model.bPixels.ChangeFlag = model.ChangeFlag;
+            model.pixels.SetDataReference(ref model.bPixels.PData, ref model.bPixels.ChangeFlag);
+            model.cls1.SetDataReference(ref model.bPixels.PData, ref model.bPixels.ChangeFlag);
 
             model.Regions = this.Regions;
             // These bitmaps are sized PixelColumn by PixelRow, whereas Init sizes them by
