@@ -359,13 +359,13 @@ namespace FullScrOper_54_V3
                 // Any status other than Failed counts as success.
                 if (ret.Status != ThreadEventArgs.CompleteStatus.Failed)
                 {
-                    txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "downdatasucess");
+                    BeginInvoke(new MethodInvoker(() => txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "downdatasucess")));
                 }
                 else
                 {
-                    txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "downdatafailed");
-                    // Pumps messages so the failure text is painted before the UI thread is
-                    // blocked for two seconds.
+                    BeginInvoke(new MethodInvoker(() => txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "downdatafailed")));
+                    // The text is written on the form's thread (this completion runs on a
+                    // worker, one per entrance), then this worker pauses for two seconds.
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(2000);
                 }
@@ -460,13 +460,13 @@ namespace FullScrOper_54_V3
                 
                 if (ret.Status != ThreadEventArgs.CompleteStatus.Failed)
                 {
-                    txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "readdatasuccess");
+                    BeginInvoke(new MethodInvoker(() => txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "readdatasuccess")));
                 }
                 else
                 {
-                    txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "readdatafailed");
-                    // As with writing, the failure text is painted first, then the thread pauses
-                    // so it can be seen.
+                    BeginInvoke(new MethodInvoker(() => txtMsg.Text = LanguageLib.MultiLanguage.GetNames(this.Name, "readdatafailed")));
+                    // As with writing, the text goes to the form's thread, then this worker
+                    // pauses.
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(2000);
                 }

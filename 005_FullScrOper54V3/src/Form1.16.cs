@@ -48,23 +48,12 @@ namespace FullScrOper_54_V3
             playerContainer.Enabled = panelEx4.Enabled = enable;
         }
 
-        private TextBox txtMsgBox;
-
         /// <summary>
-        /// The message line under the grid (results of correction data up and downloads).
+        /// The message line under the grid (results of correction data up and downloads), made
+        /// with the form on its thread and placed by Form1_Load; every entrance's completion
+        /// writes this one line.
         /// </summary>
-        private TextBox txtMsg
-        {
-            get
-            {
-                if (txtMsgBox == null)
-                {
-                    txtMsgBox = new TextBox { Name = "txtMsg", ReadOnly = true, Dock = DockStyle.Bottom };
-                    playerContainer.Controls.Add(txtMsgBox);
-                }
-                return txtMsgBox;
-            }
-        }
+        private readonly TextBox txtMsg = new TextBox { Name = "txtMsg", ReadOnly = true, Dock = DockStyle.Bottom };
 
         /// <summary>
         /// The grid cell (column, row) of a point of the grid.

@@ -29,6 +29,7 @@ namespace FullScrOper_54_V3
 
             btnAutoWiring.Checked = true;
             btnWiringManual.Checked = false;
+            playerContainer.Controls.Add(txtMsg);
             // Lets worker-thread callbacks such as CommandProgressChanged update controls directly
             // without Invoke. Any control access from a command thread depends on this flag
             // staying false.
