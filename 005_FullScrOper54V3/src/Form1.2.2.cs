@@ -235,9 +235,9 @@ namespace FullScrOper_54_V3
             var newRgb = lightCalculator.Caculator(0, sliderColorTemp.Value, CommonUtil.GetCurrentSanYuanSe(Path + "/Data/SanYuanSe.xml"));
             var sourceRgb = lightCalculator.Caculator(sourceUnit.Brightness, sourceUnit.ColorTemperature, CommonUtil.GetCurrentSanYuanSe(Path + "/Data/SanYuanSe.xml"));
             unitMonitorDraw.Enabled = false;
-            // ModuleAddr targets a single unit by its address, unlike the MbAddr of 0 used
-            // elsewhere.
-            var cmdArg = new CommandArg() { ModuleAddr = sourceUnit.Addr };
+            // MbAddr targets the one unit by its address (SetLightCommand reads it), as the grid's
+            // btnLocate_Click does; an MbAddr of 0 would reach every unit of the entrance.
+            var cmdArg = new CommandArg() { MbAddr = sourceUnit.Addr };
             LocateUnit(players, newRgb, sourceRgb, cmdArg);
         }
 

@@ -510,9 +510,10 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         form.GetType().GetMethod("unitMonitorDraw_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e });
         Ui.Handler(form, "btnUnitLocate_Click");
         WaitIdle();
-        // Dark, then its own light again.
+        // Dark, then its own light again: that unit alone (its address, not 0 for the chain).
         string[] lights = Device.Calls("tw_SetUnitBrightness");
         Assert.Equal(2, lights.Length);
+        Assert.All(lights, l => Assert.Contains("addrMB=258,", l));
         Assert.EndsWith("r=0, g=0, b=0)", lights[0]);
         Assert.True(monitor.Enabled);
     }
