@@ -280,6 +280,8 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
             Ui.Find<ComboBox>(display, "cbWorkColor").SelectedIndex = 4;
             Ui.Click(display, "btnVideoMode");
             TW_Module_SetTestMode_0 testMode = Function<TW_Module_SetTestMode_0>(panel);
+            // The unit's stored mode is shown; the other one is chosen.
+            Assert.Equal(Entrance.Data.VideoMode, Ui.Find<ComboBox>(testMode, "cbVideoMode").SelectedValue);
             Ui.Find<ComboBox>(testMode, "cbVideoMode").SelectedIndex = 1;
             Ui.Find<ComboBox>(testMode, "cbWorkColor").SelectedIndex = 2;
             Ui.Click(testMode, "btnSetTsetColor");

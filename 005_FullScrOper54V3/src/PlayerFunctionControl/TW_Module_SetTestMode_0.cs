@@ -29,8 +29,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
 
 
             source = new List<ComboxList>() { 
-                new ComboxList(){ Text="工装模式" , Value=TestSignalMode.External},
-                new ComboxList(){ Text="视频模式" , Value= TestSignalMode.Internal},
+                new ComboxList(){ Text="工装模式" , Value=(int)TestSignalMode.External},
+                new ComboxList(){ Text="视频模式" , Value= (int)TestSignalMode.Internal},
             };
             cbVideoMode.DisplayMember = "Text";
             cbVideoMode.ValueMember = "Value";
@@ -172,8 +172,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
                 return;
             }
 
-            // Unboxing with (int) needs SelectedValue to hold an int, or an enum whose underlying
-            // type is int.
+            // SelectedValue holds one of the lists' int values, as the unit's stored data does.
             int color = (int)cbWorkColor.SelectedValue;
 
             if (Players != null && Players.Count > 0) {
