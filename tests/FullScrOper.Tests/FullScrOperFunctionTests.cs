@@ -309,9 +309,14 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Panel(panel =>
         {
             Ui.Click(Function<TW_HdmiSelect_0>(panel), "btnHdmiSelectSet");
-            Ui.Click(Function<TW_OutputOnOff_0>(panel), "btnOutputOpenCloseSet");
+            // The panel shows the output the switch closed; opened here, it shows it open again.
+            TW_OutputOnOff_0 output = Function<TW_OutputOnOff_0>(panel);
+            Assert.True(Ui.Find<CheckBox>(output, "rbOutputClose").Checked);
+            Ui.Find<CheckBox>(output, "rbOutputOpen").Checked = true;
+            Ui.Click(output, "btnOutputOpenCloseSet");
         });
-        Assert.Contains("addrMB=257", Device.Calls("tw_SetOutputONOFF").Last());
+        Assert.EndsWith("addrMB=257, value=1)", Device.Calls("tw_SetOutputONOFF").Last());
+        Panel(panel => Assert.True(Ui.Find<CheckBox>(Function<TW_OutputOnOff_0>(panel), "rbOutputOpen").Checked));
     }
 
     [Fact]

@@ -21,10 +21,10 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             rbOutputClose.Text = LanguageLib.MultiLanguage.GetNames(Name, "rbOutputClose");
             btnOutputOpenCloseSet.Text = LanguageLib.MultiLanguage.GetNames(Name, "btnOutputOpenCloseSet");
 
-            // 初始化当前状态(如果数据为0-打开 1-关闭)
+            // 初始化当前状态(数据为1-打开 0-关闭, 与设置时写入的一致)
             if (Players != null && Players.Count > 0)
             {
-                if (Players[0].Data.OutputStatus == 0)
+                if (Players[0].Data.OutputStatus == 1)
                 {
                     rbOutputOpen.Checked = true;
                 }
