@@ -126,14 +126,15 @@ namespace DevComponents.DotNetBar.Controls
 
         /// <summary>
         /// While ValueChanging is raised, the value before the change (NewValue is the new one),
-        /// or what the handler sets. A value past either end is taken as that end.
+        /// or what the handler sets. A value past either end is taken as that end. A value set
+        /// here is taken as it is: ValueChanging is for the user's own moves.
         /// </summary>
         public new int Value
         {
             get { return asking ? shown : base.Value; }
             set
             {
-                shown = Math.Max(Minimum, Math.Min(Maximum, value));
+                accepted = shown = Math.Max(Minimum, Math.Min(Maximum, value));
                 base.Value = shown;
             }
         }

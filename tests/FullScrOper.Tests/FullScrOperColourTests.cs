@@ -73,19 +73,22 @@ public partial class FullScrOperTests
         Assert.All(Scr.Players, p => Assert.Equal(rgb.G, p.Data.BrightnessG));
         Assert.Equal(rgb.B, Get<IntegerInput>("intLightSingleBlue").Value);
 
-        // One channel changed by hand, the link box (checked at first) unchecked.
+        // Two channels typed, the link box (checked at first) unchecked: the boxes keep them.
         Get<CheckBoxX>("ckChageAll").Checked = false;
         Device.Mark();
         Get<IntegerInput>("intLightSingleRed").Value = 1000;
+        Get<IntegerInput>("intLightSingleBlue").Value = 2000;
         Ui.Click(form, "btnRGBSingleSet");
         WaitIdle();
-        Assert.Equal(new[] { $"r=1000, g={rgb.G}, b={rgb.B})" }, Brightness());
+        Assert.Equal(new[] { $"r=1000, g={rgb.G}, b=2000)" }, Brightness());
         Assert.Equal(1000, Scr.GlobalData.BrightnessR);
+        Assert.Equal(1000, Get<IntegerInput>("intLightSingleRed").Value);
 
-        // With the link box checked, moving one slider moves all three by the same step.
+        // With the link box checked, dragging one slider (the track bar sets its own value) moves
+        // all three by the same step.
         Get<CheckBoxX>("ckChageAll").Checked = true;
         int red = Get<Slider>("sliderLightSingleRed").Value, green = Get<Slider>("sliderLightSingleGreen").Value;
-        Get<Slider>("sliderLightSingleRed").Value = red - 100;
+        ((TrackBar)Get<Slider>("sliderLightSingleRed")).Value = red - 100;
         Assert.Equal(green - 100, Get<Slider>("sliderLightSingleGreen").Value);
         Assert.Equal(new[] { red - 100, green - 100 }, new[] { Get<IntegerInput>("intLightSingleRed").Value, Get<IntegerInput>("intLightSingleGreen").Value });
 
