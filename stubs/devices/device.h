@@ -12,7 +12,9 @@
  *   dev_progress             drives a progress callback from 0 to exactly 100, in steps that
  *                            take DEV_STEP_US each, so that dev_stop can break a transfer off.
  *   dev_set_monitor/packet   per-device monitor callback for sent (0) and received (1) packets.
- *   uput / uget / umem_* ... the store keyed by unit address (broadcast and "any unit" reads).
+ *   dev_connect/dev_use     handles and their connection targets (DEV_HANDLES, below).
+ *   uput / uget / umem_* ... the store keyed by connection target and unit address (broadcast
+ *                            and "any unit" reads).
  *   BEGIN / END / PLAIN ...  the frame of an export: log line, monitor packets, result code.
  *   dev_merge/divide_file    correction files merged from and divided into module files.
  *   dev_window_progress      progress for drivers that post it to a window (logged instead).
@@ -37,7 +39,7 @@
 typedef void (*dev_progress_cb)(int device, int percent, const char *info);
 typedef void (*dev_monitor_cb)(int device, int mode, void *data, int len);
 
-#define DEV_KEY 96      /* key buffer size */
+#define DEV_KEY 128     /* key buffer size */
 #define DEV_PAGE 256    /* page size of dev_mem_* */
 #define DEV_PATH 4096
 #define DEV_STEP_US 100000 /* one of the four steps of a transfer */
@@ -350,6 +352,63 @@ DEV_FN int dev_open(void)
     return id;
 }
 
+/* ---- connections ----
+ * A stand-in whose calls take a handle that its open gave defines DEV_HANDLES before including
+ * this header: a call on a handle that is not open (never opened, or closed) is refused with E_ARG,
+ * and what a call writes is kept per connection target (the IP or serial port opened) and unit
+ * address, so that another handle to the same target reads it. */
+#define DEV_TARGET 48
+struct dev_conn {
+    int id;
+    char target[DEV_TARGET];
+    struct dev_conn *next;
+};
+static struct dev_conn *dev_conns;
+static __thread char dev_target[DEV_TARGET + 1]; /* "<target>/" of the call under way ("" none) */
+
+/* A new handle to target. */
+DEV_FN int dev_connect(const char *target)
+{
+    struct dev_conn *c = calloc(1, sizeof *c);
+    if (!c)
+        return -1;
+    c->id = dev_open();
+    snprintf(c->target, DEV_TARGET, "%s", target);
+    pthread_mutex_lock(&dev_lock);
+    c->next = dev_conns;
+    dev_conns = c;
+    pthread_mutex_unlock(&dev_lock);
+    return c->id;
+}
+
+DEV_FN void dev_disconnect(int device)
+{
+    pthread_mutex_lock(&dev_lock);
+    for (struct dev_conn **p = &dev_conns; *p; p = &(*p)->next)
+        if ((*p)->id == device) {
+            struct dev_conn *c = *p;
+            *p = c->next;
+            free(c);
+            break;
+        }
+    pthread_mutex_unlock(&dev_lock);
+}
+
+/* Makes device's target the one this thread's calls keep their data under; 0 when device is not
+ * open. */
+DEV_FN int dev_use(int device)
+{
+    int found = 0;
+    pthread_mutex_lock(&dev_lock);
+    for (struct dev_conn *c = dev_conns; c && !found; c = c->next)
+        if (c->id == device) {
+            snprintf(dev_target, sizeof dev_target, "%s/", c->target);
+            found = 1;
+        }
+    pthread_mutex_unlock(&dev_lock);
+    return found;
+}
+
 /* Remembers cb for device; NULL clears it. */
 DEV_FN void dev_set_monitor(int device, dev_monitor_cb cb)
 {
@@ -386,7 +445,7 @@ DEV_FN void dev_packet(int device, const void *sent, int slen, const void *reply
         cb(device, 1, (void *)reply, rlen);
 }
 
-/* ---- units: results, and what a call sends kept per unit address ----
+/* ---- units: results, and what a call sends kept per unit address (and connection target) ----
  * Unit address 0 is the broadcast address: a unit that has nothing of its own reads what was
  * broadcast. Address 0xffff reads from whichever unit was written last (every write is also kept
  * under 0xffff). */
@@ -405,7 +464,7 @@ typedef unsigned short u16;
 
 DEV_FN const char *ukey(char *k, const char *kind, unsigned mb, const char *sub)
 {
-    return sub ? dev_key(k, "%s/%u/%s", kind, mb, sub) : dev_key(k, "%s/%u", kind, mb);
+    return sub ? dev_key(k, "%s%s/%u/%s", dev_target, kind, mb, sub) : dev_key(k, "%s%s/%u", dev_target, kind, mb);
 }
 
 /* The key a read of unit mb uses: its own, else the broadcast one. */
@@ -647,10 +706,19 @@ DEV_FN u8 reply(int dev, u8 code)
     return code;
 }
 
-/* BEGIN logs "name(args)" and reports the sent packet; END(code) reports the reply and gives code. */
+#ifdef DEV_HANDLES
+#define DEV_USE(dev) \
+    if (!dev_use(dev)) \
+    return (dev_log("%s = %u: hDevice=%d is not open", __func__, E_ARG, (dev)), E_ARG)
+#else
+#define DEV_USE(dev) (void)0
+#endif
+/* BEGIN logs "name(args)", refuses a handle that is not open (DEV_HANDLES) and reports the sent
+ * packet; END(code) reports the reply and gives code. */
 #define BEGIN(dev, mb, fmt, ...)                         \
     int dev_ = (dev);                                    \
     dev_log("%s(" fmt ")", __func__, __VA_ARGS__);       \
+    DEV_USE(dev_);                                       \
     sent(dev_, (mb), __func__)
 #define END(code) reply(dev_, (code))
 /* The whole body of a plain setter. */

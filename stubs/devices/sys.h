@@ -1,7 +1,8 @@
 /* The sys_ exports that the device-library stand-ins tws.dll, ValdetroTW30.dll and ValdetroTW.dll
  * share (DorreDorOper, TW30Communication and TWCommunication bind them with the same parameter
- * lists): library life, per-device monitor, timing, open and close, the correction-file merge
- * and divide, the log switch. Include once, after device.h. */
+ * lists): library life, per-device monitor, timing, open and close (the handles device.h's
+ * DEV_HANDLES checks), the correction-file merge and divide, the log switch. Include once, after
+ * device.h. */
 #ifndef SYS_H
 #define SYS_H
 
@@ -32,12 +33,15 @@ void sys_SendWait(int device, int delay)
     dev_log("%s(device=%d, delay=%d)", __func__, device, delay);
 }
 
-/* nType 0 is a serial port (nLocalport, baudRate), anything else the network (szIP, ports). */
+/* nType 0 is a serial port (nLocalport, baudRate), anything else the network (szIP, ports); the
+ * handle's target is the port ("COM<n>") or the IP. */
 int sys_OpenDev(int nType, int nLocalport, int nRemotePort, const char *szIP, int baudRate)
 {
+    char port[16];
     int id = -1;
+    snprintf(port, sizeof port, "COM%d", nLocalport);
     if (nType == 0 ? nLocalport > 0 : szIP && *szIP)
-        id = dev_open();
+        id = dev_connect(nType == 0 ? port : szIP);
     dev_log("%s(nType=%d, nLocalport=%d, nRemotePort=%d, szIP=\"%s\", baudRate=%d) = %d", __func__,
             nType, nLocalport, nRemotePort, DEV_STR(szIP), baudRate, id);
     return id;
@@ -46,6 +50,7 @@ int sys_OpenDev(int nType, int nLocalport, int nRemotePort, const char *szIP, in
 void sys_CloseDev(int hDevice)
 {
     dev_log("%s(hDevice=%d)", __func__, hDevice);
+    dev_disconnect(hDevice);
 }
 
 void sys_Stop(int hDevice)

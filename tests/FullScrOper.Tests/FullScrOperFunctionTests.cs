@@ -34,14 +34,24 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
             File.Copy(Path.Combine(programFolder, file), Path.Combine(folder, file));
         Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE").DeleteSubKeyTree("Valdetro", false);
         Plugin.Path = CommonUtil.evnPath = folder;
+        Layout(1);
+    }
 
-        ScreenBase screen = CommonUtil.GetDefault50ScreenData(1, 2, 1, 1);
-        PlayerTW54 entrance = (PlayerTW54)screen.GetPlayer(0, 1), sub = (PlayerTW54)screen.GetPlayer(0, 0);
-        entrance.IsMain = entrance.IsUsed = sub.IsUsed = true;
-        entrance.IP = "127.0.0.1";
-        entrance.SubIDList = new List<int> { entrance.ID, sub.ID };
-        entrance.SubUnitCount = 2;
-        screen.Group.Add(new List<int> { entrance.ID, sub.ID });
+    /// <summary>
+    /// A screen of rows rows of two units, each row's entrance (right) at 127.0.0.(row + 1).
+    /// </summary>
+    void Layout(int rows)
+    {
+        ScreenBase screen = CommonUtil.GetDefault50ScreenData(rows, 2, 1, 1);
+        for (int row = 0; row < rows; row++)
+        {
+            PlayerTW54 entrance = (PlayerTW54)screen.GetPlayer(row, 1), sub = (PlayerTW54)screen.GetPlayer(row, 0);
+            entrance.IsMain = entrance.IsUsed = sub.IsUsed = true;
+            entrance.IP = "127.0.0." + (row + 1);
+            entrance.SubIDList = new List<int> { entrance.ID, sub.ID };
+            entrance.SubUnitCount = 2;
+            screen.Group.Add(new List<int> { entrance.ID, sub.ID });
+        }
         CommonUtil.SetScreen50Data(screen, Path.Combine(folder, "Data", "Data-50.xml"));
     }
 
@@ -173,6 +183,8 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Panel(panel =>
         {
             TW_ChangeIP_0 network = Function<TW_ChangeIP_0>(panel);
+            // The unit's own IP, which the panel's sets go to.
+            Ui.Find<DevComponents.Editors.IpAddressInput>(network, "ipAddress").Value = "127.0.0.1";
             Ui.Find<DevComponents.Editors.IpAddressInput>(network, "subwayAddress").Value = "255.255.255.0";
             Ui.Click(network, "btnSetMask");
             TW_Parameter_0 parameters = Function<TW_Parameter_0>(panel);
@@ -357,33 +369,40 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
     [Fact]
     public void Writes_correction_data_from_a_folder_and_reads_it_back_to_files()
     {
+        // Two entrances, each with its units 257 and 258, whose completions both write the one
+        // message line.
+        Layout(2);
         Start();
         Tab(5);
         string written = Path.Combine(folder, "written"), read = Path.Combine(folder, "read");
         Directory.CreateDirectory(written);
         Directory.CreateDirectory(read);
-        File.Copy(NewFile("a.sdat", 300, 3), Path.Combine(written, "a.sdat"));
-        File.Copy(NewFile("b.sdat", 300, 5), Path.Combine(written, "b.sdat"));
+        foreach (string name in new[] { "a", "b", "c", "d" })
+            File.Copy(NewFile(name + ".sdat", 300, name[0] - 'a' + 3), Path.Combine(written, name + ".sdat"));
         using (new Dialogs(written))
             Browse("textBoxX1");
         Assert.EndsWith("a.sdat", Scr.GetPlayer(0, 0).CorrectionDataFile);
         Confirmed(form, "btnCorrectDown");
-        Assert.Equal(2, Device.Calls("tw_WriteCorrectionData").Length);
+        Ui.WaitFor(() => Device.Calls("tw_WriteCorrectionData").Length == 4);
         Assert.Equal("downdatasucess", Ui.Find<TextBox>(form, "txtMsg").Text);
 
         using (new Dialogs(read))
             Browse("textBoxX2");
         Confirmed(form, "btnReadCorrect");
-        // The form is free again after the first unit's data; the other unit's follows.
-        Ui.WaitFor(() => Device.Calls("tw_ReadCorrectionData").Length == 2 && File.Exists(Path.Combine(read, "127.0.0.1(1_2).sdat")) && File.Exists(Path.Combine(read, "127.0.0.1(1_1).sdat")));
+        // The form is free again after the first unit's data; the other units' follow, each
+        // unit's file its own data.
+        string[] files = { "127.0.0.1(1_2)", "127.0.0.1(1_1)", "127.0.0.2(1_2)", "127.0.0.2(1_1)" };
+        Ui.WaitFor(() => Device.Calls("tw_ReadCorrectionData").Length == 4 && files.All(f => File.Exists(Path.Combine(read, f + ".sdat"))));
         Ui.Pump();
-        Assert.Equal(File.ReadAllBytes(Path.Combine(written, "a.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_2).sdat")));
-        Assert.Equal(File.ReadAllBytes(Path.Combine(written, "b.sdat")), File.ReadAllBytes(Path.Combine(read, "127.0.0.1(1_1).sdat")));
+        Assert.Equal("readdatasuccess", Ui.Find<TextBox>(form, "txtMsg").Text);
+        for (int i = 0; i < 4; i++)
+            Assert.Equal(File.ReadAllBytes(Path.Combine(written, "abcd"[i] + ".sdat")), File.ReadAllBytes(Path.Combine(read, files[i] + ".sdat")));
 
-        // The units now name the files read; one gone, the write fails and says so.
-        File.Delete(Path.Combine(read, "127.0.0.1(1_2).sdat"));
+        // The units now name the files read; one of each entrance gone, the write fails and says so.
+        File.Delete(Path.Combine(read, files[0] + ".sdat"));
+        File.Delete(Path.Combine(read, files[2] + ".sdat"));
         Confirmed(form, "btnCorrectDown");
-        Assert.Equal("downdatafailed", Ui.Find<TextBox>(form, "txtMsg").Text);
+        Ui.WaitFor(() => Ui.Find<TextBox>(form, "txtMsg").Text == "downdatafailed");
     }
 
     [Fact]

@@ -8,16 +8,18 @@
  * with the subset and the parameter lists that TVComm.TWCommunication binds.
  *
  * Every call logs its name and arguments (device.h: stdout and $DEVICE_LOG) and returns 0
- * (success) unless an argument makes it impossible (E_ARG) or a file cannot be read or written
- * (E_FILE); with a monitor set for the device (sys_Monitor) it reports one sent packet and one
- * reply. Calls with a progress callback drive it to 100. What a write sends is kept per unit
- * (and module) address so that the matching read returns it, zeros (or an empty file) before any
+ * (success) unless its handle is not open (sys_OpenDev .. sys_CloseDev) or an argument makes it
+ * impossible (E_ARG), or a file cannot be read or written (E_FILE); with a monitor set for the
+ * device (sys_Monitor) it reports one sent packet and one reply. Calls with a progress callback
+ * drive it to 100. What a write sends is kept per connection target (the IP or serial port the
+ * handle opened) and unit (and module) address so that the matching read returns it, zeros (or an empty file) before any
  * write: correction data (whole file, or one row of it), FPGA images, module correction data,
  * serial numbers, module flash, the gamma tag, IP, gateway, mask and origin (the parameters). Readings with no write behind them (version,
  * temperature, resolution) are fixed, plausible values. */
 #ifndef DEV_NAME
 #define DEV_NAME "tw30"
 #endif
+#define DEV_HANDLES
 #include "../device.h"
 #include "../sys.h"
 

@@ -4,17 +4,19 @@
  * a 4-byte int, strings as char*, arrays as pointers, delegates as function pointers.
  *
  * Every call logs its name and arguments (device.h: stdout and $DEVICE_LOG). Every tws_ call
- * returns 0 (success) unless an argument makes it impossible (E_ARG), or a file cannot be read or
- * written (E_FILE); with a monitor set for the device (sys_Monitor) it reports one sent packet
+ * returns 0 (success) unless its handle is not open (sys_OpenDev .. sys_CloseDev) or an argument
+ * makes it impossible (E_ARG), or a file cannot be read or written (E_FILE); with a monitor set for the device (sys_Monitor) it reports one sent packet
  * (unit address high, low, command byte) and one reply (the status byte). Calls with a progress
  * callback are transfers: they take four steps (device.h, DEV_STEP_US), driving the callback to
  * 100, and sys_Stop on the device breaks one off under way (E_STOP, nothing read or written).
  *
  * What a write sends is kept so that the matching read returns it (zeros before any write), keyed
- * by unit address (addrMB) and whatever else selects the data. Unit address 0 is the broadcast
+ * by the handle's connection target (the IP or serial port opened), unit address (addrMB) and
+ * whatever else selects the data. Unit address 0 is the broadcast
  * address: a unit that has nothing of its own reads what was broadcast. Address 0xffff reads from
  * whichever unit was written last (every write is also kept under 0xffff). */
 #define DEV_NAME "tws"
+#define DEV_HANDLES
 #include "../device.h"
 #include "../sys.h"
 
