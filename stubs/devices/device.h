@@ -16,7 +16,8 @@
  *   uput / uget / umem_* ... the store keyed by connection target and unit address (broadcast
  *                            and "any unit" reads).
  *   BEGIN / END / PLAIN ...  the frame of an export: log line, monitor packets, result code.
- *   dev_merge/divide_file    correction files merged from and divided into module files.
+ *   dev_merge/divide_file    cabinet correction files joined from and cut into module files,
+ *                            each module its area of the cabinet.
  *   dev_window_progress      progress for drivers that post it to a window (logged instead).
  */
 #ifndef DEVICE_H
@@ -764,88 +765,99 @@ DEV_FN int split_files(char *list, char **paths, int max)
     return n;
 }
 
-/* Appends a file; one of w x h pixels in rows with their frames (9 bytes before a row's 18 bytes a
- * pixel, a checksum after: the framed .dat files of 001's CalibrationProcess) without them. */
-DEV_FN int append_file(FILE *out, const char *path, int w, int h)
+#define CD_PIXEL 18 /* bytes of correction data a pixel */
+
+/* Reads a correction file of w x h pixels of pixel bytes each (rows top to bottom) into pixels:
+ * as it is, or, for CD_PIXEL bytes, framed (the .dat files of 001's CalibrationProcess: 9 bytes
+ * before a row, a checksum after). Returns 0, or -1 when it cannot be read or its size is
+ * neither. */
+DEV_FN int read_pixels(const char *path, int w, int h, int pixel, u8 *pixels)
 {
     char p[DEV_PATH];
-    unsigned char buf[65536];
+    long row = (long)pixel * w, size = -1;
     FILE *in = fopen(dev_path(p, path), "rb");
-    if (!in)
-        return -1;
-    size_t n;
-    int bad = fseek(in, 0, SEEK_END), framed = w > 0 && h > 0 && 18L * w <= (long)sizeof buf && ftell(in) == (18L * w + 10) * h;
-    rewind(in);
-    for (int row = 0; framed && !bad && row < h; row++)
-        bad = fseek(in, (18L * w + 10) * row + 9, SEEK_SET) || fread(buf, 1, 18 * w, in) != (size_t)(18 * w) ||
-              fwrite(buf, 1, 18 * w, out) != (size_t)(18 * w);
-    while (!framed && !bad && (n = fread(buf, 1, sizeof buf, in)) > 0)
-        bad = fwrite(buf, 1, n, out) != n;
-    bad |= ferror(in);
-    fclose(in);
-    return bad ? -1 : 0;
+    if (in && fseek(in, 0, SEEK_END) == 0)
+        size = ftell(in);
+    int framed = pixel == CD_PIXEL && size == (row + 10) * h, ok = in && w > 0 && h > 0 && (framed || size == row * h);
+    for (int y = 0; ok && y < h; y++)
+        ok = fseek(in, framed ? (row + 10) * y + 9 : row * y, SEEK_SET) == 0 && fread(pixels + row * y, 1, row, in) == (size_t)row;
+    if (in)
+        fclose(in);
+    return ok ? 0 : -1;
 }
 
-/* Concatenates the nRows*nCols files of the list szfiles (left to right, top to bottom; modules
- * of w x h pixels, see append_file) into szOutfile: E_OK, E_ARG (not that many names) or E_FILE. */
+DEV_FN int write_bytes(const char *path, const void *data, long len)
+{
+    char p[DEV_PATH];
+    FILE *out = fopen(dev_path(p, path), "wb");
+    int ok = out && fwrite(data, 1, len, out) == (size_t)len;
+    if (out && fclose(out) != 0)
+        ok = 0;
+    return ok ? 0 : -1;
+}
+
+/* Copies the area of module (r, c), w x h pixels, of a cabinet cabinetWidth pixels wide into
+ * module (to_cabinet 0) or back into the cabinet. */
+DEV_FN void module_area(u8 *cabinet, int cabinetWidth, u8 *module, int w, int h, int r, int c, int to_cabinet)
+{
+    long row = (long)CD_PIXEL * w;
+    for (int y = 0; y < h; y++) {
+        u8 *area = cabinet + CD_PIXEL * ((long)cabinetWidth * (r * h + y) + (long)c * w);
+        memcpy(to_cabinet ? area : module + row * y, to_cabinet ? module + row * y : area, row);
+    }
+}
+
+/* Joins the nRows*nCols module files of the list szfiles (modules of w x h pixels, row by row, see
+ * read_pixels) into the cabinet file szOutfile, each in its area: E_OK, E_ARG (not that many
+ * names) or E_FILE (a module file of another size). */
 DEV_FN u8 dev_merge_files(int nRows, int nCols, int w, int h, const char *szfiles, const char *szOutfile)
 {
     int want = nRows * nCols;
-    char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want > 0 ? want + 1 : 1, sizeof *paths), p[DEV_PATH];
+    long size = (long)CD_PIXEL * w * h;
+    char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want > 0 ? want + 1 : 1, sizeof *paths);
+    u8 *cabinet = want > 0 && size > 0 ? calloc(want, size) : NULL, *module = malloc(size > 0 ? size : 1);
     u8 code = E_ARG;
-    if (list && paths && want > 0 && szOutfile && *szOutfile && split_files(list, paths, want + 1) == want) {
-        FILE *out = fopen(dev_path(p, szOutfile), "wb");
-        code = out ? E_OK : E_FILE;
-        for (int i = 0; out && i < want && code == E_OK; i++)
-            if (append_file(out, paths[i], w, h) != 0)
+    if (list && paths && cabinet && module && szOutfile && *szOutfile && split_files(list, paths, want + 1) == want) {
+        code = E_OK;
+        for (int i = 0; i < want && code == E_OK; i++)
+            if (read_pixels(paths[i], w, h, CD_PIXEL, module) == 0)
+                module_area(cabinet, w * nCols, module, w, h, i / nCols, i % nCols, 1);
+            else
                 code = E_FILE;
-        if (out && fclose(out) != 0)
+        if (code == E_OK && write_bytes(szOutfile, cabinet, want * size) != 0)
             code = E_FILE;
     }
     free(list);
     free(paths);
+    free(cabinet);
+    free(module);
     return code;
 }
 
-/* Splits szSrcFile into nRows*nCols equal parts (the last one takes any remainder), written in
- * order as "<targetFolder>/<row>_<col>.dat" (0-based), so merging them in order gives it back. */
-DEV_FN u8 dev_divide_file(int nRows, int nCols, const char *szSrcFile, const char *targetFolder)
+/* Cuts szSrcFile, a cabinet of cabinetWidth x cabinetHeight pixels (see read_pixels), into
+ * nRows*nCols modules, each its area, written as "<targetFolder>/<row>_<col>.dat" (0-based,
+ * module rows top to bottom), so that merging them in order gives it back: E_OK, E_ARG (a size
+ * the modules do not divide) or E_FILE (a source of another size). */
+DEV_FN u8 dev_divide_file(int nRows, int nCols, int cabinetWidth, int cabinetHeight, const char *szSrcFile, const char *targetFolder)
 {
-    char src[DEV_PATH], dir[DEV_PATH], part[DEV_PATH + 32];
-    u8 code = E_ARG;
-    FILE *in = NULL;
-    if (nRows > 0 && nCols > 0 && szSrcFile && targetFolder && *targetFolder) {
-        code = E_FILE;
-        dev_path(dir, targetFolder);
-        if ((mkdir(dir, 0777) == 0 || errno == EEXIST) && (in = fopen(dev_path(src, szSrcFile), "rb")) &&
-            fseek(in, 0, SEEK_END) == 0) {
-            long size = ftell(in), each = size / ((long)nRows * nCols);
-            rewind(in);
-            code = E_OK;
-            for (int r = 0; r < nRows && code == E_OK; r++)
-                for (int c = 0; c < nCols && code == E_OK; c++) {
-                    int last = r == nRows - 1 && c == nCols - 1;
-                    snprintf(part, sizeof part, "%s/%d_%d.dat", dir, r, c);
-                    FILE *out = fopen(part, "wb");
-                    unsigned char buf[65536];
-                    long left = last ? size - each * ((long)nRows * nCols - 1) : each;
-                    size_t n;
-                    if (!out) {
-                        code = E_FILE;
-                        break;
-                    }
-                    while (left > 0 && (n = fread(buf, 1, left < (long)sizeof buf ? (size_t)left : sizeof buf, in)) > 0) {
-                        if (fwrite(buf, 1, n, out) != n)
-                            code = E_FILE;
-                        left -= n;
-                    }
-                    if (fclose(out) != 0 || left > 0)
-                        code = E_FILE;
-                }
+    char dir[DEV_PATH], part[DEV_PATH + 32];
+    int w = nCols > 0 ? cabinetWidth / nCols : 0, h = nRows > 0 ? cabinetHeight / nRows : 0;
+    long size = (long)CD_PIXEL * w * h;
+    if (w <= 0 || h <= 0 || w * nCols != cabinetWidth || h * nRows != cabinetHeight || !szSrcFile || !targetFolder || !*targetFolder)
+        return E_ARG;
+    u8 *cabinet = malloc(size * nRows * nCols), *module = malloc(size), code = E_FILE;
+    dev_path(dir, targetFolder);
+    if (cabinet && module && (mkdir(dir, 0777) == 0 || errno == EEXIST) && read_pixels(szSrcFile, cabinetWidth, cabinetHeight, CD_PIXEL, cabinet) == 0) {
+        code = E_OK;
+        for (int i = 0; i < nRows * nCols && code == E_OK; i++) {
+            module_area(cabinet, cabinetWidth, module, w, h, i / nCols, i % nCols, 0);
+            snprintf(part, sizeof part, "%s/%d_%d.dat", dir, i / nCols, i % nCols);
+            if (write_bytes(part, module, size) != 0)
+                code = E_FILE;
         }
     }
-    if (in)
-        fclose(in);
+    free(cabinet);
+    free(module);
     return code;
 }
 

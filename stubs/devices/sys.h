@@ -59,8 +59,8 @@ void sys_Stop(int hDevice)
     dev_stop(hDevice);
 }
 
-/* Concatenates the module files (dev_merge_files: framed ones without their frames); defaultV
- * (header flags; the callers pass 18 bytes) is only logged. */
+/* Joins the module files into the cabinet file, each in its area (dev_merge_files: framed ones
+ * without their frames); defaultV (header flags; the callers pass 18 bytes) is only logged. */
 u8 sys_CorrectionFile_merge(u8 nRows, u8 nCols, u8 nModulePixelWidth, u8 nModulePixelHeight, u8 *defaultV, const char *szfiles, const char *szOutfile)
 {
     dev_log("%s(nRows=%u, nCols=%u, nModulePixelWidth=%u, nModulePixelHeight=%u, defaultV=%s, szfiles=\"%s\", szOutfile=\"%s\")",
@@ -72,12 +72,12 @@ u8 sys_CorrectionFile_merge(u8 nRows, u8 nCols, u8 nModulePixelWidth, u8 nModule
 }
 
 #ifndef TW_LIB /* the older TW library divides differently: tw30/tw30.c */
-/* Splits the file into its module parts (dev_divide_file). */
+/* Cuts the cabinet file into its modules' areas (dev_divide_file). */
 u8 sys_CorrectionFile_divide(int nRows, int nCols, int cabinetWidth, int cabinetHeight, const char *szSrcFile, const char *targetFolder)
 {
     dev_log("%s(nRows=%d, nCols=%d, cabinetWidth=%d, cabinetHeight=%d, szSrcFile=\"%s\", targetFolder=\"%s\")",
             __func__, nRows, nCols, cabinetWidth, cabinetHeight, DEV_STR(szSrcFile), DEV_STR(targetFolder));
-    u8 code = dev_divide_file(nRows, nCols, szSrcFile, targetFolder);
+    u8 code = dev_divide_file(nRows, nCols, cabinetWidth, cabinetHeight, szSrcFile, targetFolder);
     dev_log("%s = %u", __func__, code);
     return code;
 }

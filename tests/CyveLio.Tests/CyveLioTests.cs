@@ -102,6 +102,18 @@ public class CyveLioTests : FormTests
     }
 
     /// <summary>
+    /// A cabinet's data from its modules' .dat files (row by row), each in its area as 001 puts it.
+    /// </summary>
+    static byte[] Merged(string[] dats)
+    {
+        CalibrationProcess process = new CalibrationProcess();
+        byte[] merged = new byte[CabinetBytes], module = new byte[CabinetBytes / 4];
+        for (int i = 0; i < 4; i++)
+            Assert.True(process.data_GetCalibrationData(dats[i], 64, 64, module, 0) && process.data_SetModuleData(merged, Cabinet, Cabinet, 64, 64, i / 2, i % 2, module, 0));
+        return merged;
+    }
+
+    /// <summary>
     /// The first of a pixel's nine values in a cabinet file.
     /// </summary>
     static int Value(byte[] data, int x, int y)
@@ -247,11 +259,9 @@ public class CyveLioTests : FormTests
         Assert.Equal(Modules.Select(m => "addrModule=" + m), Device.Calls("tws_Module_ReadCorrectionData2").Select(c => c.Split(',')[2].Trim()));
         // Black while the modules are read, then blue.
         Assert.Equal(new[] { "val=5)", "val=3)" }, Device.Calls("tws_SetTestColor").Select(c => c.Substring(c.Length - 6)));
-        // The modules' data files (framed rows), one after the other.
+        // The modules' data files (framed rows), each in its area.
         string tmp = Path.Combine(Plugin.Path, "Calibration", "tmp");
-        byte[] merged = new byte[CabinetBytes];
-        for (int i = 0; i < 4; i++)
-            Assert.True(new CalibrationProcess().data_GetCalibrationData(Path.Combine(tmp, (i / 2 + 1) + "_" + (i % 2 + 1) + ".dat"), 64, 64, merged, i * CabinetBytes / 4));
+        byte[] merged = Merged(Enumerable.Range(0, 4).Select(i => Path.Combine(tmp, (i / 2 + 1) + "_" + (i % 2 + 1) + ".dat")).ToArray());
         Assert.Equal(merged, File.ReadAllBytes(Source));
         Assert.Equal(merged, File.ReadAllBytes(Source.Replace("Source", "Target")));
     }
@@ -478,9 +488,12 @@ public class CyveLioTests : FormTests
         Start();
         int device;
         DorreDorOper unit = Device.Unit(out device);
-        string[] modules = Enumerable.Range(0, 4).Select(i => NewFile(i + ".dat", 64 * 64 * 18, 5 + i)).ToArray();
+        // The modules as a 9553 cabinet's are written (.zdat, 16 bytes a pixel); the main board
+        // gets them as 001 widens them (.dat, 18 bytes a pixel).
+        string[] zdats = Enumerable.Range(0, 4).Select(i => NewFile(i + ".zdat", ZdatBytes, 5 + i)).ToArray(), dats = zdats.Select(z => z + ".dat").ToArray();
+        Assert.Equal(0, unit.tws_Module_WriteCDAll2(device, 257, Modules, 64, 64, 1024, string.Join(";", zdats), 4, null));
         for (int i = 0; i < 4; i++)
-            unit.tws_Module_WriteCorrectionData(device, 257, Modules[i], 64, 64, 1024, false, modules[i], null);
+            Assert.True(new CalibrationProcess().TranslatezData2dat(zdats[i], 64, 64, dats[i]));
         Device.Mark();
         // The button is hidden; its two questions are answered Yes. Stop, once asked for, is
         // pressed while the first module is read.
@@ -489,7 +502,7 @@ public class CyveLioTests : FormTests
         {
             Ui.Handler(form, "btnWriteToLamp_Click_1");
             Ui.WaitFor(() => Device.Output().Contains("校正数据写入主板成功!") && !Running());
-            Assert.Equal(modules.SelectMany(File.ReadAllBytes), UnitData());
+            Assert.Equal(Merged(dats), UnitData());
             Assert.Equal(Modules.Select(m => "addrModule=" + m), Device.Calls("tws_Module_ReadCorrectionData").Select(c => c.Split(',')[2].Trim()));
             // Black while the modules are read, white afterwards.
             Assert.Equal(new[] { "val=5)", "val=4)" }, Device.Calls("tws_SetTestColor").Select(c => c.Substring(c.Length - 6)));

@@ -27,6 +27,16 @@ public class FrmMainTests : FormTests
     {
     }
 
+    /// <summary>
+    /// Module (row, col)'s area of a cabinet's data, as 001 cuts it.
+    /// </summary>
+    static byte[] Area(byte[] cabinet, int row, int col)
+    {
+        byte[] module = new byte[ModuleBytes];
+        Assert.True(new CalibrationProcessLib.CalibrationProcess().data_GetModuleData(cabinet, 128, 128, 64, 64, row, col, module, 0));
+        return module;
+    }
+
     [Fact]
     public void Uploads_the_mainboard_fpga_stops_an_upload_and_reloads_the_fpga()
     {
@@ -223,7 +233,7 @@ public class FrmMainTests : FormTests
         }
         byte[] cabinet = File.ReadAllBytes(sdat);
         for (int i = 0; i < 4; i++)
-            Assert.Equal(cabinet.Skip(i * ModuleBytes).Take(ModuleBytes), File.ReadAllBytes(Path.Combine(modules, (i / 2) + "_" + (i % 2) + ".dat")));
+            Assert.Equal(Area(cabinet, i / 2, i % 2), File.ReadAllBytes(Path.Combine(modules, (i / 2) + "_" + (i % 2) + ".dat")));
         int device;
         string back = Path.Combine(folder, "back.sdat");
         Device.Unit(out device).tws_ReadCorrectionData(device, 257, 128, 128, back, null);
@@ -249,11 +259,16 @@ public class FrmMainTests : FormTests
         string sdat = NewFile("cabinet.sdat", CabinetBytes, 11), parts = Path.Combine(folder, "parts"), merged = Path.Combine(folder, "merged.sdat");
         Directory.CreateDirectory(parts);
         string[] files = Enumerable.Range(0, 4).Select(i => Path.Combine(parts, (i / 2) + "_" + (i % 2) + ".dat")).ToArray();
-        using (Dialogs dialogs = new Dialogs(sdat, parts) { MessageAnswer = DialogResult.Yes })
+        // A file that is not the cabinet's size is refused; the cabinet's is cut into its modules' areas.
+        using (Dialogs dialogs = new Dialogs(NewFile("short.sdat", 1000), parts, sdat, parts) { MessageAnswer = DialogResult.Yes })
         {
+            Ui.Click(form, "btnSplit");
+            Assert.Equal("箱体校正数据拆分 失败!", dialogs.Messages.Last());
             Ui.Click(form, "btnSplit");
             Assert.Equal("箱体校正数据拆分 成功!", dialogs.Messages.Last());
         }
+        for (int i = 0; i < 4; i++)
+            Assert.Equal(Area(File.ReadAllBytes(sdat), i / 2, i % 2), File.ReadAllBytes(files[i]));
         using (new Dialogs("\"" + string.Join("\" \"", files.AsEnumerable().Reverse()) + "\""))
             Ui.Run(form, "btnWriteModuleFiles", "写入所有模块文件到模块FLASH... 成功!");
         Assert.EndsWith("total=4, func=set)", Device.Calls("tws_Module_WriteCDAll").Single());

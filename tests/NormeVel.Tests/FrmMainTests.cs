@@ -122,7 +122,9 @@ public class FrmMainTests : FormTests
     {
         BaseFormV2.Settings["PanelSubName"] = "0.9mm";
         Start();
-        string zdat = NewFile("module.zdat", 64 * 64 * 16, 23), back = Path.Combine(folder, "back.zdat"), sdat = NewFile("cabinet.sdat", CabinetBytes, 29);
+        // A module's .zdat file as 001 makes it (its last 4 bytes a pixel unused).
+        string zdat = Path.Combine(folder, "module.zdat"), back = Path.Combine(folder, "back.zdat"), sdat = NewFile("cabinet.sdat", CabinetBytes, 29);
+        Assert.True(new CalibrationProcessLib.CalibrationProcess().TranslateDat2zdat(NewFile("module.dat", ModuleBytes, 23), 64, 64, zdat));
         using (new Dialogs(zdat, back, sdat) { MessageAnswer = DialogResult.Yes })
         {
             Ui.Run(form, "btnWriteOneModule", "写入模块校正数据 行:1 列:1... 成功!");
@@ -157,7 +159,11 @@ public class FrmMainTests : FormTests
         Assert.Matches(@"\d+:\d+:\d+ms", Device.Output().Split(new[] { "校正数据写入主板成功!" }, StringSplitOptions.None).Last());
         string back = Path.Combine(folder, "back.sdat");
         unit.tws_ReadCorrectionData(device, 257, 128, 128, back, null);
-        Assert.Equal(modules.SelectMany(File.ReadAllBytes), File.ReadAllBytes(back));
+        // Each module in its area.
+        byte[] merged = new byte[CabinetBytes];
+        for (int i = 0; i < 4; i++)
+            Assert.True(new CalibrationProcessLib.CalibrationProcess().data_SetModuleData(merged, 128, 128, 64, 64, i / 2, i % 2, File.ReadAllBytes(modules[i]), 0));
+        Assert.Equal(merged, File.ReadAllBytes(back));
     }
 
     [Fact]

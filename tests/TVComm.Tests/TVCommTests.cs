@@ -92,11 +92,12 @@ public class TVCommTests : IDisposable
         Assert.True(unit.ReadCorrectionData(device, 258, 3, 2, back, null));
         Assert.Equal(new byte[54].Concat(File.ReadAllBytes(cd).Skip(54)), File.ReadAllBytes(back));
 
-        string parts = Path.Combine(folder, "parts"), merged = Path.Combine(folder, "merged.dat");
-        Assert.True(unit.SysCorrectionFileDivide(2, 2, 4, 4, cd, parts));
+        string parts = Path.Combine(folder, "parts"), merged = Path.Combine(folder, "merged.dat"), cabinet = File_("cabinet.dat", 4 * 4 * 18);
+        Assert.False(unit.SysCorrectionFileDivide(2, 2, 4, 4, cd, parts));
+        Assert.True(unit.SysCorrectionFileDivide(2, 2, 4, 4, cabinet, parts));
         string[] names = new[] { "0_0", "0_1", "1_0", "1_1" }.Select(n => Path.Combine(parts, n + ".dat")).ToArray();
         Assert.True(unit.SysCorrectionFileMerge(2, 2, 2, 2, new byte[18], string.Join(";", names), merged));
-        Assert.Equal(File.ReadAllBytes(cd), File.ReadAllBytes(merged));
+        Assert.Equal(File.ReadAllBytes(cabinet), File.ReadAllBytes(merged));
 
         string module = File_("module.dat", 4 * 18);
         Assert.True(unit.ModuleWriteCDFromFile(device, 258, 3, 2, 2, 256, module, null));
@@ -128,9 +129,11 @@ public class TVCommTests : IDisposable
         byte[] serial = new byte[16];
         Assert.True(unit.ModuleSerialNumber(device, 257, 2, false, serial, false));
         Assert.Equal(16, serial[15]);
-        string cd = File_("cd.dat", 40);
+        // A framed .dat file of 2 x 2 pixels (its rows' frames give the size), cut into two rows.
+        string cd = Path.Combine(folder, "cd.dat");
+        Assert.True(new CalibrationProcessLib.CalibrationProcess().data_WriteCalibrationFile(cd, new byte[4 * 18], 0, 2, 2));
         Assert.True(unit.SysCorrectionFileDivide(2, 1, cd));
-        Assert.Equal(20, new FileInfo(Path.Combine(folder, "1_0.dat")).Length);
+        Assert.Equal(2 * 18, new FileInfo(Path.Combine(folder, "1_0.dat")).Length);
     }
 
     [Fact]

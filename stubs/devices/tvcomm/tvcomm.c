@@ -61,7 +61,6 @@
 #define FRONT_LEN 128 /* the smallest buffer a caller reads the block into */
 #define PARAM_LEN 256 /* the unit parameter block; the callers pass 256 bytes */
 #define SN_LEN 16     /* serial number, where the call gives no length */
-#define CD_PIXEL 18   /* bytes of correction data a pixel */
 #define BOARD_COLOR 6
 #define GAMMA_TABLE 512 /* an 8-bit table, what a read gives before any write */
 #define SCENE_TABLE 512

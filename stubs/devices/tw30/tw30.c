@@ -23,7 +23,6 @@
 #include "../device.h"
 #include "../sys.h"
 
-#define CD_PIXEL 18 /* bytes of correction data a pixel */
 #define FPGA_SUB(mod, section) SUB("%u/%u", (mod), (section))
 #define ON(func) ((func) ? "set" : "NULL")
 
@@ -35,17 +34,26 @@ void sys_SelectProtocol(int device, int nType)
     dev_log("%s(device=%d, nType=%d)", __func__, device, nType);
 }
 #else
-/* The older library takes no target folder: the parts go beside the source file. */
+/* The older library takes no target folder and no cabinet size: the parts go beside the source
+ * file, a framed .dat file (the row length in its rows' frames) gives the size. */
 u8 sys_CorrectionFile_divide(u8 row, u8 cols, const char *srcFile)
 {
     char folder[DEV_PATH];
+    u8 head[3];
+    long size = 0, length = 0;
     dev_log("%s(row=%u, cols=%u, srcFile=\"%s\")", __func__, row, cols, DEV_STR(srcFile));
-    char *slash = strrchr(dev_path(folder, srcFile), '/');
+    FILE *f = fopen(dev_path(folder, srcFile), "rb");
+    if (f && fread(head, 1, 3, f) == 3 && fseek(f, 0, SEEK_END) == 0)
+        size = ftell(f), length = head[1] << 8 | head[2];
+    if (f)
+        fclose(f);
+    char *slash = strrchr(folder, '/');
     if (slash)
         *slash = 0;
     else
         strcpy(folder, ".");
-    u8 code = dev_divide_file(row, cols, srcFile, folder);
+    int width = length > 10 ? (length - 10) / CD_PIXEL : 0;
+    u8 code = dev_divide_file(row, cols, width, width ? size / length : 0, srcFile, folder);
     dev_log("%s = %u", __func__, code);
     return code;
 }

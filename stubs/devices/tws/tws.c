@@ -246,7 +246,7 @@ u8 tws_WriteCorrectionData(int hDevice, u16 addrMB, int width, int height, const
 u8 tws_ReadCorrectionData(int hDevice, u16 addrMB, int width, int height, const char *datafile, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DM ", width=%d, height=%d, datafile=\"%s\", func=%s", hDevice, addrMB, width, height, DEV_STR(datafile), func ? "set" : "NULL");
-    long size = width > 0 && height > 0 ? 18L * width * height : 0; /* 18 bytes a pixel */
+    long size = width > 0 && height > 0 ? (long)CD_PIXEL * width * height : 0;
     return DONE(func, ufile_out("cd", addrMB, NULL, datafile, size));
 }
 
@@ -443,51 +443,96 @@ u8 tws_Module_EraseFLASH(int hDevice, u16 addrMB, u16 addrModule)
     return END(E_OK);
 }
 
-static u8 module_cd_in(u16 addrMB, u16 addrModule, const char *szfile)
+/* A module's correction data is kept as width x height pixels of CD_PIXEL bytes (a .dat file,
+ * framed or not, see read_pixels). The "2" calls take .zdat files, ZDAT_PIXEL bytes a pixel: a
+ * write is widened and a read packed as 001's CalibrationProcess converts them (TranslatezData2dat
+ * and TranslateDat2zdat, mode 0: words 0, 4 and 8 as they are, the other six by their 8 bits from
+ * bit ZDAT_SHIFT up, the last 4 bytes 0), so that each read gets its own form of what was last
+ * written (zeros before). A file of another size is refused (E_FILE). */
+#define ZDAT_PIXEL 16
+#define ZDAT_SHIFT 5
+
+static void zdat_widen(const u8 *zdat, u8 *dat)
 {
-    return ufile_in("mcd", addrMB, SUB("%u", addrModule), szfile);
+    for (int i = 0; i < 9; i++) {
+        unsigned v = i % 4 ? (unsigned)zdat[0] << ZDAT_SHIFT : (unsigned)zdat[0] << 8 | zdat[1];
+        zdat += i % 4 ? 1 : 2;
+        dat[2 * i] = (u8)(v >> 8), dat[2 * i + 1] = (u8)v;
+    }
 }
 
-/* Unwritten data reads as zeros: 18 bytes a pixel (.dat), 16 for the "2" reads (.zdat). */
-static u8 module_cd_out(u16 addrMB, u16 addrModule, int width, int height, long bytes, const char *szfile)
+static void zdat_pack(const u8 *dat, u8 *zdat)
 {
-    long size = width > 0 && height > 0 ? bytes * width * height : 0;
-    return ufile_out("mcd", addrMB, SUB("%u", addrModule), szfile, size);
+    memset(zdat, 0, ZDAT_PIXEL);
+    for (int i = 0; i < 9; i++)
+        if (i % 4)
+            *zdat++ = (u8)((dat[2 * i] << 8 | dat[2 * i + 1]) >> ZDAT_SHIFT);
+        else
+            *zdat++ = dat[2 * i], *zdat++ = dat[2 * i + 1];
+}
+
+static u8 module_cd_in(u16 addrMB, u16 addrModule, int width, int height, int zdat, const char *szfile)
+{
+    long n = width > 0 && height > 0 ? (long)width * height : 0;
+    u8 *data = malloc(CD_PIXEL * n + 1), *file = malloc(ZDAT_PIXEL * n + 1);
+    u8 code = !data || !file || !n ? E_ARG : read_pixels(szfile, width, height, zdat ? ZDAT_PIXEL : CD_PIXEL, zdat ? file : data) ? E_FILE : E_OK;
+    for (long i = 0; code == E_OK && zdat && i < n; i++)
+        zdat_widen(file + ZDAT_PIXEL * i, data + CD_PIXEL * i);
+    if (code == E_OK)
+        uput("mcd", addrMB, SUB("%u", addrModule), data, CD_PIXEL * n);
+    free(data);
+    free(file);
+    return code;
+}
+
+static u8 module_cd_out(u16 addrMB, u16 addrModule, int width, int height, int zdat, const char *szfile)
+{
+    long n = width > 0 && height > 0 ? (long)width * height : 0;
+    u8 *data = malloc(CD_PIXEL * n + 1), *file = malloc(ZDAT_PIXEL * n + 1), code = !data || !file || !n ? E_ARG : E_OK;
+    if (code == E_OK) {
+        uget("mcd", addrMB, SUB("%u", addrModule), data, CD_PIXEL * n);
+        for (long i = 0; zdat && i < n; i++)
+            zdat_pack(data + CD_PIXEL * i, file + ZDAT_PIXEL * i);
+        code = write_bytes(szfile, zdat ? file : data, (zdat ? ZDAT_PIXEL : CD_PIXEL) * n) ? E_FILE : E_OK;
+    }
+    free(data);
+    free(file);
+    return code;
 }
 
 u8 tws_Module_WriteCorrectionData(int hDevice, u16 addrMB, u16 addrModule, int width, int height, int pageSize, int colorControl, const char *szfile, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DMM ", width=%d, height=%d, pageSize=%d, colorControl=%d, szfile=\"%s\", func=%s", hDevice, addrMB, addrModule, width, height, pageSize, colorControl, DEV_STR(szfile), func ? "set" : "NULL");
-    return DONE(func, module_cd_in(addrMB, addrModule, szfile));
+    return DONE(func, module_cd_in(addrMB, addrModule, width, height, 0, szfile));
 }
 
 u8 tws_Module_ReadCorrectionData(int hDevice, u16 addrMB, u16 addrModule, int width, int height, int pageSize, int colorControl, const char *szfile, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DMM ", width=%d, height=%d, pageSize=%d, colorControl=%d, szfile=\"%s\", func=%s", hDevice, addrMB, addrModule, width, height, pageSize, colorControl, DEV_STR(szfile), func ? "set" : "NULL");
-    return DONE(func, module_cd_out(addrMB, addrModule, width, height, 18, szfile));
+    return DONE(func, module_cd_out(addrMB, addrModule, width, height, 0, szfile));
 }
 
 u8 tws_Module_WriteCorrectionData2(int hDevice, u16 addrMB, u16 addrModule, int width, int height, int pageSize, int colorControl, const char *szfile, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DMM ", width=%d, height=%d, pageSize=%d, colorControl=%d, szfile=\"%s\", func=%s", hDevice, addrMB, addrModule, width, height, pageSize, colorControl, DEV_STR(szfile), func ? "set" : "NULL");
-    return DONE(func, module_cd_in(addrMB, addrModule, szfile));
+    return DONE(func, module_cd_in(addrMB, addrModule, width, height, 1, szfile));
 }
 
 u8 tws_Module_ReadCorrectionData2(int hDevice, u16 addrMB, u16 addrModule, int width, int height, int pageSize, int colorControl, const char *szfile, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DMM ", width=%d, height=%d, pageSize=%d, colorControl=%d, szfile=\"%s\", func=%s", hDevice, addrMB, addrModule, width, height, pageSize, colorControl, DEV_STR(szfile), func ? "set" : "NULL");
-    return DONE(func, module_cd_out(addrMB, addrModule, width, height, 16, szfile));
+    return DONE(func, module_cd_out(addrMB, addrModule, width, height, 1, szfile));
 }
 
 /* szfiles lists one file per module address ('|' or ';' between them), in the same order. */
-static u8 module_cd_all(u16 addrMB, const u16 *addrModule, const char *szfiles, int total)
+static u8 module_cd_all(u16 addrMB, const u16 *addrModule, int width, int height, int zdat, const char *szfiles, int total)
 {
     if (!addrModule || !szfiles || total <= 0)
         return E_ARG;
     char *list = strdup(szfiles), **paths = calloc(total + 1, sizeof *paths);
     u8 code = list && paths && split_files(list, paths, total + 1) == total ? E_OK : E_ARG;
     for (int i = 0; i < total && code == E_OK; i++)
-        code = module_cd_in(addrMB, addrModule[i], paths[i]);
+        code = module_cd_in(addrMB, addrModule[i], width, height, zdat, paths[i]);
     free(list);
     free(paths);
     return code;
@@ -496,13 +541,13 @@ static u8 module_cd_all(u16 addrMB, const u16 *addrModule, const char *szfiles, 
 u8 tws_Module_WriteCDAll(int hDevice, u16 addrMB, u16 *addrModule, int width, int height, int pageSize, const char *szfiles, int total, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DM ", addrModule=%s, width=%d, height=%d, pageSize=%d, szfiles=\"%s\", total=%d, func=%s", hDevice, addrMB, DEV_WORDS(addrModule, total), width, height, pageSize, DEV_STR(szfiles), total, func ? "set" : "NULL");
-    return DONE(func, module_cd_all(addrMB, addrModule, szfiles, total));
+    return DONE(func, module_cd_all(addrMB, addrModule, width, height, 0, szfiles, total));
 }
 
 u8 tws_Module_WriteCDAll2(int hDevice, u16 addrMB, u16 *addrModule, int width, int height, int pageSize, const char *szfiles, int total, dev_progress_cb func)
 {
     BEGIN(hDevice, addrMB, DM ", addrModule=%s, width=%d, height=%d, pageSize=%d, szfiles=\"%s\", total=%d, func=%s", hDevice, addrMB, DEV_WORDS(addrModule, total), width, height, pageSize, DEV_STR(szfiles), total, func ? "set" : "NULL");
-    return DONE(func, module_cd_all(addrMB, addrModule, szfiles, total));
+    return DONE(func, module_cd_all(addrMB, addrModule, width, height, 1, szfiles, total));
 }
 
 /* Serial number (both variants share it). */
