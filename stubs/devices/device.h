@@ -620,6 +620,28 @@ DEV_FN u8 ublob_io(const char *kind, unsigned mb, const char *sub, int offset, u
     return E_OK;
 }
 
+/* What a setter keeps in unit mb's parameter block (what its parameters read gives), at the
+ * offset the callers decode: an address (IP, gateway, mask) as 4 bytes from its dotted text, or n
+ * (up to 9) 16-bit values big-endian. */
+DEV_FN u8 param_ip(unsigned mb, int offset, const char *text)
+{
+    unsigned a, b, c, d;
+    if (!text || sscanf(text, "%u.%u.%u.%u", &a, &b, &c, &d) != 4)
+        return E_ARG;
+    u8 ip[4] = {(u8)a, (u8)b, (u8)c, (u8)d};
+    return ublob_io("params", mb, NULL, offset, ip, 4, 1);
+}
+
+DEV_FN u8 param_words(unsigned mb, int offset, const u16 *values, int n)
+{
+    u8 bytes[18];
+    if (!values || n < 0 || n > 9)
+        return E_ARG;
+    for (int i = 0; i < n; i++)
+        bytes[2 * i] = (u8)(values[i] >> 8), bytes[2 * i + 1] = (u8)values[i];
+    return ublob_io("params", mb, NULL, offset, bytes, 2 * n, 1);
+}
+
 /* Deletes everything kept under a key that starts with prefix (e.g. the pages of a flash). */
 DEV_FN void dev_del_prefix(const char *prefix)
 {

@@ -172,11 +172,14 @@ public class FrmMainTests : FormTests
             Ui.Click(form, "btnApplyIP");
             Ui.Click(form, "btnGateway");
             Ui.Click(form, "btnSubMask");
+            Ui.Click(form, "btnReadParam");
         }
         string[] sent = Device.Calls().Where(c => c.Contains("tws_Set")).Select(c => c.Split('"')[1]).ToArray();
         // All three, the IP last; then each on its own.
         Assert.Equal(new[] { "255.255.255.0", "127.0.0.1", "127.0.0.5", "127.0.0.5", "127.0.0.1", "255.255.255.0" }, sent);
         Assert.All(Device.Calls("tws_SetIP"), c => Assert.Contains("addrMB=257", c));
+        // The unit's parameters read back show them.
+        Assert.Contains(string.Join(Environment.NewLine, "IP地址:127.0.0.5", "网关地址:127.0.0.1", "子网掩码:255.255.255.0"), Device.Output());
     }
 
     [Fact]
@@ -284,7 +287,9 @@ public class FrmMainTests : FormTests
             Raise(percent, "OnScroll", EventArgs.Empty);
             Assert.Equal("50%(R:32768,G:32768,B:32768)", Find<Label>("lblPercent").Text);
             Ui.Click(form, "btnApplyMaxBrightness");
+            Ui.Click(form, "btnReadParam");
         }
+        Assert.Contains("最大亮度:50%(R=32768,G=32768,B=32768)", Device.Output());
         Assert.Equal(new[] { "val=1)", "val=0)" }, Device.Calls("tws_SetCorrectionONOFF").Select(c => c.Substring(c.Length - 6)));
         Assert.EndsWith("addrMB=257, r=32768, g=32768, b=32768)", Device.Calls("tws_SetMaxBrightness").Single());
     }

@@ -61,16 +61,8 @@ u8 sys_CorrectionFile_divide(u8 row, u8 cols, const char *srcFile)
 
 /* ---- tw_: the unit (main board) ---- */
 
-/* The start of a unit's parameter block (what tw_GetParams reads): its IP, gateway and mask (4
- * bytes each, from the dotted text) and its origin (x and y, big-endian 16-bit), as set. */
-static u8 param_ip(u16 addrMB, int offset, const char *text)
-{
-    unsigned a, b, c, d;
-    if (!text || sscanf(text, "%u.%u.%u.%u", &a, &b, &c, &d) != 4)
-        return E_ARG;
-    u8 ip[4] = {(u8)a, (u8)b, (u8)c, (u8)d};
-    return ublob_io("params", addrMB, NULL, offset, ip, 4, 1);
-}
+/* The start of a unit's parameter block (what tw_GetParams reads): its IP, gateway and mask
+ * (device.h param_ip) and its origin (x and y, big-endian 16-bit), as set. */
 
 u8 tw_SetCorrectionONOFF(int device, u16 addrMB, int val) { PLAIN(device, addrMB, DM ", val=%d", device, addrMB, val); }
 u8 tw_SetUnitOriginPos(int device, u16 addrMB, int x, int y)

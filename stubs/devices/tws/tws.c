@@ -45,16 +45,36 @@ u8 tws_SetDisplayMode(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, 
 u8 tws_SetTestColor(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_SetOutputONOFF(int hDevice, u16 addrMB, u8 value) { PLAIN(hDevice, addrMB, DM ", value=%u", hDevice, addrMB, value); }
 u8 tws_SetBrightness(int hDevice, u16 addrMB, u16 r, u16 g, u16 b) { PLAIN(hDevice, addrMB, DM ", r=%u, g=%u, b=%u", hDevice, addrMB, r, g, b); }
-u8 tws_SetIP(int hDevice, u16 addrMB, const char *ip) { PLAIN(hDevice, addrMB, DM ", ip=\"%s\"", hDevice, addrMB, DEV_STR(ip)); }
-u8 tws_SetGateway(int hDevice, u16 addrMB, const char *gateway) { PLAIN(hDevice, addrMB, DM ", gateway=\"%s\"", hDevice, addrMB, DEV_STR(gateway)); }
-u8 tws_SetMask(int hDevice, u16 addrMB, const char *mask) { PLAIN(hDevice, addrMB, DM ", mask=\"%s\"", hDevice, addrMB, DEV_STR(mask)); }
+/* IP, gateway and mask, maximum brightness and the pockmark values are kept in the parameter
+ * block (tws_ReadParams) at the offsets the forms decode (device.h param_ip, param_words): IP 0,
+ * gateway 4, mask 8, maximum brightness R, G, B 85, pockmark average (9 values) 148, critical
+ * point 166, compensation R, G, B 168. */
+u8 tws_SetIP(int hDevice, u16 addrMB, const char *ip)
+{
+    BEGIN(hDevice, addrMB, DM ", ip=\"%s\"", hDevice, addrMB, DEV_STR(ip));
+    return END(param_ip(addrMB, 0, ip));
+}
+u8 tws_SetGateway(int hDevice, u16 addrMB, const char *gateway)
+{
+    BEGIN(hDevice, addrMB, DM ", gateway=\"%s\"", hDevice, addrMB, DEV_STR(gateway));
+    return END(param_ip(addrMB, 4, gateway));
+}
+u8 tws_SetMask(int hDevice, u16 addrMB, const char *mask)
+{
+    BEGIN(hDevice, addrMB, DM ", mask=\"%s\"", hDevice, addrMB, DEV_STR(mask));
+    return END(param_ip(addrMB, 8, mask));
+}
 u8 tws_SetGAMMATag(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_ReloadFPGA(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_Restart(int hDevice, u16 addrMB) { PLAIN(hDevice, addrMB, DM, hDevice, addrMB); }
 u8 tws_3DSync(int hDevice, u16 addrMB, u8 mode, u8 val) { PLAIN(hDevice, addrMB, DM ", mode=%u, val=%u", hDevice, addrMB, mode, val); }
 u8 tws_3DSync2(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_Set5060Hz(int hDevice, u16 addrMB, u8 mode) { PLAIN(hDevice, addrMB, DM ", mode=%u", hDevice, addrMB, mode); }
-u8 tws_SetMaxBrightness(int hDevice, u16 addrMB, u16 r, u16 g, u16 b) { PLAIN(hDevice, addrMB, DM ", r=%u, g=%u, b=%u", hDevice, addrMB, r, g, b); }
+u8 tws_SetMaxBrightness(int hDevice, u16 addrMB, u16 r, u16 g, u16 b)
+{
+    BEGIN(hDevice, addrMB, DM ", r=%u, g=%u, b=%u", hDevice, addrMB, r, g, b);
+    return END(param_words(addrMB, 85, (u16[]){r, g, b}, 3));
+}
 u8 tws_SetBrightnessPercent(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_InputPortSelect(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_SetZeroLine(int hDevice, u16 addrMB, u8 lightDark, u8 mode5060Hz, u8 grayLevel, u8 r, u8 g, u8 b)
@@ -64,9 +84,21 @@ u8 tws_SetZeroLine(int hDevice, u16 addrMB, u8 lightDark, u8 mode5060Hz, u8 gray
 u8 tws_SetChargeTime(int hDevice, u16 addrMB, u8 mode, u16 val) { PLAIN(hDevice, addrMB, DM ", mode=%u, val=%u", hDevice, addrMB, mode, val); }
 u8 tws_SelectColorTemperature(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_SelectExternalCardHDMI(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
-u8 tws_pockmark_compensation(int hDevice, u16 addrMB, u16 r, u16 g, u16 b) { PLAIN(hDevice, addrMB, DM ", r=%u, g=%u, b=%u", hDevice, addrMB, r, g, b); }
-u8 tws_pockmark_average(int hDevice, u16 addrMB, u16 *data, int nLen) { PLAIN(hDevice, addrMB, DM ", data=%s, nLen=%d", hDevice, addrMB, DEV_WORDS(data, nLen), nLen); }
-u8 tws_pockmark_criticalPoint(int hDevice, u16 addrMB, u16 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
+u8 tws_pockmark_compensation(int hDevice, u16 addrMB, u16 r, u16 g, u16 b)
+{
+    BEGIN(hDevice, addrMB, DM ", r=%u, g=%u, b=%u", hDevice, addrMB, r, g, b);
+    return END(param_words(addrMB, 168, (u16[]){r, g, b}, 3));
+}
+u8 tws_pockmark_average(int hDevice, u16 addrMB, u16 *data, int nLen)
+{
+    BEGIN(hDevice, addrMB, DM ", data=%s, nLen=%d", hDevice, addrMB, DEV_WORDS(data, nLen), nLen);
+    return END(param_words(addrMB, 148, data, nLen));
+}
+u8 tws_pockmark_criticalPoint(int hDevice, u16 addrMB, u16 val)
+{
+    BEGIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val);
+    return END(param_words(addrMB, 166, &val, 1));
+}
 u8 tws_SetContrast(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_SetBlackLevel(int hDevice, u16 addrMB, u8 val) { PLAIN(hDevice, addrMB, DM ", val=%u", hDevice, addrMB, val); }
 u8 tws_ResetContrastAndBlackLevel(int hDevice, u16 addrMB) { PLAIN(hDevice, addrMB, DM, hDevice, addrMB); }
