@@ -394,9 +394,9 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         string[] files = { "127.0.0.1(1_2)", "127.0.0.1(1_1)", "127.0.0.2(1_2)", "127.0.0.2(1_1)" };
         Ui.WaitFor(() => Device.Calls("tw_ReadCorrectionData").Length == 4 && files.All(f => File.Exists(Path.Combine(read, f + ".sdat"))));
         Ui.Pump();
-        Assert.Equal("readdatasuccess", Ui.Find<TextBox>(form, "txtMsg").Text);
         for (int i = 0; i < 4; i++)
             Assert.Equal(File.ReadAllBytes(Path.Combine(written, "abcd"[i] + ".sdat")), File.ReadAllBytes(Path.Combine(read, files[i] + ".sdat")));
+        Assert.Equal("readdatasuccess", Ui.Find<TextBox>(form, "txtMsg").Text);
 
         // The units now name the files read; one of each entrance gone, the write fails and says so.
         File.Delete(Path.Combine(read, files[0] + ".sdat"));
