@@ -12,9 +12,12 @@
  *   dev_progress             drives a progress callback from 0 to exactly 100, in steps that
  *                            take DEV_STEP_US each, so that dev_stop can break a transfer off.
  *   dev_set_monitor/packet   per-device monitor callback for sent (0) and received (1) packets.
- *   uput / uget / umem_* ... the store keyed by unit address (broadcast and "any unit" reads).
+ *   dev_connect/dev_use     handles and their connection targets (DEV_HANDLES, below).
+ *   uput / uget / umem_* ... the store keyed by connection target and unit address (broadcast
+ *                            and "any unit" reads).
  *   BEGIN / END / PLAIN ...  the frame of an export: log line, monitor packets, result code.
- *   dev_merge/divide_file    correction files merged from and divided into module files.
+ *   dev_merge/divide_file    cabinet correction files joined from and cut into module files,
+ *                            each module its area of the cabinet.
  *   dev_window_progress      progress for drivers that post it to a window (logged instead).
  */
 #ifndef DEVICE_H
@@ -37,7 +40,7 @@
 typedef void (*dev_progress_cb)(int device, int percent, const char *info);
 typedef void (*dev_monitor_cb)(int device, int mode, void *data, int len);
 
-#define DEV_KEY 96      /* key buffer size */
+#define DEV_KEY 128     /* key buffer size */
 #define DEV_PAGE 256    /* page size of dev_mem_* */
 #define DEV_PATH 4096
 #define DEV_STEP_US 100000 /* one of the four steps of a transfer */
@@ -350,6 +353,63 @@ DEV_FN int dev_open(void)
     return id;
 }
 
+/* ---- connections ----
+ * A stand-in whose calls take a handle that its open gave defines DEV_HANDLES before including
+ * this header: a call on a handle that is not open (never opened, or closed) is refused with E_ARG,
+ * and what a call writes is kept per connection target (the IP or serial port opened) and unit
+ * address, so that another handle to the same target reads it. */
+#define DEV_TARGET 48
+struct dev_conn {
+    int id;
+    char target[DEV_TARGET];
+    struct dev_conn *next;
+};
+static struct dev_conn *dev_conns;
+static __thread char dev_target[DEV_TARGET + 1]; /* "<target>/" of the call under way ("" none) */
+
+/* A new handle to target. */
+DEV_FN int dev_connect(const char *target)
+{
+    struct dev_conn *c = calloc(1, sizeof *c);
+    if (!c)
+        return -1;
+    c->id = dev_open();
+    snprintf(c->target, DEV_TARGET, "%s", target);
+    pthread_mutex_lock(&dev_lock);
+    c->next = dev_conns;
+    dev_conns = c;
+    pthread_mutex_unlock(&dev_lock);
+    return c->id;
+}
+
+DEV_FN void dev_disconnect(int device)
+{
+    pthread_mutex_lock(&dev_lock);
+    for (struct dev_conn **p = &dev_conns; *p; p = &(*p)->next)
+        if ((*p)->id == device) {
+            struct dev_conn *c = *p;
+            *p = c->next;
+            free(c);
+            break;
+        }
+    pthread_mutex_unlock(&dev_lock);
+}
+
+/* Makes device's target the one this thread's calls keep their data under; 0 when device is not
+ * open. */
+DEV_FN int dev_use(int device)
+{
+    int found = 0;
+    pthread_mutex_lock(&dev_lock);
+    for (struct dev_conn *c = dev_conns; c && !found; c = c->next)
+        if (c->id == device) {
+            snprintf(dev_target, sizeof dev_target, "%s/", c->target);
+            found = 1;
+        }
+    pthread_mutex_unlock(&dev_lock);
+    return found;
+}
+
 /* Remembers cb for device; NULL clears it. */
 DEV_FN void dev_set_monitor(int device, dev_monitor_cb cb)
 {
@@ -386,7 +446,7 @@ DEV_FN void dev_packet(int device, const void *sent, int slen, const void *reply
         cb(device, 1, (void *)reply, rlen);
 }
 
-/* ---- units: results, and what a call sends kept per unit address ----
+/* ---- units: results, and what a call sends kept per unit address (and connection target) ----
  * Unit address 0 is the broadcast address: a unit that has nothing of its own reads what was
  * broadcast. Address 0xffff reads from whichever unit was written last (every write is also kept
  * under 0xffff). */
@@ -405,7 +465,7 @@ typedef unsigned short u16;
 
 DEV_FN const char *ukey(char *k, const char *kind, unsigned mb, const char *sub)
 {
-    return sub ? dev_key(k, "%s/%u/%s", kind, mb, sub) : dev_key(k, "%s/%u", kind, mb);
+    return sub ? dev_key(k, "%s%s/%u/%s", dev_target, kind, mb, sub) : dev_key(k, "%s%s/%u", dev_target, kind, mb);
 }
 
 /* The key a read of unit mb uses: its own, else the broadcast one. */
@@ -560,6 +620,28 @@ DEV_FN u8 ublob_io(const char *kind, unsigned mb, const char *sub, int offset, u
     return E_OK;
 }
 
+/* What a setter keeps in unit mb's parameter block (what its parameters read gives), at the
+ * offset the callers decode: an address (IP, gateway, mask) as 4 bytes from its dotted text, or n
+ * (up to 9) 16-bit values big-endian. */
+DEV_FN u8 param_ip(unsigned mb, int offset, const char *text)
+{
+    unsigned a, b, c, d;
+    if (!text || sscanf(text, "%u.%u.%u.%u", &a, &b, &c, &d) != 4)
+        return E_ARG;
+    u8 ip[4] = {(u8)a, (u8)b, (u8)c, (u8)d};
+    return ublob_io("params", mb, NULL, offset, ip, 4, 1);
+}
+
+DEV_FN u8 param_words(unsigned mb, int offset, const u16 *values, int n)
+{
+    u8 bytes[18];
+    if (!values || n < 0 || n > 9)
+        return E_ARG;
+    for (int i = 0; i < n; i++)
+        bytes[2 * i] = (u8)(values[i] >> 8), bytes[2 * i + 1] = (u8)values[i];
+    return ublob_io("params", mb, NULL, offset, bytes, 2 * n, 1);
+}
+
 /* Deletes everything kept under a key that starts with prefix (e.g. the pages of a flash). */
 DEV_FN void dev_del_prefix(const char *prefix)
 {
@@ -647,10 +729,19 @@ DEV_FN u8 reply(int dev, u8 code)
     return code;
 }
 
-/* BEGIN logs "name(args)" and reports the sent packet; END(code) reports the reply and gives code. */
+#ifdef DEV_HANDLES
+#define DEV_USE(dev) \
+    if (!dev_use(dev)) \
+    return (dev_log("%s = %u: hDevice=%d is not open", __func__, E_ARG, (dev)), E_ARG)
+#else
+#define DEV_USE(dev) (void)0
+#endif
+/* BEGIN logs "name(args)", refuses a handle that is not open (DEV_HANDLES) and reports the sent
+ * packet; END(code) reports the reply and gives code. */
 #define BEGIN(dev, mb, fmt, ...)                         \
     int dev_ = (dev);                                    \
     dev_log("%s(" fmt ")", __func__, __VA_ARGS__);       \
+    DEV_USE(dev_);                                       \
     sent(dev_, (mb), __func__)
 #define END(code) reply(dev_, (code))
 /* The whole body of a plain setter. */
@@ -696,88 +787,99 @@ DEV_FN int split_files(char *list, char **paths, int max)
     return n;
 }
 
-/* Appends a file; one of w x h pixels in rows with their frames (9 bytes before a row's 18 bytes a
- * pixel, a checksum after: the framed .dat files of 001's CalibrationProcess) without them. */
-DEV_FN int append_file(FILE *out, const char *path, int w, int h)
+#define CD_PIXEL 18 /* bytes of correction data a pixel */
+
+/* Reads a correction file of w x h pixels of pixel bytes each (rows top to bottom) into pixels:
+ * as it is, or, for CD_PIXEL bytes, framed (the .dat files of 001's CalibrationProcess: 9 bytes
+ * before a row, a checksum after). Returns 0, or -1 when it cannot be read or its size is
+ * neither. */
+DEV_FN int read_pixels(const char *path, int w, int h, int pixel, u8 *pixels)
 {
     char p[DEV_PATH];
-    unsigned char buf[65536];
+    long row = (long)pixel * w, size = -1;
     FILE *in = fopen(dev_path(p, path), "rb");
-    if (!in)
-        return -1;
-    size_t n;
-    int bad = fseek(in, 0, SEEK_END), framed = w > 0 && h > 0 && 18L * w <= (long)sizeof buf && ftell(in) == (18L * w + 10) * h;
-    rewind(in);
-    for (int row = 0; framed && !bad && row < h; row++)
-        bad = fseek(in, (18L * w + 10) * row + 9, SEEK_SET) || fread(buf, 1, 18 * w, in) != (size_t)(18 * w) ||
-              fwrite(buf, 1, 18 * w, out) != (size_t)(18 * w);
-    while (!framed && !bad && (n = fread(buf, 1, sizeof buf, in)) > 0)
-        bad = fwrite(buf, 1, n, out) != n;
-    bad |= ferror(in);
-    fclose(in);
-    return bad ? -1 : 0;
+    if (in && fseek(in, 0, SEEK_END) == 0)
+        size = ftell(in);
+    int framed = pixel == CD_PIXEL && size == (row + 10) * h, ok = in && w > 0 && h > 0 && (framed || size == row * h);
+    for (int y = 0; ok && y < h; y++)
+        ok = fseek(in, framed ? (row + 10) * y + 9 : row * y, SEEK_SET) == 0 && fread(pixels + row * y, 1, row, in) == (size_t)row;
+    if (in)
+        fclose(in);
+    return ok ? 0 : -1;
 }
 
-/* Concatenates the nRows*nCols files of the list szfiles (left to right, top to bottom; modules
- * of w x h pixels, see append_file) into szOutfile: E_OK, E_ARG (not that many names) or E_FILE. */
+DEV_FN int write_bytes(const char *path, const void *data, long len)
+{
+    char p[DEV_PATH];
+    FILE *out = fopen(dev_path(p, path), "wb");
+    int ok = out && fwrite(data, 1, len, out) == (size_t)len;
+    if (out && fclose(out) != 0)
+        ok = 0;
+    return ok ? 0 : -1;
+}
+
+/* Copies the area of module (r, c), w x h pixels, of a cabinet cabinetWidth pixels wide into
+ * module (to_cabinet 0) or back into the cabinet. */
+DEV_FN void module_area(u8 *cabinet, int cabinetWidth, u8 *module, int w, int h, int r, int c, int to_cabinet)
+{
+    long row = (long)CD_PIXEL * w;
+    for (int y = 0; y < h; y++) {
+        u8 *area = cabinet + CD_PIXEL * ((long)cabinetWidth * (r * h + y) + (long)c * w);
+        memcpy(to_cabinet ? area : module + row * y, to_cabinet ? module + row * y : area, row);
+    }
+}
+
+/* Joins the nRows*nCols module files of the list szfiles (modules of w x h pixels, row by row, see
+ * read_pixels) into the cabinet file szOutfile, each in its area: E_OK, E_ARG (not that many
+ * names) or E_FILE (a module file of another size). */
 DEV_FN u8 dev_merge_files(int nRows, int nCols, int w, int h, const char *szfiles, const char *szOutfile)
 {
     int want = nRows * nCols;
-    char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want > 0 ? want + 1 : 1, sizeof *paths), p[DEV_PATH];
+    long size = (long)CD_PIXEL * w * h;
+    char *list = strdup(szfiles ? szfiles : ""), **paths = calloc(want > 0 ? want + 1 : 1, sizeof *paths);
+    u8 *cabinet = want > 0 && size > 0 ? calloc(want, size) : NULL, *module = malloc(size > 0 ? size : 1);
     u8 code = E_ARG;
-    if (list && paths && want > 0 && szOutfile && *szOutfile && split_files(list, paths, want + 1) == want) {
-        FILE *out = fopen(dev_path(p, szOutfile), "wb");
-        code = out ? E_OK : E_FILE;
-        for (int i = 0; out && i < want && code == E_OK; i++)
-            if (append_file(out, paths[i], w, h) != 0)
+    if (list && paths && cabinet && module && szOutfile && *szOutfile && split_files(list, paths, want + 1) == want) {
+        code = E_OK;
+        for (int i = 0; i < want && code == E_OK; i++)
+            if (read_pixels(paths[i], w, h, CD_PIXEL, module) == 0)
+                module_area(cabinet, w * nCols, module, w, h, i / nCols, i % nCols, 1);
+            else
                 code = E_FILE;
-        if (out && fclose(out) != 0)
+        if (code == E_OK && write_bytes(szOutfile, cabinet, want * size) != 0)
             code = E_FILE;
     }
     free(list);
     free(paths);
+    free(cabinet);
+    free(module);
     return code;
 }
 
-/* Splits szSrcFile into nRows*nCols equal parts (the last one takes any remainder), written in
- * order as "<targetFolder>/<row>_<col>.dat" (0-based), so merging them in order gives it back. */
-DEV_FN u8 dev_divide_file(int nRows, int nCols, const char *szSrcFile, const char *targetFolder)
+/* Cuts szSrcFile, a cabinet of cabinetWidth x cabinetHeight pixels (see read_pixels), into
+ * nRows*nCols modules, each its area, written as "<targetFolder>/<row>_<col>.dat" (0-based,
+ * module rows top to bottom), so that merging them in order gives it back: E_OK, E_ARG (a size
+ * the modules do not divide) or E_FILE (a source of another size). */
+DEV_FN u8 dev_divide_file(int nRows, int nCols, int cabinetWidth, int cabinetHeight, const char *szSrcFile, const char *targetFolder)
 {
-    char src[DEV_PATH], dir[DEV_PATH], part[DEV_PATH + 32];
-    u8 code = E_ARG;
-    FILE *in = NULL;
-    if (nRows > 0 && nCols > 0 && szSrcFile && targetFolder && *targetFolder) {
-        code = E_FILE;
-        dev_path(dir, targetFolder);
-        if ((mkdir(dir, 0777) == 0 || errno == EEXIST) && (in = fopen(dev_path(src, szSrcFile), "rb")) &&
-            fseek(in, 0, SEEK_END) == 0) {
-            long size = ftell(in), each = size / ((long)nRows * nCols);
-            rewind(in);
-            code = E_OK;
-            for (int r = 0; r < nRows && code == E_OK; r++)
-                for (int c = 0; c < nCols && code == E_OK; c++) {
-                    int last = r == nRows - 1 && c == nCols - 1;
-                    snprintf(part, sizeof part, "%s/%d_%d.dat", dir, r, c);
-                    FILE *out = fopen(part, "wb");
-                    unsigned char buf[65536];
-                    long left = last ? size - each * ((long)nRows * nCols - 1) : each;
-                    size_t n;
-                    if (!out) {
-                        code = E_FILE;
-                        break;
-                    }
-                    while (left > 0 && (n = fread(buf, 1, left < (long)sizeof buf ? (size_t)left : sizeof buf, in)) > 0) {
-                        if (fwrite(buf, 1, n, out) != n)
-                            code = E_FILE;
-                        left -= n;
-                    }
-                    if (fclose(out) != 0 || left > 0)
-                        code = E_FILE;
-                }
+    char dir[DEV_PATH], part[DEV_PATH + 32];
+    int w = nCols > 0 ? cabinetWidth / nCols : 0, h = nRows > 0 ? cabinetHeight / nRows : 0;
+    long size = (long)CD_PIXEL * w * h;
+    if (w <= 0 || h <= 0 || w * nCols != cabinetWidth || h * nRows != cabinetHeight || !szSrcFile || !targetFolder || !*targetFolder)
+        return E_ARG;
+    u8 *cabinet = malloc(size * nRows * nCols), *module = malloc(size), code = E_FILE;
+    dev_path(dir, targetFolder);
+    if (cabinet && module && (mkdir(dir, 0777) == 0 || errno == EEXIST) && read_pixels(szSrcFile, cabinetWidth, cabinetHeight, CD_PIXEL, cabinet) == 0) {
+        code = E_OK;
+        for (int i = 0; i < nRows * nCols && code == E_OK; i++) {
+            module_area(cabinet, cabinetWidth, module, w, h, i / nCols, i % nCols, 0);
+            snprintf(part, sizeof part, "%s/%d_%d.dat", dir, i / nCols, i % nCols);
+            if (write_bytes(part, module, size) != 0)
+                code = E_FILE;
         }
     }
-    if (in)
-        fclose(in);
+    free(cabinet);
+    free(module);
     return code;
 }
 

@@ -183,6 +183,8 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Panel(panel =>
         {
             TW_ChangeIP_0 network = Function<TW_ChangeIP_0>(panel);
+            // The unit's own IP, which the panel's sets go to.
+            Ui.Find<DevComponents.Editors.IpAddressInput>(network, "ipAddress").Value = "127.0.0.1";
             Ui.Find<DevComponents.Editors.IpAddressInput>(network, "subwayAddress").Value = "255.255.255.0";
             Ui.Click(network, "btnSetMask");
             TW_Parameter_0 parameters = Function<TW_Parameter_0>(panel);
@@ -374,16 +376,16 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
     [Fact]
     public void Writes_correction_data_from_a_folder_and_reads_it_back_to_files()
     {
-        // Two entrances, whose completions both write the one message line.
+        // Two entrances, each with its units 257 and 258, whose completions both write the one
+        // message line.
         Layout(2);
         Start();
         Tab(5);
         string written = Path.Combine(folder, "written"), read = Path.Combine(folder, "read");
         Directory.CreateDirectory(written);
         Directory.CreateDirectory(read);
-        // Both rows' units take the same data: both entrances' units are at addresses 257 and 258.
         foreach (string name in new[] { "a", "b", "c", "d" })
-            File.Copy(NewFile(name + ".sdat", 300, name == "a" || name == "c" ? 3 : 5), Path.Combine(written, name + ".sdat"));
+            File.Copy(NewFile(name + ".sdat", 300, name[0] - 'a' + 3), Path.Combine(written, name + ".sdat"));
         using (new Dialogs(written))
             Browse("textBoxX1");
         Assert.EndsWith("a.sdat", Scr.GetPlayer(0, 0).CorrectionDataFile);
@@ -393,7 +395,8 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         using (new Dialogs(read))
             Browse("textBoxX2");
         Confirmed(form, "btnReadCorrect");
-        // The form is free again after the first unit's data; the other units' follow.
+        // The form is free again after the first unit's data; the other units' follow, each
+        // unit's file its own data.
         string[] files = { "127.0.0.1(1_2)", "127.0.0.1(1_1)", "127.0.0.2(1_2)", "127.0.0.2(1_1)" };
         Ui.WaitFor(() => files.All(f => File.Exists(Path.Combine(read, f + ".sdat"))) && Ui.Find<TextBox>(form, "txtMsg").Text == "readdatasuccess");
         for (int i = 0; i < 4; i++)

@@ -8,20 +8,21 @@
  * with the subset and the parameter lists that TVComm.TWCommunication binds.
  *
  * Every call logs its name and arguments (device.h: stdout and $DEVICE_LOG) and returns 0
- * (success) unless an argument makes it impossible (E_ARG) or a file cannot be read or written
- * (E_FILE); with a monitor set for the device (sys_Monitor) it reports one sent packet and one
- * reply. Calls with a progress callback drive it to 100. What a write sends is kept per unit
- * (and module) address so that the matching read returns it, zeros (or an empty file) before any
+ * (success) unless its handle is not open (sys_OpenDev .. sys_CloseDev) or an argument makes it
+ * impossible (E_ARG), or a file cannot be read or written (E_FILE); with a monitor set for the
+ * device (sys_Monitor) it reports one sent packet and one reply. Calls with a progress callback
+ * drive it to 100. What a write sends is kept per connection target (the IP or serial port the
+ * handle opened) and unit (and module) address so that the matching read returns it, zeros (or an empty file) before any
  * write: correction data (whole file, or one row of it), FPGA images, module correction data,
  * serial numbers, module flash, the gamma tag, IP, gateway, mask and origin (the parameters). Readings with no write behind them (version,
  * temperature, resolution) are fixed, plausible values. */
 #ifndef DEV_NAME
 #define DEV_NAME "tw30"
 #endif
+#define DEV_HANDLES
 #include "../device.h"
 #include "../sys.h"
 
-#define CD_PIXEL 18 /* bytes of correction data a pixel */
 #define FPGA_SUB(mod, section) SUB("%u/%u", (mod), (section))
 #define ON(func) ((func) ? "set" : "NULL")
 
@@ -33,17 +34,26 @@ void sys_SelectProtocol(int device, int nType)
     dev_log("%s(device=%d, nType=%d)", __func__, device, nType);
 }
 #else
-/* The older library takes no target folder: the parts go beside the source file. */
+/* The older library takes no target folder and no cabinet size: the parts go beside the source
+ * file, a framed .dat file (the row length in its rows' frames) gives the size. */
 u8 sys_CorrectionFile_divide(u8 row, u8 cols, const char *srcFile)
 {
     char folder[DEV_PATH];
+    u8 head[3];
+    long size = 0, length = 0;
     dev_log("%s(row=%u, cols=%u, srcFile=\"%s\")", __func__, row, cols, DEV_STR(srcFile));
-    char *slash = strrchr(dev_path(folder, srcFile), '/');
+    FILE *f = fopen(dev_path(folder, srcFile), "rb");
+    if (f && fread(head, 1, 3, f) == 3 && fseek(f, 0, SEEK_END) == 0)
+        size = ftell(f), length = head[1] << 8 | head[2];
+    if (f)
+        fclose(f);
+    char *slash = strrchr(folder, '/');
     if (slash)
         *slash = 0;
     else
         strcpy(folder, ".");
-    u8 code = dev_divide_file(row, cols, srcFile, folder);
+    int width = length > 10 ? (length - 10) / CD_PIXEL : 0;
+    u8 code = dev_divide_file(row, cols, width, width ? size / length : 0, srcFile, folder);
     dev_log("%s = %u", __func__, code);
     return code;
 }
@@ -51,16 +61,8 @@ u8 sys_CorrectionFile_divide(u8 row, u8 cols, const char *srcFile)
 
 /* ---- tw_: the unit (main board) ---- */
 
-/* The start of a unit's parameter block (what tw_GetParams reads): its IP, gateway and mask (4
- * bytes each, from the dotted text) and its origin (x and y, big-endian 16-bit), as set. */
-static u8 param_ip(u16 addrMB, int offset, const char *text)
-{
-    unsigned a, b, c, d;
-    if (!text || sscanf(text, "%u.%u.%u.%u", &a, &b, &c, &d) != 4)
-        return E_ARG;
-    u8 ip[4] = {(u8)a, (u8)b, (u8)c, (u8)d};
-    return ublob_io("params", addrMB, NULL, offset, ip, 4, 1);
-}
+/* The start of a unit's parameter block (what tw_GetParams reads): its IP, gateway and mask
+ * (device.h param_ip) and its origin (x and y, big-endian 16-bit), as set. */
 
 u8 tw_SetCorrectionONOFF(int device, u16 addrMB, int val) { PLAIN(device, addrMB, DM ", val=%d", device, addrMB, val); }
 u8 tw_SetUnitOriginPos(int device, u16 addrMB, int x, int y)
