@@ -277,11 +277,21 @@ DEV_FN int dev_put_file(const char *key, const char *path)
     return bad ? -1 : 0;
 }
 
+/* Writes len bytes of data to path: 0, or -1 when the file cannot be written. */
+DEV_FN int write_bytes(const char *path, const void *data, long len)
+{
+    char p[DEV_PATH];
+    FILE *out = fopen(dev_path(p, path), "wb");
+    int ok = out && fwrite(data, 1, len, out) == (size_t)len;
+    if (out && fclose(out) != 0)
+        ok = 0;
+    return ok ? 0 : -1;
+}
+
 /* Writes what is stored under key to path; when nothing is stored, writes default_len zeros
  * (an empty file for 0). Returns 0, or -1 when the file cannot be written. */
 DEV_FN int dev_get_file(const char *key, const char *path, long default_len)
 {
-    char p[DEV_PATH];
     if (!path || !*path)
         return -1;
     int len = dev_has(key) ? dev_get(key, NULL, 0) : (default_len > 0 ? (int)default_len : 0);
@@ -289,12 +299,9 @@ DEV_FN int dev_get_file(const char *key, const char *path, long default_len)
     if (!buf)
         return -1;
     dev_get(key, buf, len);
-    FILE *f = fopen(dev_path(p, path), "wb");
-    int bad = !f || (len && fwrite(buf, 1, len, f) != (size_t)len);
-    if (f && fclose(f) != 0)
-        bad = 1;
+    int bad = write_bytes(path, buf, len);
     free(buf);
-    return bad ? -1 : 0;
+    return bad;
 }
 
 /* ---- callbacks ---- */
@@ -805,16 +812,6 @@ DEV_FN int read_pixels(const char *path, int w, int h, int pixel, u8 *pixels)
         ok = fseek(in, framed ? (row + 10) * y + 9 : row * y, SEEK_SET) == 0 && fread(pixels + row * y, 1, row, in) == (size_t)row;
     if (in)
         fclose(in);
-    return ok ? 0 : -1;
-}
-
-DEV_FN int write_bytes(const char *path, const void *data, long len)
-{
-    char p[DEV_PATH];
-    FILE *out = fopen(dev_path(p, path), "wb");
-    int ok = out && fwrite(data, 1, len, out) == (size_t)len;
-    if (out && fclose(out) != 0)
-        ok = 0;
     return ok ? 0 : -1;
 }
 
