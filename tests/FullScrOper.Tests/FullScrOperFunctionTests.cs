@@ -61,19 +61,7 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Plugin.Path = programFolder;
     }
 
-    T Get<T>(string name)
-    {
-        for (Type type = form.GetType(); type != null; type = type.BaseType)
-        {
-            FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (field != null)
-                return (T)field.GetValue(form);
-            PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (property != null)
-                return (T)property.GetValue(form);
-        }
-        throw new MissingMemberException(form.GetType().Name, name);
-    }
+    T Get<T>(string name) => Ui.Member<T>(form, name);
 
     ScreenBase Scr => Get<ScreenBase>("Scr");
     PlayerTW54 Entrance => (PlayerTW54)Scr.GetPlayer(0, 1);

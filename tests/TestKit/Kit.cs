@@ -110,17 +110,6 @@ namespace TestKit
             timer.Start();
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
         void Answer()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -131,12 +120,12 @@ namespace TestKit
                 string type = form.GetType().Name;
                 if (type == "MessageBoxForm")
                 {
-                    Messages.Add(Field<string>(form, "msgbox_text"));
-                    DialogResult[] allowed = Answers[Field<MessageBoxButtons>(form, "msgbox_buttons")];
+                    Messages.Add(Ui.Member<string>(form, "msgbox_text"));
+                    DialogResult[] allowed = Answers[Ui.Member<MessageBoxButtons>(form, "msgbox_buttons")];
                     DialogResult answer = MessageAnswers.Count > 0 ? MessageAnswers.Dequeue() : MessageAnswer;
                     form.DialogResult = allowed.Contains(answer) ? answer : allowed[0];
                 }
-                else if (type == "DialogForm" && Field<object>(form, "owner") is CommonDialog dialog)
+                else if (type == "DialogForm" && Ui.Member<object>(form, "owner") is CommonDialog dialog)
                 {
                     if (Files.Count == 0)
                         throw new InvalidOperationException("A file dialog opened, but the test gave no file name");
@@ -146,8 +135,8 @@ namespace TestKit
                         form.DialogResult = DialogResult.OK;
                         continue;
                     }
-                    Field<ComboBox>(dialog, "fileNameComboBox").Text = Files.Dequeue();
-                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                    Ui.Member<ComboBox>(dialog, "fileNameComboBox").Text = Files.Dequeue();
+                    Ui.Member<Button>(dialog, "openSaveButton").PerformClick();
                 }
                 else if (OnForm == null || !OnForm(form))
                 {
@@ -286,6 +275,23 @@ namespace TestKit
             WaitFor(() => Device.Output().Contains(end) && Idle(form));
             Assert.NotEmpty(Device.Calls("sys_Stop"));
             Assert.NotEqual("停止", Find<Button>(form, name).Text);
+        }
+
+        /// <summary>
+        /// A field or property of owner (of its type or a base type), public or not.
+        /// </summary>
+        public static T Member<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+                PropertyInfo property = type.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (property != null)
+                    return (T)property.GetValue(owner);
+            }
+            throw new MissingMemberException(owner.GetType().Name, name);
         }
 
         public static T Find<T>(Control form, string name) where T : Control

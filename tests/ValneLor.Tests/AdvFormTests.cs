@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BeltaVel;
 using DorreDor;
@@ -196,8 +195,7 @@ public class AdvFormTests : FormTests
         BaseFormV2.Settings["EndIPAddress"] = "127.0.0.3";
         Start();
         // The IP typed into the host's dialog (its ComboBox's own text box, as a user types).
-        FieldInfo typed = typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic);
-        using (new Dialogs { OnForm = dialog => { ((TextBox)typed.GetValue(dialog.Controls.OfType<ComboBox>().Single())).Text = "127.0.0.3"; return false; } })
+        using (new Dialogs { OnForm = dialog => { Ui.Member<TextBox>(dialog.Controls.OfType<ComboBox>().Single(), "textbox_ctrl").Text = "127.0.0.3"; return false; } })
         {
             Ui.Click(form, "btnReadMCUVersion");
             Ui.Click(form, "ReadFPGABt");
