@@ -49,9 +49,9 @@ namespace FullScrOper_54_V3
         }
 
         /// <summary>
-        /// The message line under the grid (results of correction data up and downloads), made
-        /// with the form on its thread and placed by Form1_Load; every entrance's completion
-        /// writes this one line.
+        /// The message line at the bottom of the window, in front of the grid (results of
+        /// correction data up and downloads), made with the form on its thread and placed by
+        /// Form1_Load; every entrance's completion writes this one line.
         /// </summary>
         private readonly TextBox txtMsg = new TextBox { Name = "txtMsg", ReadOnly = true, Dock = DockStyle.Bottom };
 

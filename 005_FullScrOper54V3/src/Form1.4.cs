@@ -29,7 +29,8 @@ namespace FullScrOper_54_V3
 
             btnAutoWiring.Checked = true;
             btnWiringManual.Checked = false;
-            playerContainer.Controls.Add(txtMsg);
+            Controls.Add(txtMsg);
+            txtMsg.BringToFront();
             // Lets worker-thread callbacks such as CommandProgressChanged update controls directly
             // without Invoke. Any control access from a command thread depends on this flag
             // staying false.

@@ -315,7 +315,10 @@ namespace NormeVel
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = Trans("模块校正数据文件") + "|*.dat";
             if (dlg.ShowDialog(this) == DialogResult.Cancel) return;
-            byte[] data = File.ReadAllBytes(dlg.FileName);
+            UnitTypeV2 type = GetSelectedPanelType();
+            CalibrationProcess cp = new CalibrationProcess();
+            byte[] data = new byte[type.ModulePixelWidth * type.ModulePixelHeight * 18], back = new byte[data.Length];
+            bool bValid = cp.data_GetCalibrationData(dlg.FileName, type.ModulePixelWidth, type.ModulePixelHeight, data, 0);
 
             OperationResult result = OpenCommunication();
             if (!result.Status)
@@ -325,14 +328,13 @@ namespace NormeVel
                 return;
             }
             panel1.Enabled = false;
-            UnitTypeV2 type = GetSelectedPanelType();
             string szTemp = System.IO.Path.GetTempFileName();
             string szMessage = dlg.FileName + ": " + Trans("未找到") + "!";
             for (int i = 0; i < type.ModuleWidth * type.ModuleHeight; i++)
             {
                 ushort addr = TWSTools.GetModuleAddress(type.SubName, i / type.ModuleWidth + 1, i % type.ModuleWidth + 1);
-                if (twsOper.tws_Module_ReadCorrectionData(m_hDevice, addrMB, addr, type.ModulePixelWidth, type.ModulePixelHeight, 1024, true, szTemp, null) != 0
-                    || !File.ReadAllBytes(szTemp).SequenceEqual(data))
+                if (!bValid || twsOper.tws_Module_ReadCorrectionData(m_hDevice, addrMB, addr, type.ModulePixelWidth, type.ModulePixelHeight, 1024, true, szTemp, null) != 0
+                    || !cp.data_GetCalibrationData(szTemp, type.ModulePixelWidth, type.ModulePixelHeight, back, 0) || !back.SequenceEqual(data))
                     continue;
                 byte[] sn = new byte[1024];
                 twsOper.tws_Module_SerialNumber(m_hDevice, addrMB, addr, false, sn, sn.Length, true);

@@ -379,6 +379,8 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Assert.EndsWith("a.sdat", Scr.GetPlayer(0, 0).CorrectionDataFile);
         Confirmed(form, "btnCorrectDown");
         Ui.WaitFor(() => Device.Calls("tw_WriteCorrectionData").Length == 4 && Ui.Find<TextBox>(form, "txtMsg").Text == "downdatasucess");
+        TextBox msg = Ui.Find<TextBox>(form, "txtMsg");
+        Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(msg.RectangleToScreen(msg.ClientRectangle))), "the message line lies inside the window");
 
         using (new Dialogs(read))
             Browse("textBoxX2");

@@ -115,6 +115,16 @@ public class FrmMainTests : FormTests
         using (new Dialogs(dat))
             Ui.Click(form, "btnDatFileFindSerialNum");
         Assert.Contains(dat + ": 第2行 第1列模块:20230405060708092", Device.Output());
+        // The same pixels in 001's framed form (row headers, checksums) find it too; another module's data finds none.
+        string framed = Path.Combine(folder, "framed.dat"), other = NewFile("other.dat", ModuleBytes, 7);
+        Assert.True(new CalibrationProcessLib.CalibrationProcess().data_WriteCalibrationFile(framed, File.ReadAllBytes(dat), 0, 64, 64));
+        using (new Dialogs(framed, other))
+        {
+            Ui.Click(form, "btnDatFileFindSerialNum");
+            Ui.Click(form, "btnDatFileFindSerialNum");
+        }
+        Assert.Contains(framed + ": 第2行 第1列模块:20230405060708092", Device.Output());
+        Assert.Contains(other + ": 未找到!", Device.Output());
     }
 
     [Fact]
