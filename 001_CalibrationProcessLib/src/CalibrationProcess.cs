@@ -1261,12 +1261,13 @@ namespace CalibrationProcessLib
         //校正算法：平均法--获得某个点的8个点的平均 主函数
         public void data_AvrDataProcess(float[] src, int width, int height)
         {
+            float[] orig = (float[])src.Clone();
             for (int row = 0; row < height; row++)
             {
                 for (int col = 0; col < width; col++)
                 {
                     int index = row * width + col;
-                    src[index] = this.pixel_GetAroundAvr(src, row, col, width, height);
+                    src[index] = this.pixel_GetAroundAvr(orig, row, col, width, height);
                 }
             }
         }

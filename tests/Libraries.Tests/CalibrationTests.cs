@@ -272,6 +272,9 @@ public class CalibrationTests : IDisposable
         float[] grid = { 1, 2, 3, 4, 50, 6, 7, 8, 9 };
         Assert.Equal(5, process.pixel_GetAroundAvr(grid, 1, 1, 3, 3));
         Assert.Equal(56 / 3f, process.pixel_GetAroundAvr(grid, 0, 0, 3, 3));
+        // Every point takes its neighbours' values from before the pass.
+        process.data_AvrDataProcess(grid, 3, 3);
+        Assert.Equal(new[] { 56 / 3f, 5 }, new[] { grid[0], grid[4] });
     }
 
     [Fact]
