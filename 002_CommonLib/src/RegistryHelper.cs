@@ -18,7 +18,7 @@ namespace CommonLib
         public string GetRegistryData(RegistryKey root, string subkey, string name)
         {
             string registData = "";
-            RegistryKey myKey = root.OpenSubKey(subkey, true);
+            RegistryKey myKey = root.OpenSubKey(subkey, false);
 
             if (myKey != null)
             {
@@ -79,7 +79,7 @@ namespace CommonLib
             bool exist = false;
             string[] valuenames;
 
-            RegistryKey myKey = root.OpenSubKey(subkey, true);
+            RegistryKey myKey = root.OpenSubKey(subkey, false);
             // A missing subkey means the value cannot exist.
             if (myKey == null) return false;
             valuenames = myKey.GetValueNames();
