@@ -36,6 +36,8 @@ public class CustomizeExtentionTests
         Assert.Equal(new byte[] { 0x00, 0x0F }, "F".WordStringToBytes());
         Assert.Equal(new byte[] { 0x12, 0x34, 0x56 }, "123456".WordStringToBytes());
         Assert.Equal(new byte[] { 10, 255 }, "10,255".ToBytes(',', NumStyle.Decimal));
+        Assert.Equal(new byte[] { 8, 255 }, "10 377".ToBytes(' ', NumStyle.Octal));
+        Assert.Equal(new byte[] { 2, 255 }, "10 11111111".ToBytes(' ', NumStyle.Binary));
         Assert.Null("0a 1ff".ToBytes(' '));
         Assert.Null("0a zz".ToBytes(' '));
     }

@@ -240,6 +240,12 @@ namespace CustomizeExtention
                     bytes[bytesIndex] = b;
                     bytesIndex++;
                 }
+                else
+                {
+                    byte b = Convert.ToByte(i, (int)format);
+                    bytes[bytesIndex] = b;
+                    bytesIndex++;
+                }
             }
             return bytes;
         }
