@@ -424,7 +424,7 @@ namespace FullScrOper_54_V3
 
             // Saves over dataFile in place; the whole document is rewritten.
             xmlDoc.Save(dataFile);
-            return id;
+            return id + 1;
         }
 
         /// <summary>
@@ -1189,6 +1189,11 @@ namespace FullScrOper_54_V3
             player.Row = int.Parse(node.Attributes["row"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
             player.Column = int.Parse(node.Attributes["column"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
 
+            if (node.Attributes["outputrowcount"] != null)
+                player.OutputRowCount = int.Parse(node.Attributes["outputrowcount"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
+            if (node.Attributes["outputcolumncount"] != null)
+                player.OutputColumnCount = int.Parse(node.Attributes["outputcolumncount"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
+
             player.IP = node.SelectSingleNode("ip").Attributes["value"].Value;
 
             player.EnableBackup = bool.Parse(node.Attributes["enablebackup"].Value);
@@ -1290,8 +1295,8 @@ namespace FullScrOper_54_V3
 
             scr.CommonZoom = int.Parse(screen.Attributes["commonzoom"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
             scr.UnitMonitorZoom = int.Parse(screen.Attributes["unitmonitorzoom"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
-            scr.EarlyWarnTemperature = int.Parse(screen.Attributes["earlywarntemperature"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
-            scr.WarnTemperature = int.Parse(screen.Attributes["warntemperature"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
+            scr.EarlyWarnTemperature = double.Parse(screen.Attributes["earlywarntemperature"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
+            scr.WarnTemperature = double.Parse(screen.Attributes["warntemperature"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
             scr.TimeInterval = int.Parse(screen.Attributes["timeInterval"].Value, System.Globalization.NumberFormatInfo.InvariantInfo);
             scr.EnableBackup = bool.Parse(screen.Attributes["enablebackup"].Value);
 
@@ -1973,8 +1978,17 @@ namespace FullScrOper_54_V3
 
 
 
-            // Only origin is written here, not rightbottom, so a player saved through this path
-            // reads back with RightBottom (0,0).
+            // Both rightbottom and origin are written here, matching what GetSinglePlayerData
+            // reads.
+            XmlNode rightbottomNode = xmlDoc.CreateNode(XmlNodeType.Element, "rightbottom", "");
+            itemNode.AppendChild(rightbottomNode);
+            XmlAttribute rightbottomNode_x = xmlDoc.CreateAttribute("x");
+            rightbottomNode.Attributes.Append(rightbottomNode_x);
+            rightbottomNode.Attributes["x"].Value = playerData.RightBottom.X.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+            XmlAttribute rightbottomNode_y = xmlDoc.CreateAttribute("y");
+            rightbottomNode.Attributes.Append(rightbottomNode_y);
+            rightbottomNode.Attributes["y"].Value = playerData.RightBottom.Y.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+
             XmlNode originNode = xmlDoc.CreateNode(XmlNodeType.Element, "origin", "");
             itemNode.AppendChild(originNode);
             XmlAttribute originNode_x = xmlDoc.CreateAttribute("x");
@@ -2120,9 +2134,9 @@ namespace FullScrOper_54_V3
 
             XmlAttribute earlywarntemperature = xmlDoc.CreateAttribute("earlywarntemperature");
             screenNode.Attributes.Append(earlywarntemperature);
-            // The temperatures are written through double, so a whole value like 45 gives "45",
-            // but a fractional one like 45.5 can only be read back by Get50ScreenData, not by the
-            // int.Parse readers.
+            // The temperatures are written through double, so a whole value like 45 gives "45"
+            // and a fractional one like 45.5 gives "45.5"; Get50ScreenData and ImportScreenData
+            // read both back.
             screenNode.Attributes["earlywarntemperature"].Value = ((double)screen.EarlyWarnTemperature).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
 
             XmlAttribute warntemperature = xmlDoc.CreateAttribute("warntemperature");

@@ -44,9 +44,13 @@ public class FullScrOperRulesTests : IDisposable
         screen.GetPlayer(0, 1).Data.Origin = new System.Drawing.Point(0, 128);
         screen.Group.Add(new List<int> { entrance.ID, screen.GetPlayer(0, 1).ID });
         screen.PacketDelay = 400;
+        screen.EarlyWarnTemperature = 45.5;
+        entrance.Data.RightBottom = new System.Drawing.Point(127, 255);
 
         CommonUtil.SetScreen50Data(screen, Path.Combine(folder, "Data", "Data-50.xml"));
         ScreenBase read = CommonUtil.Get50ScreenData();
+        // An import of the same file reads the fractional warning level too.
+        Assert.Equal(45.5, CommonUtil.ImportScreenData(Path.Combine(folder, "Data", "Data-50.xml")).EarlyWarnTemperature);
 
         Assert.Equal(2, read.PlayerRowCount);
         Assert.Equal(3, read.PlayerColumnCount);
@@ -61,6 +65,9 @@ public class FullScrOperRulesTests : IDisposable
         // The wiring order gives the addresses: 1,1 for the entrance, then 1,2.
         Assert.Equal(new[] { 1, 2 }, readEntrance.SubPlayerData.Select(p => (int)p.AddrY));
         Assert.Equal(new System.Drawing.Point(0, 128), read.GetPlayer(0, 1).Data.Origin);
+        Assert.Equal(new System.Drawing.Point(127, 255), readEntrance.Data.RightBottom);
+        Assert.Equal(1, readEntrance.OutputRowCount);
+        Assert.Equal(1, readEntrance.OutputColumnCount);
         Assert.False(read.GetPlayer(0, 0).IsUsed);
     }
 
