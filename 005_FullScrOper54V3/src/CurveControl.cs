@@ -36,6 +36,8 @@ namespace FullScrOper_54_V3
         private List<Point> greenPoints = new List<Point>();
         private List<Point> bluePoints = new List<Point>();
         private List<Point> GrayPoints = new List<Point>();//初始化
+        private int lastWidth = 255;
+        private int lastHeight = 255;
         #endregion 变量区
 
         #region 属性区
@@ -172,6 +174,9 @@ namespace FullScrOper_54_V3
             GrayPoints.Add(new Point(127, 127));
             GrayPoints.Add(new Point(255, 0));
 
+            lastWidth = 255;
+            lastHeight = 255;
+
             this.Invalidate();
         }
 
@@ -184,34 +189,40 @@ namespace FullScrOper_54_V3
         {
             base.OnResize(e);
 
+            if (this.Width == 0 || this.Height == 0)
+                return;
+
             for (int i = 0; i < allPoints.Count; i++)
             {
                 // Maps the 0..255 curve range onto the control's pixel size with integer division.
                 // For example, at Width 256 the middle X 127 becomes 127*256/255 = 127, and at
-                // Width 510 it becomes 254. Each resize rescales the points already stored, not
-                // the original 0..255 values.
-                allPoints[i] = new Point(allPoints[i].X * this.Width / 255, allPoints[i].Y * this.Height / 255);
+                // Width 510 it becomes 254. Each resize rescales the stored points from the
+                // previous size to the new one.
+                allPoints[i] = new Point(allPoints[i].X * this.Width / lastWidth, allPoints[i].Y * this.Height / lastHeight);
             }
 
             for (int i = 0; i < redPoints.Count; i++)
             {
-                redPoints[i] = new Point(redPoints[i].X * this.Width / 255, redPoints[i].Y * this.Height / 255);
+                redPoints[i] = new Point(redPoints[i].X * this.Width / lastWidth, redPoints[i].Y * this.Height / lastHeight);
             }
 
             for (int i = 0; i < greenPoints.Count; i++)
             {
-                greenPoints[i] = new Point(greenPoints[i].X * this.Width / 255, greenPoints[i].Y * this.Height / 255);
+                greenPoints[i] = new Point(greenPoints[i].X * this.Width / lastWidth, greenPoints[i].Y * this.Height / lastHeight);
             }
 
             for (int i = 0; i < bluePoints.Count; i++)
             {
-                bluePoints[i] = new Point(bluePoints[i].X * this.Width / 255, bluePoints[i].Y * this.Height / 255);
+                bluePoints[i] = new Point(bluePoints[i].X * this.Width / lastWidth, bluePoints[i].Y * this.Height / lastHeight);
             }
 
             for (int i = 0; i < GrayPoints.Count; i++)
             {
-                GrayPoints[i] = new Point(GrayPoints[i].X * this.Width / 255, GrayPoints[i].Y * this.Height / 255);
+                GrayPoints[i] = new Point(GrayPoints[i].X * this.Width / lastWidth, GrayPoints[i].Y * this.Height / lastHeight);
             }
+
+            lastWidth = this.Width;
+            lastHeight = this.Height;
 
             this.Invalidate();
         }
@@ -438,10 +449,10 @@ namespace FullScrOper_54_V3
             #region 如果为非统调
             else
             {
-                bool isGray = true;
-                // Compares the channels index by index up to the red count. Green and blue must
-                // therefore hold at least as many points as red, or the indexing throws.
-                for (int i = 0; i < redPoints.Count; i++)
+                bool isGray = redPoints.Count == greenPoints.Count && redPoints.Count == bluePoints.Count;
+                // Compares the channels index by index only when all three hold the same number
+                // of points; differing counts already mean the channels differ.
+                for (int i = 0; isGray && i < redPoints.Count; i++)
                 {
                     if (redPoints[i].X != greenPoints[i].X || redPoints[i].X != bluePoints[i].X || greenPoints[i].X != bluePoints[i].X
                         || redPoints[i].Y != greenPoints[i].Y || redPoints[i].Y != bluePoints[i].Y || greenPoints[i].Y != bluePoints[i].Y)
