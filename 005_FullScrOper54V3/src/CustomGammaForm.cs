@@ -150,9 +150,9 @@ namespace FullScrOper_54_V3
                 List<Point> pToSplinePointG = new List<Point>();
                 List<Point> pToSplinePointB = new List<Point>();
                 pToSplinePointR.Add(new Point(0, 65535));
-                // Unlike the shared curve, every drawn point is kept here, including the control's
-                // own end points.
-                for (int i = 0; i < curveGamma.RedPoints.Count; i++)
+                // As with the shared curve, the control's own end points are skipped because the
+                // fixed ends replace them.
+                for (int i = 1; i < curveGamma.RedPoints.Count - 1; i++)
                 {
                     pToSplinePointR.Add(new Point(curveGamma.RedPoints[i].X << 2, curveGamma.RedPoints[i].Y << 8));
                 }
@@ -176,7 +176,7 @@ namespace FullScrOper_54_V3
                 }
 
                 pToSplinePointG.Add(new Point(0, 65535));
-                for (int i = 0; i < curveGamma.GreenPoints.Count; i++)
+                for (int i = 1; i < curveGamma.GreenPoints.Count - 1; i++)
                 {
                     pToSplinePointG.Add(new Point(curveGamma.GreenPoints[i].X << 2, curveGamma.GreenPoints[i].Y << 8));
                 }
@@ -197,7 +197,7 @@ namespace FullScrOper_54_V3
                 }
 
                 pToSplinePointB.Add(new Point(0, 65535));
-                for (int i = 0; i < curveGamma.BluePoints.Count; i++)
+                for (int i = 1; i < curveGamma.BluePoints.Count - 1; i++)
                 {
                     pToSplinePointB.Add(new Point(curveGamma.BluePoints[i].X << 2, curveGamma.BluePoints[i].Y << 8));
                 }

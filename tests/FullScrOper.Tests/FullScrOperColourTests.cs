@@ -247,6 +247,13 @@ public partial class FullScrOperTests
         Func<string, int> second = table => Convert.ToInt32(table.Split(' ')[3] + table.Split(' ')[4], 16);
         Assert.StartsWith("gamma=[2048: 00 00", raised);
         Assert.True(second(raised) > second(straight[1]), raised + " rises faster than " + straight[1]);
+
+        // Each channel's own curve, still straight, gives the same table as the shared one did.
+        Ui.Find<ComboBox>(dialog, "comboBoxColor").SelectedIndex = 1;
+        Device.Mark();
+        Ui.Click(dialog, "btnSet");
+        Ui.WaitFor(() => Device.Calls("tw_WriteGAMMAEx").Length == 3 * used);
+        Assert.Equal(straight, CustomTables());
         dialog.Close();
     }
 
