@@ -27,6 +27,10 @@ namespace FullScrOper_54_V3
 {
     public partial class Form1 : BaseFormV2
     {
+        // Each batch that subscribes a completion handler takes the next number; handlers from
+        // earlier batches see a different number and return at once.
+        private volatile int commandBatchId;
+
         #region 批量启动角马TV数据
 
         private void test()
@@ -112,10 +116,13 @@ namespace FullScrOper_54_V3
                 }
 
                 // This handler is added with += on every call and is never removed. A later call
-                // therefore runs every earlier handler too, each with its own captured counter.
+                // still runs every earlier handler, but each returns at once unless its batch is
+                // the current one.
+                int batch = ++commandBatchId;
                 testingOperator.CommandComplete += (arg) =>
                     {
                         OperationResult or = arg.Data as OperationResult;
+                        if (batch != commandBatchId) return;
                         // Completions may arrive on worker threads. Locking the form makes each
                         // reply's counter increment and redraw run one at a time.
                         System.Threading.Monitor.Enter(this);
@@ -193,9 +200,11 @@ namespace FullScrOper_54_V3
                     rjOper.ClosePlayerDislay(each, each.PortBelongTo.Port);
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -307,9 +316,11 @@ namespace FullScrOper_54_V3
                     }
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -388,9 +399,11 @@ namespace FullScrOper_54_V3
                     }
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -561,9 +574,11 @@ namespace FullScrOper_54_V3
                     command.AddPlayerCommand(p, rgb, nobrLightningDegree.Value, each, cmdArg);
                 }
 
+                int batch = ++commandBatchId;
                 command.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -641,9 +656,11 @@ namespace FullScrOper_54_V3
                     }
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -720,6 +737,9 @@ namespace FullScrOper_54_V3
                                              && (el.DefaultEffectList.Any(eff => eff.Name == "Normal"))
                                              select el).ToList();
 
+                if (players.Count == 0)
+                    return;
+
                 int curPlayerIndex = 0;
                 this.MosaicFlag = true;
 
@@ -734,9 +754,11 @@ namespace FullScrOper_54_V3
                     }
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -898,9 +920,11 @@ namespace FullScrOper_54_V3
                     command.AddPlayerCommand(p, rgb, nobrLightningDegree.Value, each, cmdArg);
                 }
 
+                int batch = ++commandBatchId;
                 command.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -952,9 +976,11 @@ namespace FullScrOper_54_V3
                 IsEnableZoom(false);
                 // Here the handler is attached before any verify command is queued, so a reply
                 // that comes back immediately is still counted.
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -1059,9 +1085,11 @@ namespace FullScrOper_54_V3
                 IsCommandBusy(true);
                 IsEnableZoom(false);
                 // The handler is attached before the restore commands are sent.
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -1150,9 +1178,11 @@ namespace FullScrOper_54_V3
                     command.AddPlayerCommand(p, cmdArg, each, cmdArg);
                 }
 
+                int batch = ++commandBatchId;
                 command.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -1271,9 +1301,11 @@ namespace FullScrOper_54_V3
                 // One command per used region, sent on that region's port.
                 command.CloseScr(p.PortBelongTo.Port, p);
             }
+            int batch = ++commandBatchId;
             command.CommandComplete += (arg) =>
             {
                 OperationResult or = arg.Data as OperationResult;
+                if (batch != commandBatchId) return;
 
                 System.Threading.Monitor.Enter(this);
                 try
@@ -1342,9 +1374,11 @@ namespace FullScrOper_54_V3
                     command.AddPlayerCommand(p, cmdArg, each, cmdArg);
                 }
 
+                int batch = ++commandBatchId;
                 command.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -1438,9 +1472,11 @@ namespace FullScrOper_54_V3
                     }
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -1527,9 +1563,11 @@ namespace FullScrOper_54_V3
                     }
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
@@ -1603,9 +1641,11 @@ namespace FullScrOper_54_V3
                     rjOper.CloseOutput(each, each.PortBelongTo.Port);
                 }
 
+                int batch = ++commandBatchId;
                 rjOper.CommandComplete += (arg) =>
                 {
                     OperationResult or = arg.Data as OperationResult;
+                    if (batch != commandBatchId) return;
 
                     System.Threading.Monitor.Enter(this);
                     try
