@@ -796,6 +796,11 @@ namespace FullScrOper_54_V3
         #region 是否允许缩放
         private void IsEnableZoom(bool enable)
         {
+            if (sliderZoom.InvokeRequired)
+            {
+                sliderZoom.Invoke(new MethodInvoker(() => { sliderZoom.Enabled = enable; }));
+                return;
+            }
             sliderZoom.Enabled = enable;
         }
         #endregion
