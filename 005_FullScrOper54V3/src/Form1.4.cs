@@ -526,9 +526,11 @@ namespace FullScrOper_54_V3
             }
 
             var ipAddrIntValue = int.Parse(ipStart.Value.Split('.')[3], NumberFormatInfo.InvariantInfo);
+            var ipPrefix = ipStart.Value.Substring(0, ipStart.Value.LastIndexOf('.') + 1);
+            if (ipAddrIntValue + Scr.Players.Count - 1 > 255) return;
             foreach (PlayerBase player in Scr.Players)
             {
-                player.IP = "192.168.0." + ipAddrIntValue++;
+                player.IP = ipPrefix + ipAddrIntValue++;
                 // New addresses invalidate the old assignment, so every player is marked unused.
                 player.IsUsed = false;
             }

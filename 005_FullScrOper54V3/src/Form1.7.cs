@@ -53,9 +53,16 @@ namespace FullScrOper_54_V3
             }
 
             // Only the last octet is parsed and incremented; the first three octets are copied
-            // unchanged, so a grid whose main players count past 255 produces last octets that are
-            // not valid in a dotted address.
+            // unchanged, so a start whose main players would count past 255 is refused.
             int lastIP = int.Parse(ipStart.Value.Split('.')[3], System.Globalization.NumberFormatInfo.InvariantInfo);
+            int mainCount = 0;
+            foreach (PlayerBase p in Scr.Players) if (p.IsMain) mainCount++;
+            if (lastIP + mainCount - 1 > 255)
+            {
+                MessageBoxEx.Show(this, MultiLanguage.GetNames(this.Name, "startipaddrnotnull"),
+                        MultiLanguage.GetNames(this.Name, "tips"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             //分配IP地址顺序：0：从左到右，从上到下；1：从上到下，左到右；2：从右到左从上到下；3：从上到下从右到左；4：从左到右，从下到上；5：从下到上，从左到右；6：从右到左，从下到上；7：从下到上，从右到左
             string[] IPSeg = ipStart.Value.Split('.');

@@ -284,6 +284,14 @@ public partial class FullScrOperTests : IDisposable
         Ui.Click(form, "btnAtuoCreateIP");
         // Left to right, top to bottom: only the three entrances take an address.
         Assert.Equal(new[] { "127.0.0.1", "127.0.0.2", "127.0.0.3" }, new[] { Player(0, 2), Player(0, 3), Player(1, 1) }.Select(p => p.IP));
+        // From .254 the three would run past .255: refused, as a bad start address is.
+        Ui.Find<IpAddressInput>(form, "ipStart").Value = "127.0.0.254";
+        using (Dialogs dialogs = new Dialogs())
+        {
+            Ui.Click(form, "btnAtuoCreateIP");
+            Assert.Equal(new[] { "startipaddrnotnull" }, dialogs.Messages);
+        }
+        Assert.Equal("127.0.0.3", Player(1, 1).IP);
 
         Ui.Find<IpAddressInput>(form, "ipbackStart").Value = "127.0.0.13";
         Ui.Find<IpAddressInput>(form, "ipbackend").Value = "127.0.0.11";
