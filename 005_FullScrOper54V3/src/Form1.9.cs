@@ -106,10 +106,9 @@ namespace FullScrOper_54_V3
             for (int i = 0; i < player.SubUnitCount; i++)
             {
                 PlayerBase pl2 = CommonUtil.GetPlayer(Scr.Players, r, cr);
-                if (pl2 == null) continue;
                 // Only members of the group are added, in visiting order. This order becomes the
                 // unit chain stored in maps.
-                if (player.SubIDList.Contains(pl2.ID))
+                if (pl2 != null && player.SubIDList.Contains(pl2.ID))
                 {
                     wirids.Add(pl2.ID);
                 }
@@ -159,9 +158,8 @@ namespace FullScrOper_54_V3
             for (int i = 0; i < player.SubUnitCount; i++)
             {
                 PlayerBase pl2 = CommonUtil.GetPlayer(Scr.Players, r, cr);
-                if (pl2 == null) continue;
 
-                if (player.SubIDList.Contains(pl2.ID))
+                if (pl2 != null && player.SubIDList.Contains(pl2.ID))
                 {
                     wirids.Add(pl2.ID);
                 }
@@ -647,7 +645,7 @@ namespace FullScrOper_54_V3
                 bottomLeftY = GRID_HEIGHT * (ply.Row + 1);
                 bottomRightX = _gridWidth * (ply.Column + 1);
                 bottomRightY = GRID_HEIGHT * (ply.Row + 1);
-                if (leftX >= MouseRect.X || topY >= MouseRect.Y || leftX + _gridWidth <= MouseRect.X + MouseRect.Width || topY + GRID_HEIGHT <= MouseRect.Y + MouseRect.Height)
+                if (leftX >= MouseRect.X && topY >= MouseRect.Y && leftX + _gridWidth <= MouseRect.X + MouseRect.Width && topY + GRID_HEIGHT <= MouseRect.Y + MouseRect.Height)
                 {
                     selectedPlayer.Add(ply);
                 }
