@@ -25,6 +25,11 @@ namespace FullScrOper_54_V3
             Point location = GetLocation(e.X, e.Y);
             PlayerBase player = Scr.GetPlayer( location.Y, location.X);
 
+            if (player == null)
+            {
+                return;
+            }
+
             if (CheckIsInGroup( player.ID, player))
             {
                 btnMerger.Enabled = false;
@@ -101,6 +106,7 @@ namespace FullScrOper_54_V3
                     }
                     selectedPlayer.Clear();
                     selectedPlayer.Add(player);
+                    player.IsSelected = true;
                 }
             }
             else
