@@ -194,10 +194,11 @@ namespace FullScrOper_54_V3
             // closing afterwards keeps the file unchanged.
             ValueLimit limit = ValueLimtHelper.GetDefaultValueLimit(LimitPath);
 
-            // playerColMin and playerColMax are not reassigned here, so they keep their current
-            // values after a restore.
+            // playerColMin and playerColMax are reassigned here along with the other limits.
             playerRowMin.Value = limit.PlayerRow.Min;
             playerRowMax.Value = limit.PlayerRow.Max;
+            playerColMin.Value = limit.PlayerColumn.Min;
+            playerColMax.Value = limit.PlayerColumn.Max;
             mulPackMin.Value = limit.MultiPackage.Min;
             mulPackMax.Value = limit.MultiPackage.Max;
             sendWaitMin.Value = limit.SendWait.Min;

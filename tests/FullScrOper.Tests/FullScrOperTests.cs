@@ -464,6 +464,10 @@ public partial class FullScrOperTests : IDisposable
     {
         Start();
         Form options = Ui.Show(Program.CreateForm(new[] { "FullScrOperOption" }));
+        // Defaults bring back every limit, the columns' too.
+        Ui.Find<IntegerInput>(options, "playerColMax").Value = 8;
+        Ui.Click(options, "btnDefault");
+        Assert.Equal(32, Ui.Find<IntegerInput>(options, "playerColMax").Value);
         Ui.Find<IntegerInput>(options, "playerRowMax").Value = 8;
         Ui.Click(options, "btnApply");
         Assert.Contains("<playerRow min=\"1\" max=\"8\" />", File.ReadAllText(Path.Combine(folder, "Data", "Global.xml")));
