@@ -45,6 +45,10 @@ namespace FullScrOper_54_V3.PCommand
         /// </summary>
         IList<Thread> threadList = new List<Thread>();
         /// <summary>
+        /// 合成锁
+        /// </summary>
+        private static readonly object mergeLock = new object();
+        /// <summary>
         /// 代理进度
         /// </summary>
         private TVComm.ProgressCallBack TVProgressCallBack = null;
@@ -191,7 +195,10 @@ namespace FullScrOper_54_V3.PCommand
                         {
                             // The merge works on local files only, so it runs once for each used
                             // player with the same arguments and output.
-                            PlayerOperator.SysCorrectionFileMerge(rows, cols, modulePixelWidth, modulePixelHeight, defualtV, files, output);
+                            lock (mergeLock)
+                            {
+                                PlayerOperator.SysCorrectionFileMerge(rows, cols, modulePixelWidth, modulePixelHeight, defualtV, files, output);
+                            }
                             //完成
                             opResult.AppendData = playerTemp;
                             completeHandler(new ThreadEventArgs
@@ -1229,8 +1236,9 @@ namespace FullScrOper_54_V3.PCommand
                     }
                     if (opResult.Status)
                     {
-                        // All three channels are written even if one fails. The completion carries
-                        // only the blue channel's result.
+                        // All three channels are written even if one fails. The completion reports
+                        // success only when every channel was written.
+                        bool allWritten = true;
                         for (int ii = 0; ii < 3; ii++)
                         {
                             if (IsStop)
@@ -1249,7 +1257,9 @@ namespace FullScrOper_54_V3.PCommand
                             {
                                 opResult = PlayerOperator.WriteGammaEx(playerTemp.DevNumber, (int)arg.MbAddr, (byte)ii, b, b.Length) ? new OperationResult(true) : new OperationResult(false);
                             }
+                            allWritten = allWritten && opResult.Status;
                         }
+                        opResult.Status = allWritten;
                         //完成
                         opResult.AppendData = playerTemp;
                         completeHandler(new ThreadEventArgs
@@ -2713,9 +2723,18 @@ namespace FullScrOper_54_V3.PCommand
                             OpenDevice(playerTemp);
                         }
 
-                        // This overload sets cascade on or off from the sub controller count.
-                        // nMode is not used, and no progress or completion event is raised.
-                        opResult = SetCascadeONOFF(playerTemp);
+                        // This overload sets the cascade speed from nMode and raises one completion.
+                        opResult = PlayerOperator.SetCascadeSpeed(playerTemp.DevNumber, (ushort)0, nMode) ? new OperationResult(true) : new OperationResult(false);
+                        opResult.AppendData = playerTemp;
+                        //完成
+                        completeHandler(new ThreadEventArgs
+                        {
+                            Finish = true,
+                            Percent = 100,
+                            Data = opResult,
+                            MainPlayer = arg.MainPlayer,
+                            IsBroadcastCommand = arg.IsBroadcastCommand
+                        });
 
                     }, player);
             }
