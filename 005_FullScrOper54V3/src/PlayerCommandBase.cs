@@ -178,6 +178,10 @@ namespace FullScrOper_54_V3
                     progressChanged(new ThreadEventArgs { Finish = false, Percent = 100, Data = resultMessage });
                 }
             }
+            if (completeHandler != null)
+            {
+                completeHandler(new ThreadEventArgs { Finish = true, Percent = 100, Data = new OperationResult(true) });
+            }
         }
 
         internal Int32 CaculatorPlayerAddr(PlayerTW54 player)
