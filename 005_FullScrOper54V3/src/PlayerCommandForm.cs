@@ -272,10 +272,13 @@ namespace FullScrOper_54_V3
         /// </summary>
         public Point GetUnitAddr()
         {
-            if (players != null && players.Count > 0)
+            if (intUnitX.Visible)
             {
-                // The address comes from the first player, not from the intUnitX or intUnitY
-                // boxes.
+                return new Point(intUnitX.Value, intUnitY.Value);
+            }
+            else if (players != null && players.Count > 0 && players[0] is PlayerTW54)
+            {
+                // With the address boxes hidden, the address comes from the first player.
                 return new Point((players[0] as PlayerTW54).AddrX, (players[0] as PlayerTW54).AddrY);
             }
             else
