@@ -425,12 +425,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         PlayerBase player = result.AppendData as PlayerBase;
                         // The tag is read from the first byte of AppendData1 and divided by 10,
                         // the inverse of the scaling used when setting it: a byte of 24 shows as
-                        // 2.4. This line runs before the status check, so a missing or empty byte
-                        // array on a failed read throws and the catch shows the message instead of
-                        // marking the device failed.
-                        this.dblGammaTag.Value = double.Parse((result.AppendData1 as byte[])[0].ToString(), System.Globalization.CultureInfo.InvariantCulture) / 10;
+                        // 2.4. It is read only after a successful status, so a failed read marks
+                        // the device failed.
                         if (result.Status)
                         {
+                            this.dblGammaTag.Value = double.Parse((result.AppendData1 as byte[])[0].ToString(), System.Globalization.CultureInfo.InvariantCulture) / 10;
                             SetPrograss(player, MultiLanguage.GetNames(this.Name, "Success"), 100, true);
                         }
                         else
@@ -465,7 +464,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                 ModuleAddr = 0x0101
             };
             // Only the first device's tag is sent, but it equals every device's tag because the
-            // loop above writes the same value to each. An empty device list throws here.
+            // loop above writes the same value to each. With an empty device list nothing is sent.
+            if (this.Players.Count == 0) return;
             SetGammaTag(this.Players, (this.Players[0] as PlayerTW54).Data.GammaTag, cmdArg);
         }
 
