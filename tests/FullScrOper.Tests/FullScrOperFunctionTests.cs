@@ -73,13 +73,16 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
     }
 
     /// <summary>
-    /// Clicks the entrance (selecting it) and opens its function panel (the unit menu's command
-    /// item); use gets the panel, then the panel closes when its function is done.
+    /// Clicks the entrance (selecting it, and the units also, as Ctrl+click adds them) and opens
+    /// its function panel (the unit menu's command item); use gets the panel, then the panel
+    /// closes when its function is done.
     /// </summary>
-    void Panel(Action<PlayerCommandForm> use, string handler = "btnCommandPrimary_Click")
+    void Panel(Action<PlayerCommandForm> use, string handler = "btnCommandPrimary_Click", params PlayerBase[] also)
     {
         MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, Get<int>("_gridWidth") * 3 / 2, Get<int>("GRID_HEIGHT") / 2, 0);
         form.GetType().GetMethod("playerDraw_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, e });
+        foreach (PlayerBase player in also)
+            Get<IList<PlayerBase>>("selectedPlayer").Add(player);
         using (Dialogs dialogs = new Dialogs())
         {
             dialogs.OnForm = dialog =>
@@ -359,6 +362,39 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Assert.EndsWith("addrMB=257, val=0)", Device.Calls("tw_ChangeFPGASection").Single());
         Assert.Contains(fpga, Device.Calls("tw_Module_WriteFPGA").Single());
         Assert.Contains("addr=257, file=\"" + mcu, Device.Calls("tw_UpdateMCU").Single());
+    }
+
+    [Fact]
+    public void The_function_panel_stays_busy_until_every_selected_unit_has_answered()
+    {
+        // Two entrances chosen, the second one with no IP (it fails at once, while the first one's
+        // write runs), and a unit out of use (sent nothing).
+        Layout(2);
+        BaseFormV2.Settings["EnginerMode"] = "true";
+        Start();
+        PlayerTW54 second = (PlayerTW54)Scr.GetPlayer(1, 1), unused = (PlayerTW54)Scr.GetPlayer(1, 0);
+        second.IP = "";
+        unused.IsUsed = false;
+        string fpga = NewFile("unit.rpd", 500), last = null;
+        List<string> messages = null;
+        Panel(panel =>
+        {
+            TW_MbFPGA_0 unitFpga = Function<TW_MbFPGA_0>(panel);
+            Ui.Find<TextBox>(unitFpga, "txtUnitFpga").Text = fpga;
+            Yes(() => Ui.Click(unitFpga, "btnDownUnitFPGA"));
+            DevComponents.DotNetBar.Controls.ProgressBarX progress = Ui.Find<DevComponents.DotNetBar.Controls.ProgressBarX>(panel, "progressBarX1");
+            // A step into the first entrance's write the second one has failed; the write goes on,
+            // and the panel refuses another command meanwhile.
+            Ui.WaitFor(() => progress.Text.StartsWith("commandSending") && progress.Value >= 25);
+            Assert.Contains(Device.Calls(), c => c.EndsWith("tw_WriteFPGA = 1: hDevice=-1 is not open"));
+            messages = Yes(() => Ui.Click(unitFpga, "btnSwitchFPGASection"));
+            Idle(panel);
+            last = progress.Text;
+        }, "btnCommandPrimary_Click", second, unused);
+        Assert.Equal(new[] { "preCommandRun" }, messages);
+        Assert.Empty(Device.Calls("tw_ChangeFPGASection"));
+        Assert.Equal("Success  100%", last);
+        Assert.Equal(2, Device.Calls("tw_WriteFPGA").Length);
     }
 
     [Fact]

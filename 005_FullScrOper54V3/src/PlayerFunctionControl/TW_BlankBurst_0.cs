@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 
@@ -224,12 +225,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// <param name="val"></param>
         private void TV_SetUnitBlackBurstTime(ushort val, CommandArg cmdArg)
         {
-            // IsBusy blocks both buttons until a completion callback clears it, so only one
+            // IsBusy blocks both buttons until the last completion callback clears it, so only one
             // command is sent at a time.
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = Players;
-            int playerCount = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playerCount = Players.Count(p => p.IsUsed);
 
             pCommand.ModuleSetUnitBlackBurstTimeCommand(
             (ThreadEventArgs arg) =>
@@ -266,14 +268,16 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         // 显示命令执行失败
                         SetPrograss(player, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                     }
-                    // IsBusy is cleared by the first player that completes, even if other players
-                    // are still being processed.
-                    IsBusy = false;
+                    // IsBusy is cleared only when the last player has completed.
+                    if (--playerCount <= 0)
+                        IsBusy = false;
                 }
                 catch (System.Exception exp)
                 {
                     // An exception here (for example, a null result or player) is reported in a
-                    // box and IsBusy stays true.
+                    // box; the player is still counted.
+                    if (--playerCount <= 0)
+                        IsBusy = false;
                     MessageBox.Show("error:" + exp.Message);
                 }
                 }
@@ -338,7 +342,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = Players;
-            int playerCount = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playerCount = Players.Count(p => p.IsUsed);
 
             pCommand.ModuleSetUnitLineBlankingTimeCommand(
             (ThreadEventArgs arg) =>
@@ -373,10 +378,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         // 显示命令执行失败
                         SetPrograss(player, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                     }
-                    IsBusy = false;
+                    if (--playerCount <= 0)
+                        IsBusy = false;
                 }
                 catch (System.Exception exp)
                 {
+                    if (--playerCount <= 0)
+                        IsBusy = false;
                      MessageBox.Show("error:" + exp.Message);
                 }
                 }

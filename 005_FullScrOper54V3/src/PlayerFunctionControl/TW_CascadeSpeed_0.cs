@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using PluginLib;
 using TVComm.Tools;
@@ -42,7 +43,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
             pCommand.Players = Players;
 
-            int selectPlayerCount = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int selectPlayerCount = Players.Count(p => p.IsUsed);
 
             pCommand.SetCascadeSpeedCommand(new ThreadProgressChangedHandler(delegate(ThreadEventArgs arg)
             {
@@ -68,10 +70,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(player, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        IsBusy = false;
+                        if (--selectPlayerCount <= 0)
+                            IsBusy = false;
                     }
                     catch (Exception err)
                     {
+                        if (--selectPlayerCount <= 0)
+                            IsBusy = false;
                         MessageBox.Show("error:" + err.Message);
                     }
                 }

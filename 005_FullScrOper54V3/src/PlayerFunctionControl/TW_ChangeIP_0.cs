@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using FullScrOper_54_V3.Util;
 using TVComm;
@@ -28,14 +29,15 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// </summary>
         private void SetIp(System.Collections.Generic.IList<PlayerBase> players, string ip,CommandArg cmdArg)
         {
-            // Set before sending so the click handlers reject another command until a completion
-            // callback clears the flag.
+            // Set before sending so the click handlers reject another command until the last
+            // completion callback clears the flag.
             IsBusy = true;
             //公屏初始化
             ResetStatusControl();
 
             pCommand.Players = players;
-            int playerCount = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playerCount = players.Count(p => p.IsUsed);
 
 
             pCommand.SetIPCommand(
@@ -69,14 +71,17 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             {
                                 SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                             }
-                            // Cleared on every completion, so a new command is accepted as soon as
-                            // any one device reports back.
-                            IsBusy = false;
+                            // Cleared when the last device reports back, so no new command starts
+                            // while others are still being set.
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                         }
                         catch (Exception ex)
                         {
                             // Errors raised while handling a result are shown to the user instead
-                            // of leaving the callback.
+                            // of leaving the callback; the device is still counted.
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                             MessageBox.Show("error:" + ex.Message);
                         }
                     }
@@ -124,7 +129,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = players;
-            int playerCount = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playerCount = players.Count(p => p.IsUsed);
 
 
             pCommand.SetGatewayCommand(
@@ -154,10 +160,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             {
                                 SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                             }
-                            IsBusy = false;
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                         }
                         catch (Exception ex)
                         {
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                             MessageBox.Show("error:" + ex.Message);
                         }
                     }
@@ -197,7 +206,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = players;
-            int playerCount = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playerCount = players.Count(p => p.IsUsed);
 
 
             pCommand.SetMaskCommand(
@@ -227,10 +237,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             {
                                 SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                             }
-                            IsBusy = false;
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                         }
                         catch (Exception ex)
                         {
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                             MessageBox.Show("error:" + ex.Message);
                         }
                     }

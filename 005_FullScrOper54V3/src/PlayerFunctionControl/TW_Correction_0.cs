@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TVComm;
@@ -80,21 +81,22 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// <summary>
         /// Writes the correction data in szFile to every player in the list. The first callback
         /// only marks the start, and the second reports each device's result. IsBusy is cleared by
-        /// the first completion to arrive, not by the last one.
+        /// the last completion to arrive.
         /// </summary>
         public void SetMbCorrectionData(IList<PlayerBase> players, string szFile, ProgressCallBackByDevice func, CommandArg cmdArg)
         {
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
-            int nLen = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int nLen = players.Count(p => p.IsUsed);
             pCommand.WriteCorrectionDataCommand(arg =>
             {
             }, arg =>
             {
                 // Completion callbacks can arrive for several devices, so the progress update and
                 // the busy flag are changed under this lock. Any exception inside is swallowed,
-                // and IsBusy is still cleared after it.
+                // and the device is still counted after it.
                 lock (this)
                 {
                     try
@@ -114,7 +116,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         #endregion
                     }
                     catch { }
-                    IsBusy = false;
+                    if (--nLen <= 0)
+                        IsBusy = false;
                 }
             }, szFile, func, cmdArg);
         }
@@ -185,21 +188,21 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         /// <summary>
         /// Reads each selected device's correction data into szFile. width and height are the pixel
         /// size of the chosen unit sub-type, so the file is sized for that unit. IsBusy stays true
-        /// until a completion callback runs; the first callback to finish clears it, even while
-        /// other devices may still be working.
+        /// until the last device's completion callback has run.
         /// </summary>
         public void SetMbReadCorrectionData(IList<PlayerBase> players,string szFile, int width,int height,  ProgressCallBackByDevice func, CommandArg cmdArg)
         {
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
-            int nLen = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int nLen = players.Count(p => p.IsUsed);
             pCommand.ReadCorrectionDataCommand(arg =>
             {
             }, arg =>
             {
                 // Same per-device completion handling as the write path. A failure thrown while
-                // reporting is dropped, and IsBusy is reset anyway.
+                // reporting is dropped, and the device is counted anyway.
                 lock (this)
                 {
                     try
@@ -218,7 +221,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         #endregion
                     }
                     catch { }
-                    IsBusy = false;
+                    if (--nLen <= 0)
+                        IsBusy = false;
                 }
             }, width, height, szFile, func, cmdArg);
         }
@@ -260,7 +264,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = Players;
-            int nLen = Players.Count;
+            int nLen = Players.Count(p => p.IsUsed);
             pCommand.SetCorrectionOnoffCommand(arg =>
             {
                 lock (this)
@@ -289,13 +293,15 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        // Unlike the read and write paths, IsBusy is reset only when reporting
-                        // succeeds. If an exception is caught here, the panel stays busy.
-                        IsBusy = false;
+                        // IsBusy is reset when the last device has reported.
+                        if (--nLen <= 0)
+                            IsBusy = false;
                         #endregion
                     }
                     catch (Exception ex)
                     {
+                        if (--nLen <= 0)
+                            IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -75,7 +76,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = Players;
-            int nPlayerCount = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int nPlayerCount = Players.Count(p => p.IsUsed);
             pCommand.SetDisplayModeCommand(
                 delegate(ThreadEventArgs arg)
                 {
@@ -104,12 +106,15 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             {
                                 SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                             }
-                            // The busy flag is cleared only if the result is handled without an
-                            // exception. When the catch runs, the panel stays busy.
-                            this.IsBusy = false;
+                            // The busy flag is cleared when the last device has completed; the
+                            // catch below counts a device too.
+                            if (--nPlayerCount <= 0)
+                                this.IsBusy = false;
                         }
                         catch (Exception e)
                         {
+                            if (--nPlayerCount <= 0)
+                                this.IsBusy = false;
                          
                             // The error text is shown in a message box. The device's progress
                             // entry is left at its previous state.
@@ -128,7 +133,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = Players;
-            int nPlayerCount = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int nPlayerCount = Players.Count(p => p.IsUsed);
             pCommand.SetTestColorCommand(
                 delegate(ThreadEventArgs arg)
                 {
@@ -155,10 +161,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             {
                                 SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                             }
-                            this.IsBusy = false;
+                            if (--nPlayerCount <= 0)
+                                this.IsBusy = false;
                         }
                         catch (Exception e)
                         {
+                            if (--nPlayerCount <= 0)
+                                this.IsBusy = false;
 
                             MessageBox.Show("error:" + e.Message);
                         }

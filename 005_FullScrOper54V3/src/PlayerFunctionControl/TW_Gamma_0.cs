@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.IO;
@@ -40,14 +41,15 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
-            int count = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int count = players.Count(p => p.IsUsed);
             pCommand.SetGammaCommand((ThreadEventArgs arg) =>
             {
             }, (ThreadEventArgs arg) =>
             {
                 // Completion callbacks can arrive once per device, so updates to the status rows
-                // and IsBusy are serialised on this control. IsBusy is cleared after each device's
-                // result, not only after the last one.
+                // and IsBusy are serialised on this control. IsBusy is cleared after the last
+                // device's result.
                 lock (this)
                 {
                     try
@@ -66,9 +68,9 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                     catch
                     {
                     }
-                    // This line sits outside the try, so the busy flag is released even when a
-                    // result cannot be read.
-                    IsBusy = false;
+                    // This line sits outside the try, so the result is counted even when it
+                    // cannot be read.
+                    if (--count <= 0) IsBusy = false;
                 }
             }, r, g, b, cmdArg);
         }
@@ -81,6 +83,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
+            int count = players.Count(p => p.IsUsed);
             pCommand.SetGammaCommand((ThreadEventArgs arg) =>
             {
             }, (ThreadEventArgs arg) =>
@@ -103,7 +106,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                     catch
                     {
                     }
-                    IsBusy = false;
+                    if (--count <= 0) IsBusy = false;
                 }
             }, rgb, value, cmdArg);
         }
@@ -117,12 +120,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
+            int count = players.Count(p => p.IsUsed);
              pCommand.SetGammaCommandEx((ThreadEventArgs arg) =>
             {
             }, (ThreadEventArgs arg) =>
             {
                 // The whole result handling sits in an empty catch, so a missing result or device
-                // leaves that device's row without a final state, while IsBusy is still cleared
+                // leaves that device's row without a final state, while it is still counted
                 // below.
                 try
                 {
@@ -141,9 +145,9 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                     }
                 }
          catch { }
-                // The same pattern as the other overloads: the flag clears after any one device
-                // completes, not after all of them.
-                IsBusy = false;
+                // The flag clears after the last device completes.
+                lock (this)
+                    if (--count <= 0) IsBusy = false;
             }, rgb, data, cmdArg);
         }
         //把Gamma值写入播放器
@@ -152,6 +156,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
+            int count = players.Count(p => p.IsUsed);
             pCommand.SetGammaCommandEx((ThreadEventArgs arg) =>
             {
             }, (ThreadEventArgs arg) =>
@@ -175,7 +180,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                 catch
                 {
                 }
-                IsBusy = false;
+                lock (this)
+                    if (--count <= 0) IsBusy = false;
             }, r, g, b, cmdArg);
         }
         private void btnSimpleSet_Click(object sender, EventArgs e)
@@ -361,7 +367,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
-            int count = players.Count;
+            int count = players.Count(p => p.IsUsed);
             // The first callback marks each device at 50 percent while the command is in flight,
             // and the second one finalises it at 100 percent.
             pCommand.SetGAMMATagCommand((ThreadEventArgs arg) =>
@@ -388,25 +394,31 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        // Unlike the gamma setters, the busy flag is cleared only inside the try,
-                        // so an exception while handling the result leaves the control busy until
-                        // another handler clears it.
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                     }
                     catch (Exception ex)
                     {
+                        if (--count <= 0) IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }
             }, tag, cmdArg);
         }
 
+        /// <summary>
+        /// Tag replies still awaited over all the reads in flight, as btnReadGammaTag_Click issues
+        /// one read per device.
+        /// </summary>
+        private int tagReads;
+
         private void ReadGammaTag(IList<PlayerBase> players, CommandArg cmdArg)
         {
+            // Only the used players are sent to, and each of them completes once; counted before
+            // busy is set, so a reply to an earlier read cannot clear it for this one.
+            lock (this) tagReads += players.Count(p => p.IsUsed);
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
-            int count = players.Count;
             pCommand.GetGAMMATagCommand((ThreadEventArgs arg) =>
             {
                 lock (this)
@@ -436,10 +448,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        IsBusy = false;
+                        if (--tagReads <= 0) IsBusy = false;
                     }
                     catch (Exception ex)
                     {
+                        if (--tagReads <= 0) IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using PluginLib;
 using TVComm.Tools;
@@ -62,7 +63,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
             pCommand.Players = Players;
 
-            int totalCount = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int totalCount = Players.Count(p => p.IsUsed);
 
             pCommand.HDMIInputSelectCommand(new ThreadProgressChangedHandler(delegate(ThreadEventArgs arg)
             {
@@ -90,10 +92,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(player, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        IsBusy = false;
+                        if (--totalCount <= 0)
+                            IsBusy = false;
                     }
                     catch (Exception err)
                     {
+                        if (--totalCount <= 0)
+                            IsBusy = false;
                         MessageBox.Show("error:" + err.Message);
                     }
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using LanguageLib;
@@ -67,7 +68,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             this.pCommand.Players = players;
-            int count = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int count = players.Count(p => p.IsUsed);
             pCommand.tv_WriteFPGACommand(
                 (arg) =>
                 {
@@ -96,7 +98,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         catch
                         {
                         }
-                        IsBusy = false;
+                        if (--count <= 0)
+                            IsBusy = false;
                     }
                 }, func, (byte)section, szFile, cmdArg);
         }
@@ -164,7 +167,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
-            int count = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int count = players.Count(p => p.IsUsed);
             pCommand.ChangeFPGASectionCommand((_) =>
                                                 {
                                                     lock (this)
@@ -182,9 +186,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                                                   {
                                                       try
                                                       {
-                                                          // Errors here are shown to the operator. IsBusy is
-                                                          // cleared only when the result is handled without an
-                                                          // exception.
+                                                          // Errors here are shown to the operator; the result
+                                                          // is counted either way.
                                                           OperationResult rslt = _.Data as OperationResult;
                                                           PlayerBase player = rslt.AppendData as PlayerBase;
                                                           if (rslt.Status)
@@ -195,10 +198,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                                                           {
                                                               SetPrograss(player, MultiLanguage.GetNames(Name, "Failed"), 100, false);
                                                           }
-                                                          IsBusy = false;
+                                                          if (--count <= 0)
+                                                              IsBusy = false;
                                                       }
                                                       catch (Exception ex)
                                                       {
+                                                          if (--count <= 0)
+                                                              IsBusy = false;
                                                           MessageBox.Show("error:" + ex.Message);
                                                       }
                                                   }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using LanguageLib;
 using CustomizeExtention;
@@ -65,13 +66,14 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
         //设置测试颜色
         private void Front_SetRunTestLine(Byte mode, Byte color, CommandArg cmdArg) {
             // IsBusy is set before anything is sent, so a second click is turned away by the busy
-            // check until a completion callback clears it.
+            // check until the last completion callback clears it.
             this.IsBusy = true;
             this.ResetStatusControl();
             // The command object works on whatever player list it holds, so it is re-pointed at
             // this panel's players on every send.
             pCommand.Players = base.Players;
-            int playCount = this.Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playCount = this.Players.Count(p => p.IsUsed);
             //发送指令前参数设置
             pCommand.SetDisplayModeCommand(
             (ThreadEventArgs arg) => { //正在执行
@@ -95,8 +97,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
                         } else {
                             base.SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        this.IsBusy = false;
+                        if (--playCount <= 0)
+                            this.IsBusy = false;
                     } catch (Exception ex) {
+                        if (--playCount <= 0)
+                            this.IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }
@@ -133,7 +138,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
             this.IsBusy = true;
             this.ResetStatusControl();
             pCommand.Players = base.Players;
-            int playCount = this.Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playCount = this.Players.Count(p => p.IsUsed);
             //发送指令前参数设置
             pCommand.ModuleSetTestModeCommand(
              (ThreadEventArgs arg) => { //正在执行
@@ -155,8 +161,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl {
                          } else {
                              base.SetPrograss(player, MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                          }
-                         this.IsBusy = false;
+                         if (--playCount <= 0)
+                             this.IsBusy = false;
                      } catch (Exception ex) {
+                         if (--playCount <= 0)
+                             this.IsBusy = false;
                          MessageBox.Show("error:" + ex.Message);
                      }
                  }

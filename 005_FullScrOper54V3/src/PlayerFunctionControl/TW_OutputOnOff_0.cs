@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using TVComm;
 using DevComponents.DotNetBar;
@@ -37,16 +38,16 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
 
         #region 
         /// <summary>
-        /// Busy is set before the command goes out and is cleared by the completion callback. With
-        /// several players, the first reply clears it.
+        /// Busy is set before the command goes out and is cleared by the completion callback of the
+        /// last player.
         /// </summary>
         private void SetOutputONOFF(byte value, CommandArg cmdArg)
         {
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = Players;
-            // playerCount is not read after this point.
-            int playerCount = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int playerCount = Players.Count(p => p.IsUsed);
             pCommand.SetOutputONOFFCommand(
                 delegate(ThreadEventArgs arg)
                 {
@@ -78,10 +79,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             }
 
 
-                            IsBusy = false;
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                         }
                         catch (Exception e)
                         {
+                            if (--playerCount <= 0)
+                                IsBusy = false;
                             MessageBox.Show("error:" + e.Message);
                         }
                     }

@@ -183,7 +183,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = Players;
-            int count = Players.Count;
+            int count = Players.Count(p => p.IsUsed);
             pCommand.GetFirmwareVersionCommand((ThreadEventArgs arg) =>
             {
                 lock (this)
@@ -215,11 +215,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(playerInfo, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                     }
                     catch (Exception ex)
                     {
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }
@@ -232,7 +232,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = Players;
-            int count = Players.Count;
+            int count = Players.Count(p => p.IsUsed);
             pCommand.GetResolutionCommand((ThreadEventArgs arg) =>
             {
                 lock (this)
@@ -264,11 +264,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(playerInfo, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                     }
                     catch (Exception ex)
                     {
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }
