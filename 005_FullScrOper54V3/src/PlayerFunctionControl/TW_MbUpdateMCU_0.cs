@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 using DevComponents.DotNetBar.Controls;
@@ -51,7 +52,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             IsBusy = true;
             ResetStatusControl();
             pCommand.Players = players;
-            int resolutionType = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int resolutionType = players.Count(p => p.IsUsed);
             // The first callback does nothing; only the per-device completion callback updates the
             // UI.
             pCommand.UpdateMCUCommand(
@@ -80,7 +82,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             }
                         }
                         catch { }
-                        finally { IsBusy = false; }
+                        finally { if (--resolutionType <= 0) IsBusy = false; }
                     }
                 }, szFile, func, cmdArg);
         }
