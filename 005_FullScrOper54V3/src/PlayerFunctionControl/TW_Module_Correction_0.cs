@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using CustomizeExtention;
 using TVComm;
@@ -272,12 +273,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
         public void SetMbCorrectionData(IList<PlayerBase> players, string szFile, ProgressCallBackByDevice func,CommandArg cmdArg)
         {
             // Marks the panel busy before the transfer starts; the click handlers check this flag
-            // and refuse a second operation until a completion callback clears it.
+            // and refuse a second operation until the last completion callback clears it.
             IsBusy = true;
             ResetStatusControl();
 
             pCommand.Players = players;
-            var cards = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            var cards = players.Count(p => p.IsUsed);
 
             pCommand.WriteCorrectionDataCommand(arg =>
                                         {
@@ -305,10 +307,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                                                 {
                                                 }
 
-                                                // IsBusy is cleared on every completion callback,
-                                                // even when the result could not be read, so a
-                                                // failing device does not leave the panel locked.
-                                                IsBusy = false;
+                                                // IsBusy is cleared once every device has reported
+                                                // completion, even when the result could not be read,
+                                                // so a failing device does not leave the panel locked.
+                                                if (--cards <= 0)
+                                                    IsBusy = false;
                                             }
                                         }, szFile, func, cmdArg);
         }
@@ -389,7 +392,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = players;
-            var cards = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            var cards = players.Count(p => p.IsUsed);
 
             pCommand.ReadCorrectionDataCommand(arg =>
             {
@@ -416,7 +420,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                     {
                     }
 
-                    IsBusy = false;
+                    if (--cards <= 0)
+                        IsBusy = false;
                 }
             }, width, height, szFile, func, cmdArg);
         }
@@ -450,7 +455,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = Players;
-            var cards = Players.Count;
+            var cards = Players.Count(p => p.IsUsed);
 
             pCommand.SetCorrectionOnoffCommand(arg =>
             {
@@ -481,15 +486,15 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(player, LanguageLib.MultiLanguage.GetNames(Name, "Failed"), 100, false);
                         }
-                        // IsBusy is cleared by whichever device reports first, so with several
-                        // players the panel can accept a new command while others are still
-                        // pending.
-                        IsBusy = false;
+                        // IsBusy is cleared once every device has reported.
+                        if (--cards <= 0)
+                            IsBusy = false;
                     }
                     catch (Exception e)
                     {
-                        // Unlike the transfer callbacks, an exception here skips the IsBusy reset
-                        // and is shown to the user instead.
+                        // An exception here is shown to the user; the device is still counted.
+                        if (--cards <= 0)
+                            IsBusy = false;
                         MessageBox.Show("error:" + e.Message);
                     }
                 }
