@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 
 using LanguageLib;
 using TVComm;
@@ -65,7 +66,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = players;
-            int nPlayerCount = players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int nPlayerCount = players.Count(p => p.IsUsed);
             pCommand.ModuleWriteFPGACommand(
                 delegate(ThreadEventArgs arg)
                 {
@@ -77,7 +79,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                     lock (this)
                     {
                         // Any exception from reading the result or updating progress is discarded
-                        // here, so the busy flag below is still cleared for this completion.
+                        // here, so this completion is still counted below.
                         try
                         {
                             OperationResult result = arg.Data as OperationResult;
@@ -94,8 +96,10 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         catch
                         { }
 
-                        // This runs once per device completion, not once for the whole batch.
-                        this.IsBusy = false;
+                        // This runs once per device completion, so the busy flag clears only after the last one.
+                        nPlayerCount--;
+                        if (nPlayerCount <= 0)
+                            this.IsBusy = false;
                     }
                 },
                 func, (byte)section, szFile,cmdArg);
