@@ -127,7 +127,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = Players;
-            int count = Players.Count;
+            // Only the used players are sent to, and each of them completes once.
+            int count = Players.Count(p => p.IsUsed);
             pCommand.GetParamsCommand((ThreadEventArgs arg) =>
             {
                 // Both callbacks lock the control so progress updates and text appends from
@@ -153,8 +154,8 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             var content = ret.AppendData1 as byte[];
                             // ParseUintParam returns null for a missing or non-512-byte payload,
-                            // which makes ToString() throw here; the catch still clears IsBusy, so
-                            // the waiting click handler is released.
+                            // which makes ToString() throw here; the catch still counts the reply,
+                            // so the waiting click handler is released after the last one.
                             richTextFront.AppendText(ParseUintParam(content).ToString());
                             SetPrograss(playerInfo, LanguageLib.MultiLanguage.GetNames(this.Name, "Success"), 100, true);
                         }
@@ -162,14 +163,13 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                         {
                             SetPrograss(playerInfo, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
-                        // IsBusy is cleared after each unit's result, not after the last one, so
-                        // with several units the read button's wait loop can move on to the
-                        // temperature read while other units are still answering.
-                        IsBusy = false;
+                        // IsBusy is cleared only after the last unit's result, so the read
+                        // button's wait loop waits for every unit before reading temperature.
+                        if (--count <= 0) IsBusy = false;
                     }
                     catch (Exception ex)
                     {
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }
@@ -281,7 +281,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             ResetStatusControl();
 
             pCommand.Players = Players;
-            int count = Players.Count;
+            int count = Players.Count(p => p.IsUsed);
             pCommand.GetUnitTemperatureAndVersionCommand((ThreadEventArgs arg) =>
             {
                 lock (this)
@@ -316,11 +316,11 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
                             SetPrograss(playerInfo, LanguageLib.MultiLanguage.GetNames(this.Name, "Failed"), 100, false);
                         }
 
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                     }
                     catch (Exception ex)
                     {
-                        IsBusy = false;
+                        if (--count <= 0) IsBusy = false;
                         MessageBox.Show("error:" + ex.Message);
                     }
                 }
