@@ -58,7 +58,7 @@ namespace FullScrOper_54_V3
         public static void RemoveKey(string key)
         { 
                RegistryKey reg=  Registry.LocalMachine;
-               reg.DeleteSubKey("software\\Valdetro"+key, true);
+               reg.DeleteSubKey("software\\Valdetro\\"+key, true);
                reg.Close();
                 
         }
