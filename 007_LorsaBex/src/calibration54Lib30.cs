@@ -100,7 +100,10 @@ namespace LorsaBex
                 {
                     for (int i = 0; i < 20; i++)
                     {
-                        m_DLL.Stop(m_hDevice);
+                        DllDelegate dll = m_DLL;
+                        int hDevice = m_hDevice;
+                        if (null == dll || -1 == hDevice) return;
+                        dll.Stop(hDevice);
                         Thread.Sleep(1000);
                     }
                 }));
