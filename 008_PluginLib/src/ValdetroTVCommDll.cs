@@ -1381,9 +1381,9 @@ namespace PluginLib
                         {
                             // Each element is unboxed as int, so the list must hold boxed ints;
                             // any other type throws an InvalidCastException, reported as -2.
-                            // tv_Global_SelectPort does its own open and close, which happens here
-                            // while this method's link is already open.
-                            tv_Global_SelectPort((int)nport[i]);
+                            // The port is selected directly on this method's link, which is
+                            // already open.
+                            _tv_Global_SelectPort((int)nport[i]);
                             result = _front_SetOrigin(addr, x, y);
                             // A 100 ms pause after each port before the next port is selected.
                             System.Threading.Thread.Sleep(100);

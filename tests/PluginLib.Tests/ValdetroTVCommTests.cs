@@ -326,9 +326,11 @@ public class ValdetroTVCommTests
         ValdetroTVCommDll dll = new ValdetroTVCommDll(Library);
         Assert.Equal(-2, dll.front_SetOrigin(0x101, 0, 0));
         Assert.Contains("NullReferenceException aaaaaaaaa", Device.Output());
+        Device.Mark();
         dll.NporList = new System.Collections.ArrayList { 1, 2 };
         Assert.Equal(0, dll.front_SetOrigin(0x101, 0, 0));
         Assert.Equal(2, Device.Calls("front_SetOrigin").Length);
+        Assert.Equal(new[] { "tv_OpenDev", "tv_Global_SelectPort", "front_SetOrigin", "tv_Global_SelectPort", "front_SetOrigin", "tv_CloseDev" }, Names());
 
         ValdetroTVCommDll none = new ValdetroTVCommDll(missing);
         Assert.Equal(-1, none.tv_SetBrightness(1, 1, 1));
