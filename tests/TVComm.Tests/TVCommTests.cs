@@ -246,6 +246,7 @@ public class TVCommTests : IDisposable
         Assert.False(bad.Status);
         Assert.Equal(-1, bad.AppendData);
         Assert.False(unit.OpenSerialport("USB", 9600).Status);
+        Assert.False(unit.OpenSerialport("COM0", 9600).Status);
         int device = (int)unit.OpenNetwork("127.0.0.1", 8000, 8001).AppendData;
         Assert.False(unit.WriteCorrectionData(device, 257, Path.Combine(folder, "none.dat"), null));
         Assert.False(unit.ReadOneRowCorrectionData(device, 257, 5, 2, 2, null).Status);

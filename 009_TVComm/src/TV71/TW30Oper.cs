@@ -112,11 +112,10 @@ namespace TVComm.TV71
             // The first argument selects the channel: 1 is network here and 0 is serial in
             // OpenSerialport.
             int device = this.TWComm.SysOpenDev(1, localport, remoteport, ip, 0x00);
-            // A native open failure still returns Status true, with -1 as the device. Callers must
-            // test the AppendData value, not Status alone.
+            // A native open failure returns Status false, with -1 as the device.
             if (device == -1)
             {
-                return new OperationResult(true, -1);
+                return new OperationResult(false, -1);
             }
             // The packet delay of 30 and send wait of 50 are applied to every new network or
             // serial device before the device is handed out.
@@ -146,11 +145,11 @@ namespace TVComm.TV71
             // For serial, the port number goes in the local-port slot, and both the remote port
             // and the IP are left empty.
             int device = this.TWComm.SysOpenDev(0, portNum, 0, "", baudrate);
-            // Same convention as OpenNetwork: Status true with -1 in AppendData means the open
+            // Same convention as OpenNetwork: Status false with -1 in AppendData means the open
             // failed.
             if (device == -1)
             {
-                return new OperationResult(true, -1);
+                return new OperationResult(false, -1);
             }
             this.TWComm.SysPacketDelay(device, 30);
             this.TWComm.SysSendWait(device, 50);
