@@ -125,6 +125,10 @@ public class TVCommTests : IDisposable
         TWOper unit = TWOper.LoadLibrary(Lib("ValdetroTW.dll"));
         int device = (int)unit.OpenNetwork("127.0.0.1", 8000, 8001).AppendData;
         Assert.True(unit.SetDisplayMode(device, 257, 1));
+        int[] temperature = new int[1];
+        Assert.True(unit.ReadTemperature(device, 258, temperature));
+        Assert.Contains("addrMB=258", Device.Calls("tw_ReadTemperature").Single());
+        Assert.False(unit.OpenSerialport("COM0", 9600).Status);
         Assert.True(unit.ModuleSerialNumber(device, 257, 2, true, Enumerable.Range(1, 16).Select(i => (byte)i).ToArray(), false));
         byte[] serial = new byte[16];
         Assert.True(unit.ModuleSerialNumber(device, 257, 2, false, serial, false));

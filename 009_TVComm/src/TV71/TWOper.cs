@@ -92,11 +92,10 @@ namespace TVComm.TV71
             // First argument 1 selects the network link (the serial path passes 0); the trailing 0
             // fills the baud rate slot, which has no meaning for a network link.
             int device = TWComm.SysOpenDev(1, localport, remoteport, ip, 0);
-            // A failed open still reports success true with handle -1, so callers must test the
-            // handle, not only the flag. The false flag is kept for input rejected before any
+            // A failed open reports false with handle -1, the same as input rejected before any
             // native call.
             if (device == -1)
-                return new OperationResult(true, -1);
+                return new OperationResult(false, -1);
 
             // Both timings are applied to every newly opened handle, 30 for packet delay and 50
             // for send wait. Callers can override them afterwards through SysPacketDelay and
@@ -126,9 +125,9 @@ namespace TVComm.TV71
             // Serial link: first argument 0, port number in the second slot, no remote port and an
             // empty host string; the baud rate goes through unchecked.
             int device = TWComm.SysOpenDev(0, COMPort, 0, "", baudrate);
-            // As with the network path, an open failure returns success true with handle -1.
+            // As with the network path, an open failure returns false with handle -1.
             if (device == -1)
-                return new OperationResult(true, -1);
+                return new OperationResult(false, -1);
 
             TWComm.SysPacketDelay(device, 30);
             TWComm.SysSendWait(device, 50);
@@ -525,9 +524,8 @@ namespace TVComm.TV71
         /// <returns></returns>
         public bool ReadTemperature(int device, int addrMb, int[]val)
         {
-            // The addrMb argument is not forwarded here; the native call always receives 257 as
-            // its address, whatever the caller passes.
-            if (TWComm.ReadTemperature(device, 257, val) != 0)
+            // The addrMb argument is forwarded as the address for the native call.
+            if (TWComm.ReadTemperature(device, addrMb, val) != 0)
                 return false;
             return true;
         }
