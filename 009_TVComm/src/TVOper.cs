@@ -98,8 +98,12 @@ namespace TVComm
         //资源回收
         public override void Dispose()
         {
-            // Only drops the reference and does not close the connection, so call Close first. Any
+            // Closes the connection and drops the reference. Any
             // later call on this object throws NullReferenceException.
+            if (tvComm != null)
+            {
+                tvComm.Close();
+            }
             tvComm = null;
         }
         //创建网络服务

@@ -162,6 +162,9 @@ public class TVCommTests : IDisposable
         Assert.Equal(SyncFor3D.External, front.SyncModeFor3D);
         Assert.Equal("192.168.1.20", ((FrontParameterForPlayer2)TVIIOper.LoadLibrary(Lib("ValdetroTVComm.dll")).front_FrontPara().AppendData).IP);
         Assert.Equal(1, ((FrontVersionBase)tv71.TV2_GetUnitVersion(257).AppendData).FPGAHardwareVersion);
+        Device.Mark();
+        tvi.Dispose();
+        Assert.Contains("tv_CloseDev()", Device.Calls().Single());
     }
 
     [Fact]
