@@ -640,8 +640,7 @@ namespace ValneLor
         /// <summary>
         /// Parses one unsigned 16-bit decimal per line into little-endian pairs in a fixed 512-byte
         /// buffer. Returns null on any non-numeric or out-of-range line. A file with fewer than 256
-        /// lines leaves the remaining entries zero. More than 256 lines runs past the buffer and
-        /// throws.
+        /// lines leaves the remaining entries zero. More than 256 lines also returns null.
         /// </summary>
         byte[] ReadTxtGammaFile(string file)
         {
@@ -653,6 +652,8 @@ namespace ValneLor
                 int index = 0;
                 while ((szLine = tr.ReadLine()) != null)
                 {
+                    if (index >= buf.Length)
+                        return null;
                     //判断数据合法性
                     if (!szLine.IsUInt16())
                         return null;
@@ -687,6 +688,8 @@ namespace ValneLor
                 int index = 0;
                 while ((szLine = tr.ReadLine()) != null)
                 {
+                    if (index >= buf.Length)
+                        return null;
                     //判断数据合法性
                     if (!szLine.IsUInt16())
                         return null;
@@ -2144,14 +2147,6 @@ namespace ValneLor
                 return;
             }
 
-            DorreDor.OperationResult ret = null;
-            if ((ret = OpenCommunication()).Status == false)
-            {
-                WriteStatusMessage(ret.Message);
-                WriteOutputWithTime(ret.Message);
-                return;
-            }
-            
             //读取模块行列
             UnitTypeV2 unitType=GetSelectedPanelType();
             
@@ -2211,6 +2206,14 @@ namespace ValneLor
             if (addrModule == 0)
             {
                 MessageBox.Show(Trans("模块地址为广播地址"), Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            DorreDor.OperationResult ret = null;
+            if ((ret = OpenCommunication()).Status == false)
+            {
+                WriteStatusMessage(ret.Message);
+                WriteOutputWithTime(ret.Message);
                 return;
             }
 

@@ -92,6 +92,15 @@ public class AdvFormTests : FormTests
         }
         Assert.Single(Device.Calls("tws_WriteGAMMAEx"));
         Assert.Equal(File.ReadAllLines(upload), File.ReadAllLines(Path.Combine(folder, "back_g.txt8")));
+
+        // A text table of 257 lines is a bad file: refused with the message, nothing sent.
+        File.AppendAllText(upload, "0\n");
+        using (Dialogs dialogs = new Dialogs(upload))
+        {
+            Ui.Click(form, "btnUploadGAMMAFile");
+            Assert.Equal(new[] { "GAMMA文件错误!" }, dialogs.Messages);
+        }
+        Assert.Single(Device.Calls("tws_WriteGAMMAEx"));
     }
 
     [Fact]
@@ -209,6 +218,17 @@ public class AdvFormTests : FormTests
         Assert.Equal(new[] { 0, 0, 2570, 2570, 3338, 2826, 3082 }, reads.Select(c => int.Parse(c.Split(new[] { "addrModule=" }, StringSplitOptions.None)[1].Split(',')[0])));
         string all = Device.Output().Split(new[] { "所有模块FPGA版本号读取完毕" }, StringSplitOptions.None)[1];
         Assert.Equal(4, all.Split('\n').Count(l => l.Contains("version =")));
+
+        // A module address outside the panel is refused before the device is opened.
+        BaseFormV2.Settings["ModuleAddress"] = "3,1";
+        Device.Mark();
+        using (Dialogs dialogs = new Dialogs())
+        {
+            Ui.Click(form, "btnReadModuleFPGAVersion");
+            Assert.Equal(new[] { "模块地址错误" }, dialogs.Messages);
+        }
+        Assert.Empty(Device.Calls("sys_OpenDev"));
+        Assert.Equal(-1, Ui.Member<int>(form, "m_hDevice"));
     }
 
     [Fact]
