@@ -232,7 +232,7 @@ namespace ValneLor
             {
                 try
                 {
-                    FileStream reader = new FileStream(path, FileMode.Open);
+                    FileStream reader = new FileStream(path, FileMode.Open, FileAccess.Read);
 
                     // Binary files must be exactly the table size, so a table of the other bit
                     // length is rejected rather than truncated.

@@ -227,7 +227,7 @@ namespace BeltaVel
             {
                 try
                 {
-                    FileStream rd = new FileStream(path, FileMode.Open);
+                    FileStream rd = new FileStream(path, FileMode.Open, FileAccess.Read);
                     // A binary file is accepted only if its size equals the table size exactly.
                     if (rd.Length != _data.Length)
                     {
