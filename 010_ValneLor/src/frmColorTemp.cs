@@ -455,7 +455,10 @@ namespace ValneLor
                     return;
                 }
                 
-                SetCurrentGainAll(data, data.Length); // 写入此次变量
+                if (!SetCurrentGainAll(data, data.Length)) // 写入此次变量
+                {
+                    MessageBox.Show("设置参数失败!");
+                }
 
                 CloseDevice();
 
@@ -544,6 +547,7 @@ namespace ValneLor
             // Setting SelectedIndex raises SelectedIndexChanged. That handler returns early here
             // because m_colorTempData is still null on first show.
             cbColorTemp.SelectedIndex = nIndex;
+            m_szColorTemp = m_arrColorTemp[nIndex];
         }
 
         private void frmColorTemp_Shown(object sender, EventArgs e)

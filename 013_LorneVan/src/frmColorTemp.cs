@@ -242,8 +242,7 @@ namespace LorneVan
             m_colorTempData.G_50Hz = m_colorTempData.G_60Hz;
             m_colorTempData.B_50Hz = m_colorTempData.B_60Hz;
 
-            // Stores into the preset currently selected, which may differ from the preset
-            // m_colorTempData was read from.
+            // Stores into the preset currently selected, the one m_colorTempData was read from.
             int n = m_dictColorTemp[cbColorTemp.Text];
 
             m_Oper.SetColorTempData(n, m_colorTempData);
@@ -269,6 +268,7 @@ namespace LorneVan
             }
 
             cbColorTemp.SelectedIndex = nIndex;
+            m_szColorTemp = m_arrColorTemp[nIndex];
         }
 
         private void frmColorTemp_Shown(object sender, EventArgs e)
