@@ -328,10 +328,11 @@ namespace ValneLor
                 return true;
             }
 
-            StreamWriter fout = new StreamWriter(path, false);
+            StreamWriter fout = null;
 
             try
             {
+                fout = new StreamWriter(path, false);
                 ushort[] gamma = GetGAMMAData16bit();
 
                 if (gamma == null)
@@ -351,7 +352,7 @@ namespace ValneLor
             }
             finally
             {
-                fout.Close();
+                if (fout != null) fout.Close();
             }
 
             return true;

@@ -309,10 +309,11 @@ namespace BeltaVel
             }
             else
             {
-                StreamWriter str = new StreamWriter(path, false);
+                StreamWriter str = null;
 
                 try
                 {
+                    str = new StreamWriter(path, false);
                     ushort[] arry = GetGAMMAData16bit();
 
                     if (arry == null)
@@ -332,7 +333,7 @@ namespace BeltaVel
                 }
                 finally
                 {
-                    str.Close();
+                    if (str != null) str.Close();
                 }
 
                 return true;

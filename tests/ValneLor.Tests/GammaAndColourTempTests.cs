@@ -18,6 +18,7 @@ public class GammaAndColourTempTests
             Assert.True(new GAMMAProcessClass(8, table, 0, 512, false).WriteToFile(file, 0));
             Assert.Equal(table, new GAMMAProcessClass(8, file, 0, false).GetData);
             Assert.False(new GAMMAProcessClass(10, file, 0, false).IsReady);
+            Assert.False(new GAMMAProcessClass(8, table, 0, 512, false).WriteToFile(Path.Combine(file, "x.txt8"), 1));
         });
         GAMMAProcessClass linear = new GAMMAProcessClass(10, 1.0);
         Assert.Equal(1024, linear.GetGAMMAData16bit().Length);
