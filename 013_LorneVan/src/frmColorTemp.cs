@@ -344,8 +344,11 @@ namespace LorneVan
                 return;
             }
 
-            // The flash write result is not reported; buttons are re-enabled either way.
-            SetCurrentGainAll(arr, arr.Length);
+            // A failed flash write is reported; buttons are re-enabled either way.
+            if (!SetCurrentGainAll(arr, arr.Length))
+            {
+                MessageBox.Show("设置参数失败!");
+            }
 
             CloseDevice();
 
