@@ -641,7 +641,7 @@ namespace LorneVan
             }
             // The region file name is put before the extension. For example, panel.sdat with
             // region file warm.txt gives panel_(warm).sdat.
-            string outFileName = sdatFileName.Replace(".sdat", "_("+regionName+").sdat"); 
+            string outFileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sdatFileName), System.IO.Path.GetFileNameWithoutExtension(sdatFileName) + "_("+regionName+").sdat"); 
             cp.data_WriteCalibrationFile(outFileName, srcData, 0, nWidth, nHeight, 1);
             tbCalibrationData_Write.Text = outFileName;
             MessageBox.Show("处理完毕!");

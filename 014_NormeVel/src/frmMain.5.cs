@@ -569,7 +569,7 @@ namespace NormeVel
                 return;
             }
             // write new calibration data
-            string newFilePath = sdatFilePath.Replace(".sdat", "_(" + szColor + ").sdat");
+            string newFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sdatFilePath), System.IO.Path.GetFileNameWithoutExtension(sdatFilePath) + "_(" + szColor + ").sdat");
 
             calProcess.data_WriteCalibrationFile(newFilePath, rgbGains, 0, nPointWidth, nPointHeight, 1);
             tbCalibrationData_Write.Text = newFilePath;

@@ -398,6 +398,14 @@ public class FrmMainTests : FormTests
         Assert.Equal(new byte[] { 0x08, 0 }, after.Skip(128 * 18 + 16).Take(2));
         Assert.Equal(new byte[] { 0x10, 0 }, after.Skip(18).Take(2));
         Assert.Equal(new byte[] { 0x10, 0 }, after.Skip(2 * 128 * 18).Take(2));
+
+        // An upper-case extension gives the same output and leaves the source as it was.
+        string upper = Path.Combine(folder, "unit2.SDAT");
+        File.WriteAllBytes(upper, pixels);
+        using (new Dialogs(upper, coeff))
+            Ui.Handler(form, "button1_Click");
+        Assert.Equal(pixels, File.ReadAllBytes(upper));
+        Assert.Equal(after, File.ReadAllBytes(Path.Combine(folder, "unit2_(warm).sdat")));
     }
 
     [Fact]

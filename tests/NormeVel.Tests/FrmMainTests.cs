@@ -222,6 +222,14 @@ public class FrmMainTests : FormTests
         byte[] before = File.ReadAllBytes(sdat), after = File.ReadAllBytes(Path.Combine(folder, "unit_(cool).sdat"));
         Assert.Equal(Math.Min(65535, 2 * (before[16] << 8 | before[17])), after[16] << 8 | after[17]);
         Assert.Equal(before.Skip(18), after.Skip(18));
+
+        // An upper-case extension gives the same output and leaves the source as it was.
+        string upper = Path.Combine(folder, "unit2.SDAT");
+        File.WriteAllBytes(upper, before);
+        using (new Dialogs(upper, coeff))
+            Ui.Handler(form, "button1_Click");
+        Assert.Equal(before, File.ReadAllBytes(upper));
+        Assert.Equal(after, File.ReadAllBytes(Path.Combine(folder, "unit2_(cool).sdat")));
     }
 
     [Fact]
