@@ -70,10 +70,10 @@ namespace CyveLio
             unitType.ModulePixelHeight = int.Parse(screen.Attributes["modulePixelH"].Value);
             unitType.ModulePixelWidth = int.Parse(screen.Attributes["modulePixelW"].Value);
             formData.UnitType = unitType;
-            // initPercent and the section values are parsed with the current culture while the
-            // EdgStatus numbers use the invariant culture. A file written under a comma-decimal
-            // culture reads back only under a similar one.
-            formData.InitPercent = double.Parse(screen.Attributes["initPercent"].Value);
+            // initPercent and the section values are written with the current culture and read
+            // back accepting a comma or a dot as decimal mark, while the EdgStatus numbers use the
+            // invariant culture.
+            formData.InitPercent = ParseStoredDouble(screen.Attributes["initPercent"].Value);
 
             System.Xml.XmlNode edgStatus = root.SelectSingleNode("EdgStatus");
             formData.EdgState =
@@ -119,15 +119,15 @@ namespace CyveLio
                                 string.Format("panel[@row='{0}'][@column='{1}']", i, j));
                             // section0..section8 map to LT, TC, RT, L, C, R, BL, BC, BR, a 3x3
                             // grid read row by row; the save side keeps the same order.
-                            cabinate.Area.AreaLT.HGray = double.Parse(cabinateNode.Attributes["section0"].Value);
-                            cabinate.Area.AreaTC.HGray = double.Parse(cabinateNode.Attributes["section1"].Value);
-                            cabinate.Area.AreaRT.HGray = double.Parse(cabinateNode.Attributes["section2"].Value);
-                            cabinate.Area.AreaL.HGray = double.Parse(cabinateNode.Attributes["section3"].Value);
-                            cabinate.Area.AreaC.HGray = double.Parse(cabinateNode.Attributes["section4"].Value);
-                            cabinate.Area.AreaR.HGray = double.Parse(cabinateNode.Attributes["section5"].Value);
-                            cabinate.Area.AreaBL.HGray = double.Parse(cabinateNode.Attributes["section6"].Value);
-                            cabinate.Area.AreaBC.HGray = double.Parse(cabinateNode.Attributes["section7"].Value);
-                            cabinate.Area.AreaBR.HGray = double.Parse(cabinateNode.Attributes["section8"].Value);
+                            cabinate.Area.AreaLT.HGray = ParseStoredDouble(cabinateNode.Attributes["section0"].Value);
+                            cabinate.Area.AreaTC.HGray = ParseStoredDouble(cabinateNode.Attributes["section1"].Value);
+                            cabinate.Area.AreaRT.HGray = ParseStoredDouble(cabinateNode.Attributes["section2"].Value);
+                            cabinate.Area.AreaL.HGray = ParseStoredDouble(cabinateNode.Attributes["section3"].Value);
+                            cabinate.Area.AreaC.HGray = ParseStoredDouble(cabinateNode.Attributes["section4"].Value);
+                            cabinate.Area.AreaR.HGray = ParseStoredDouble(cabinateNode.Attributes["section5"].Value);
+                            cabinate.Area.AreaBL.HGray = ParseStoredDouble(cabinateNode.Attributes["section6"].Value);
+                            cabinate.Area.AreaBC.HGray = ParseStoredDouble(cabinateNode.Attributes["section7"].Value);
+                            cabinate.Area.AreaBR.HGray = ParseStoredDouble(cabinateNode.Attributes["section8"].Value);
 
                             // Modules are numbered row-major across the cabinet; with 2 columns,
                             // module (1,0) is m_2. This must match the index built in
@@ -140,15 +140,15 @@ namespace CyveLio
                                     Module module = cabinate.GetModule(mI, mJ);
                                     module.Cabinate = cabinate;
                                     System.Xml.XmlNode moduleNode = cabinateNode.SelectSingleNode(string.Format("m_{0}", moduleInxex));
-                                    module.Area.AreaLT.HGray = double.Parse(moduleNode.Attributes["section0"].Value);
-                                    module.Area.AreaTC.HGray = double.Parse(moduleNode.Attributes["section1"].Value);
-                                    module.Area.AreaRT.HGray = double.Parse(moduleNode.Attributes["section2"].Value);
-                                    module.Area.AreaL.HGray = double.Parse(moduleNode.Attributes["section3"].Value);
-                                    module.Area.AreaC.HGray = double.Parse(moduleNode.Attributes["section4"].Value);
-                                    module.Area.AreaR.HGray = double.Parse(moduleNode.Attributes["section5"].Value);
-                                    module.Area.AreaBL.HGray = double.Parse(moduleNode.Attributes["section6"].Value);
-                                    module.Area.AreaBC.HGray = double.Parse(moduleNode.Attributes["section7"].Value);
-                                    module.Area.AreaBR.HGray = double.Parse(moduleNode.Attributes["section8"].Value);
+                                    module.Area.AreaLT.HGray = ParseStoredDouble(moduleNode.Attributes["section0"].Value);
+                                    module.Area.AreaTC.HGray = ParseStoredDouble(moduleNode.Attributes["section1"].Value);
+                                    module.Area.AreaRT.HGray = ParseStoredDouble(moduleNode.Attributes["section2"].Value);
+                                    module.Area.AreaL.HGray = ParseStoredDouble(moduleNode.Attributes["section3"].Value);
+                                    module.Area.AreaC.HGray = ParseStoredDouble(moduleNode.Attributes["section4"].Value);
+                                    module.Area.AreaR.HGray = ParseStoredDouble(moduleNode.Attributes["section5"].Value);
+                                    module.Area.AreaBL.HGray = ParseStoredDouble(moduleNode.Attributes["section6"].Value);
+                                    module.Area.AreaBC.HGray = ParseStoredDouble(moduleNode.Attributes["section7"].Value);
+                                    module.Area.AreaBR.HGray = ParseStoredDouble(moduleNode.Attributes["section8"].Value);
 
                                     ++moduleInxex;
                                 }
@@ -179,6 +179,12 @@ namespace CyveLio
             System.Xml.XmlAttribute attr = xmlDoc.CreateAttribute(name);
             attr.Value = value;
             return attr;
+        }
+
+        private static double ParseStoredDouble(string value)
+        {
+            return double.Parse(value.Replace(',', '.'), System.Globalization.NumberStyles.Float,
+                System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -298,8 +304,8 @@ namespace CyveLio
             screen.Attributes.Append(CreateAttr("moduleColumn", unitType.ModuleWidth.ToString(), xmlDoc));
             screen.Attributes.Append(CreateAttr("modulePixelH", unitType.ModulePixelHeight.ToString(), xmlDoc));
             screen.Attributes.Append(CreateAttr("modulePixelW", unitType.ModulePixelWidth.ToString(), xmlDoc));
-            // Written with the current culture, unlike the EdgStatus values above; reading it back
-            // depends on the same culture.
+            // Written with the current culture, unlike the EdgStatus values above; the loader reads
+            // it back with either decimal mark.
             screen.Attributes.Append(CreateAttr("initPercent", formData.InitPercent.ToString(), xmlDoc));
 
             // Players are written in dictionary enumeration order; the loader does not depend on

@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using System.Xml;
@@ -402,6 +404,26 @@ public class CyveLioTests : FormTests
         Ui.Click(form, "btnLoadPreData");
         Find<AdvTree>("treeUnit").SelectedNode = ModuleNode(1, 2);
         Assert.Equal(90, Find<NumericUpDown>("dblT1").Value);
+
+        // Saved under a comma-decimal culture, the file loads with its values under another.
+        string comma = Path.Combine(folder, "comma.xml");
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            Edit(ModuleNode(1, 2), "dblT1", 90.5m);
+            using (Answer(comma))
+                Ui.Click(form, "btnSaveAs");
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Ui.Click(form, "btnSetOutputCount");
+        using (Answer(comma))
+            Ui.Click(form, "btnLoad");
+        Find<AdvTree>("treeUnit").SelectedNode = ModuleNode(1, 2);
+        Assert.Equal(90.5m, Find<NumericUpDown>("dblT1").Value);
     }
 
     [Fact]
