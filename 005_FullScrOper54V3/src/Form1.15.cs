@@ -27,9 +27,9 @@ namespace FullScrOper_54_V3
     /// </summary>
     public partial class Form1 : BaseFormV2
     {
-        private sealed partial class ab
+        private sealed partial class VersionReadState
         {
-            public Form1 qe;
+            public Form1 owner;
             public int curPlayerIndex;
 
             /// <summary>
@@ -39,7 +39,7 @@ namespace FullScrOper_54_V3
             /// </summary>
             public void OnReadVersionCompleted(ThreadEventArgs arg)
             {
-                lock (qe)
+                lock (owner)
                 {
                     try
                     {
@@ -62,7 +62,7 @@ namespace FullScrOper_54_V3
                             player.MCUVersion = mcuVersion;
                             player.ProgressPercent = 100;
                             player.CommandStatus = true;
-                            qe.CreateProgressPercent(player, qe.playerDraw.CreateGraphics(), MultiLanguage.GetNames(qe.Name, "Success"));
+                            owner.CreateProgressPercent(player, owner.playerDraw.CreateGraphics(), MultiLanguage.GetNames(owner.Name, "Success"));
                         }
                         else
                         {
@@ -74,24 +74,24 @@ namespace FullScrOper_54_V3
                             // finished, and only CommandStatus tells the two outcomes apart.
                             player.ProgressPercent = 100;
                             player.CommandStatus = false;
-                            qe.CreateProgressPercent(player, qe.playerDraw.CreateGraphics(), MultiLanguage.GetNames(qe.Name, "Failed"));
+                            owner.CreateProgressPercent(player, owner.playerDraw.CreateGraphics(), MultiLanguage.GetNames(owner.Name, "Failed"));
                         }
                         curPlayerIndex++;
                         // The reply count is turned into a percentage and cut to a whole number.
                         // It reaches 100 only when the count equals the expected total. For
                         // example, 3 of 4 gives 75 and 4 of 4 gives 100. The total is computed
                         // again on every reply, so it has to stay the same while the command runs.
-                        int percent = (int)((float)curPlayerIndex / (float)qe.GetUnitCommandCount(arg.MainPlayer, arg.IsBroadcastCommand) * 100f);
+                        int percent = (int)((float)curPlayerIndex / (float)owner.GetUnitCommandCount(arg.MainPlayer, arg.IsBroadcastCommand) * 100f);
                         // This matches exactly 100, so the finishing steps run once, on the last
                         // expected reply. Extra replies push the value above 100 and are not
                         // matched.
                         if (percent == 100)
                         {
-                            qe.IsCommandBusy(false);
-                            qe.IsEnableZoom(true);
+                            owner.IsCommandBusy(false);
+                            owner.IsEnableZoom(true);
                             // The grid is rebuilt only after the whole batch has finished, so the
                             // version text is redrawn once and not once per reply.
-                            qe.CreatePlayerGrid(qe.playerDraw, qe.playerContainer);
+                            owner.CreatePlayerGrid(owner.playerDraw, owner.playerContainer);
                         }
                     }
                     catch (Exception ex)

@@ -413,7 +413,7 @@ namespace FullScrOper_54_V3
         /// <summary>
         /// 当前执行命令的包数
         /// </summary>
-        private int xa = 0;
+        private int commandPacketCount = 0;
 
         /// <summary>
         /// 窗体是否已经加载完成
