@@ -218,8 +218,8 @@ namespace NormeVel
     /// </summary>
     private OperationResult OpenCommunication()
     {
-      int num1 = BaseFormV2.GetReceiveDataTime();
-      int num2 = BaseFormV2.GetSendDataTime();
+      int nSendWait = BaseFormV2.GetReceiveDataTime();
+      int nDelay = BaseFormV2.GetSendDataTime();
       BaseFormV2.WriteStatusMessage("");
       BaseFormV2.SetPrograss("", "", new int?(0));
       CommunicationType communicationType = BaseFormV2.GetCommunicationType();
@@ -256,8 +256,8 @@ namespace NormeVel
             return new OperationResult(false, this.Trans("网络打开失败"));
         }
       }
-      this.twsOper.sys_PacketDelay(this.m_hDevice, num2);
-      this.twsOper.sys_SendWait(this.m_hDevice, num1);
+      this.twsOper.sys_PacketDelay(this.m_hDevice, nDelay);
+      this.twsOper.sys_SendWait(this.m_hDevice, nSendWait);
       // The raw-packet monitor is attached or detached on every open, to match the current
       // setting.
       if (BaseFormV2.GetShowDataPackage())
@@ -273,8 +273,8 @@ namespace NormeVel
     /// </summary>
     private OperationResult OpenCommunication(string ip)
     {
-      int num1 = BaseFormV2.GetReceiveDataTime();
-      int num2 = BaseFormV2.GetSendDataTime();
+      int nSendWait = BaseFormV2.GetReceiveDataTime();
+      int nDelay = BaseFormV2.GetSendDataTime();
       BaseFormV2.WriteStatusMessage("");
       BaseFormV2.SetPrograss("", "", new int?(0));
       CommunicationType communicationType = BaseFormV2.GetCommunicationType();
@@ -291,8 +291,8 @@ namespace NormeVel
         else
           return new OperationResult(false, this.Trans("网络打开失败"));
       }
-      this.twsOper.sys_PacketDelay(this.m_hDevice, num2);
-      this.twsOper.sys_SendWait(this.m_hDevice, num1);
+      this.twsOper.sys_PacketDelay(this.m_hDevice, nDelay);
+      this.twsOper.sys_SendWait(this.m_hDevice, nSendWait);
       if (BaseFormV2.GetShowDataPackage())
         this.twsOper.sys_Monitor(this.m_hDevice, this.m_monitor_data);
       else
@@ -332,11 +332,11 @@ namespace NormeVel
     /// </summary>
     private bool CheckMBAddr(ushort addr)
     {
-      byte num1 = (byte) ((uint) addr >> 8);
-      byte num2 = (byte) ((uint) addr & (uint) byte.MaxValue);
-      if ((int) num1 == 0 && (int) num2 != 0)
+      byte high = (byte) ((uint) addr >> 8);
+      byte low = (byte) ((uint) addr & (uint) byte.MaxValue);
+      if ((int) high == 0 && (int) low != 0)
         return false;
-      return (int) num1 == 0 || (int) num2 != 0;
+      return (int) high == 0 || (int) low != 0;
     }
 
     /// <summary>

@@ -89,14 +89,14 @@ namespace NormeVel
     {
       if (this.m_hDevice == -1)
         return;
-      int num1 = 5000;
-      int num2 = 500;
-      for (int index = 0; index < num1; ++index)
+      int nCount = 5000;
+      int nWaitMs = 500;
+      for (int index = 0; index < nCount; ++index)
       {
         if (!this.m_bCommandRunning)
           return;
         this.twsOper.sys_Stop(this.m_hDevice);
-        Thread.Sleep(num2);
+        Thread.Sleep(nWaitMs);
       }
     }
         #endregion
