@@ -448,7 +448,7 @@ namespace MellaVel
             // Turning off cross-thread checks lets native progress and monitor callbacks update
             // controls from worker threads.
             Control.CheckForIllegalCrossThreadCalls = false;
-            InitialFrom();
+            InitialForm();
             this.TranslateControlText();
             // The native library must be loaded before any command. The callbacks are kept in
             // fields so the delegates stay reachable while native code holds them.
@@ -485,7 +485,7 @@ namespace MellaVel
             cbSwithRefreshRate.SelectedIndex = 0;
         }
 
-        private void InitialFrom()
+        private void InitialForm()
         {
         }
         private void btnAssignAddr_Click(object sender, EventArgs e)
