@@ -18,10 +18,10 @@ namespace NormeVel
 {
   public partial class frmMain : BaseFormV2
   {
-    private DorreDorOper twsOper = (DorreDorOper) null;
+    private DorreDorOper twsOper = null;
     private int m_hDevice = -1;
-    private ProgressCallBackByDevice m_monitor_progress = (ProgressCallBackByDevice) null;
-    private MonitorCallBackByDevice m_monitor_data = (MonitorCallBackByDevice) null;
+    private ProgressCallBackByDevice m_monitor_progress = null;
+    private MonitorCallBackByDevice m_monitor_data = null;
     private int m_nLanguage = -1;
     private int m_nMaxValueLimit = 31;
 
@@ -141,13 +141,13 @@ namespace NormeVel
       // The combo box shows the keys in the order the dictionary enumerates them, and the
       // SelectedIndex = 0 below relies on that order.
       foreach (KeyValuePair<string, int> keyValuePair in this.m_dict3DSync)
-        this.cb3DSync2.Items.Add((object) keyValuePair.Key);
+        this.cb3DSync2.Items.Add(keyValuePair.Key);
       this.cb3DSync2.SelectedIndex = 0;
       trackBar_BlackLevel.Value = 50;
       trackBar_Contrast.Value = 50;
       cbSwithRefreshRate.Items.Clear();
-      cbSwithRefreshRate.Items.Add((object)Trans("高刷新率"));
-      cbSwithRefreshRate.Items.Add((object)Trans("低刷新率"));
+      cbSwithRefreshRate.Items.Add(Trans("高刷新率"));
+      cbSwithRefreshRate.Items.Add(Trans("低刷新率"));
       cbSwithRefreshRate.SelectedIndex = 0;
       cbSwitchFPGA8bit10bit.SelectedIndex = 0;
     }
@@ -221,7 +221,7 @@ namespace NormeVel
       int nSendWait = BaseFormV2.GetReceiveDataTime();
       int nDelay = BaseFormV2.GetSendDataTime();
       BaseFormV2.WriteStatusMessage("");
-      BaseFormV2.SetPrograss("", "", new int?(0));
+      BaseFormV2.SetPrograss("", "", 0);
       CommunicationType communicationType = BaseFormV2.GetCommunicationType();
       if (this.m_hDevice == -1)
       {
@@ -246,7 +246,7 @@ namespace NormeVel
           if (!this.CheckIPAddress(ip))
           {
             string str = this.Trans("IP地址") + ip + ":" + this.Trans("错误") + "," + this.Trans("请修改") + "!";
-            int num3 = (int) MessageBox.Show(str, this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(str, this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return new OperationResult(false, this.Trans("网络打开失败"));
           }
           this.m_hDevice = this.twsOper.sys_OpenDev(communicationType.CommunicationWay, communicationType.Localport, communicationType.RemotePort, ip, 0);
@@ -263,7 +263,7 @@ namespace NormeVel
       if (BaseFormV2.GetShowDataPackage())
         this.twsOper.sys_Monitor(this.m_hDevice, this.m_monitor_data);
       else
-        this.twsOper.sys_Monitor(this.m_hDevice, (MonitorCallBackByDevice) null);
+        this.twsOper.sys_Monitor(this.m_hDevice, null);
       return new OperationResult(true);
     }
 
@@ -276,7 +276,7 @@ namespace NormeVel
       int nSendWait = BaseFormV2.GetReceiveDataTime();
       int nDelay = BaseFormV2.GetSendDataTime();
       BaseFormV2.WriteStatusMessage("");
-      BaseFormV2.SetPrograss("", "", new int?(0));
+      BaseFormV2.SetPrograss("", "", 0);
       CommunicationType communicationType = BaseFormV2.GetCommunicationType();
       // Serial mode is rejected here because this version needs a remote address.
       if (this.m_hDevice == -1)
@@ -296,7 +296,7 @@ namespace NormeVel
       if (BaseFormV2.GetShowDataPackage())
         this.twsOper.sys_Monitor(this.m_hDevice, this.m_monitor_data);
       else
-        this.twsOper.sys_Monitor(this.m_hDevice, (MonitorCallBackByDevice) null);
+        this.twsOper.sys_Monitor(this.m_hDevice, null);
       return new OperationResult(true);
     }
 
@@ -332,11 +332,11 @@ namespace NormeVel
     /// </summary>
     private bool CheckMBAddr(ushort addr)
     {
-      byte high = (byte) ((uint) addr >> 8);
-      byte low = (byte) ((uint) addr & (uint) byte.MaxValue);
-      if ((int) high == 0 && (int) low != 0)
+      byte high = (byte) (addr >> 8);
+      byte low = (byte) (addr & byte.MaxValue);
+      if (high == 0 && low != 0)
         return false;
-      return (int) high == 0 || (int) low != 0;
+      return high == 0 || low != 0;
     }
 
     /// <summary>
@@ -378,9 +378,9 @@ namespace NormeVel
       if (device != this.m_hDevice)
         return;
       if (this.m_nLanguage == 2052)
-        BaseFormV2.SetPrograss(info, "", new int?(percent));
+        BaseFormV2.SetPrograss(info, "", percent);
       else
-        BaseFormV2.SetPrograss("", "", new int?(percent));
+        BaseFormV2.SetPrograss("", "", percent);
     }
 
     private void WriteTime()
@@ -420,7 +420,7 @@ namespace NormeVel
           this.m_bWriteMBFPGA_Stop = true;
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bWriteMBFPGA_Stop = false;
@@ -429,7 +429,7 @@ namespace NormeVel
         {
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bWriteMBFPGA_Stop = false;
@@ -442,14 +442,14 @@ namespace NormeVel
         ushort addrMB = this.GetMBAddr();
         if (!this.CheckMBAddr(addrMB))
         {
-          int num = (int) MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
         {
           string text = this.tbWriteMBFPGA.Text;
           if (string.IsNullOrEmpty(text))
           {
-            int num = (int) MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           }
           else
           {
@@ -467,15 +467,15 @@ namespace NormeVel
               this.m_bCommandRunning = true;
               this.btnUploadMBFPGA.Text = this.Trans("停止");
               this.m_bWriteMBFPGA_Stop = false;
-              this.GroupBoxDisable(true, (Control) this.gbWriteMBFPGA);
+              this.GroupBoxDisable(true, this.gbWriteMBFPGA);
               this.btnReloadFPGA.Enabled = false;
               string str = this.Trans("主板") + " FPGA " + this.Trans("上传") + " " + this.Trans("开始") + "...";
               BaseFormV2.WriteStatusMessage(str);
               this.WriteOutputWithTime(str);
               // The worker receives the file path as the first element of an ArrayList.
-              new Thread(new ParameterizedThreadStart(this.MBFPGA_ThreadFunction)).Start((object) new ArrayList()
+              new Thread(new ParameterizedThreadStart(this.MBFPGA_ThreadFunction)).Start(new ArrayList()
               {
-                (object) this.tbWriteMBFPGA.Text
+                this.tbWriteMBFPGA.Text
               });
             }
           }
@@ -504,7 +504,7 @@ namespace NormeVel
           this.m_bWriteMCU_Stop = true;
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bWriteMCU_Stop = false;
@@ -513,7 +513,7 @@ namespace NormeVel
         {
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bWriteMCU_Stop = false;
@@ -524,14 +524,14 @@ namespace NormeVel
         ushort addrMB = this.GetMBAddr();
         if (!this.CheckMBAddr(addrMB))
         {
-          int num = (int) MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
         {
           string text = this.tbWriteMCUFile.Text;
           if (string.IsNullOrEmpty(text))
           {
-            int num = (int) MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           }
           else
           {
@@ -546,13 +546,13 @@ namespace NormeVel
               this.m_bCommandRunning = true;
               this.btnUploadMCU.Text = this.Trans("停止");
               this.m_bWriteMCU_Stop = false;
-              this.GroupBoxDisable(true, (Control) this.gpWriteMCU);
+              this.GroupBoxDisable(true, this.gpWriteMCU);
               string str = this.Trans("主板") + " MCU " + this.Trans("上传") + " " + this.Trans("开始") + "...";
               BaseFormV2.WriteStatusMessage(str);
               this.WriteOutputWithTime(str);
-              new Thread(new ParameterizedThreadStart(this.MBMCU_ThreadFunction)).Start((object) new ArrayList()
+              new Thread(new ParameterizedThreadStart(this.MBMCU_ThreadFunction)).Start(new ArrayList()
               {
-                (object) this.tbWriteMCUFile.Text
+                this.tbWriteMCUFile.Text
               });
             }
           }
@@ -582,7 +582,7 @@ namespace NormeVel
           this.m_bWriteMBCalibrationData_Stop = true;
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bWriteMBCalibrationData_Stop = false;
@@ -591,7 +591,7 @@ namespace NormeVel
         {
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bWriteMBCalibrationData_Stop = false;
@@ -612,13 +612,13 @@ namespace NormeVel
           ushort addrMB1 = this.GetMBAddr();
           if ((int) addrMB1 == 0)
           {
-            int num = (int) MessageBox.Show(this.Trans("该命令箱体不能使用广播地址"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this.Trans("该命令箱体不能使用广播地址"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             this.m_bCommandRunning = false;
             this.m_bWriteMBCalibrationData_Stop = false;
           }
           else if (!this.CheckMBAddr(addrMB1))
           {
-            int num = (int) MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             this.m_bCommandRunning = false;
             this.m_bWriteMBCalibrationData_Stop = false;
           }
@@ -636,14 +636,14 @@ namespace NormeVel
               string text = this.tbCalibrationData_Write.Text;
               if (string.IsNullOrEmpty(text))
               {
-                int num = (int) MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
               }
               else
               {
                 this.m_bCommandRunning = true;
                 this.btnWriteCalibrationData.Text = this.Trans("停止");
                 this.m_bWriteMBCalibrationData_Stop = false;
-                this.GroupBoxDisable(true, (Control) this.gpWriteCalibrationData);
+                this.GroupBoxDisable(true, this.gpWriteCalibrationData);
                 string str = this.Trans("主板") + " " + this.Trans("校正数据") + " " + this.Trans("写入") + " " + this.Trans("开始") + "...";
                 BaseFormV2.WriteStatusMessage(str);
                 this.WriteOutputWithTime(str);
@@ -652,9 +652,9 @@ namespace NormeVel
                 // module in each direction.
                 int ModuleWidth = selectedPanelType.ModuleWidth * selectedPanelType.ModulePixelWidth;
                 int ModuleHeight = selectedPanelType.ModuleHeight * selectedPanelType.ModulePixelHeight;
-                new Thread(new ParameterizedThreadStart(this.MBWriteCalibration_ThreadFunction)).Start((object) new ArrayList()
+                new Thread(new ParameterizedThreadStart(this.MBWriteCalibration_ThreadFunction)).Start(new ArrayList()
                 {
-                  (object) this.tbCalibrationData_Write.Text, ModuleWidth, ModuleHeight
+                  this.tbCalibrationData_Write.Text, ModuleWidth, ModuleHeight
                 });
               }
             }
@@ -685,7 +685,7 @@ namespace NormeVel
           this.m_bReadMBCalibrationData_Stop = true;
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bReadMBCalibrationData_Stop = false;
@@ -694,7 +694,7 @@ namespace NormeVel
         {
           if (this.twsOper != null && this.m_hDevice != -1)
           {
-            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start((object) null);
+            new Thread(new ParameterizedThreadStart(this.ThreadStopFunction)).Start(null);
             return;
           }
           this.m_bReadMBCalibrationData_Stop = false;
@@ -713,13 +713,13 @@ namespace NormeVel
           ushort addrMB1 = this.GetMBAddr();
           if ((int) addrMB1 == 0)
           {
-            int num = (int) MessageBox.Show(this.Trans("该命令箱体不能使用广播地址"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this.Trans("该命令箱体不能使用广播地址"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             this.m_bCommandRunning = false;
             this.m_bReadMBCalibrationData_Stop = false;
           }
           else if (!this.CheckMBAddr(addrMB1))
           {
-            int num = (int) MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            MessageBox.Show(this.Trans("箱体地址错误"), this.Trans("错误"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             this.m_bCommandRunning = false;
             this.m_bReadMBCalibrationData_Stop = false;
           }
@@ -730,7 +730,7 @@ namespace NormeVel
             string text = this.tbCalibrationData_Read.Text;
             if (string.IsNullOrEmpty(text))
             {
-              int num = (int) MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+              MessageBox.Show(this.Trans("文件不能为空!"), this.Trans("注意"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
               this.m_bCommandRunning = false;
               this.m_bReadMBCalibrationData_Stop = false;
             }
@@ -749,16 +749,16 @@ namespace NormeVel
                 this.m_bCommandRunning = true;
                 this.btnReadCalibrationData.Text = this.Trans("停止");
                 this.m_bReadMBCalibrationData_Stop = false;
-                this.GroupBoxDisable(true, (Control) this.gpReadCalibrationData);
+                this.GroupBoxDisable(true, this.gpReadCalibrationData);
                 string str = this.Trans("主板") + " " + this.Trans("校正数据") + " " + this.Trans("读取") + " " + this.Trans("开始") + "...";
                 BaseFormV2.WriteStatusMessage(str);
                 this.WriteOutputWithTime(str);
                 UnitTypeV2 selectedPanelType = BaseFormV2.GetSelectedPanelType();
                 int ModuleWidth = selectedPanelType.ModuleWidth * selectedPanelType.ModulePixelWidth;
                 int ModuleHeight = selectedPanelType.ModuleHeight * selectedPanelType.ModulePixelHeight;
-                new Thread(new ParameterizedThreadStart(this.MBReadCalibration_ThreadFunction)).Start((object) new ArrayList()
+                new Thread(new ParameterizedThreadStart(this.MBReadCalibration_ThreadFunction)).Start(new ArrayList()
                 {
-                  (object) this.tbCalibrationData_Read.Text, ModuleWidth, ModuleHeight
+                  this.tbCalibrationData_Read.Text, ModuleWidth, ModuleHeight
                 });
               }
             }

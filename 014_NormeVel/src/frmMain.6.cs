@@ -40,7 +40,7 @@ namespace NormeVel
     {
       foreach (Control control in this.panel1.Controls)
       {
-        if (control.GetType().ToString() == "System.Windows.Forms.GroupBox" && ctrlExcept != null && (object) control != (object) ctrlExcept)
+        if (control.GetType().ToString() == "System.Windows.Forms.GroupBox" && ctrlExcept != null && control != ctrlExcept)
           control.Enabled = !bDisable;
       }
     }
