@@ -2109,7 +2109,7 @@ namespace FullScrOper_54_V3.PCommand
                         {
                             // Module address 0 and a final 0 are fixed here, so only the value
                             // changes. val is cut to 16 bits, so 70000 becomes 4464.
-                            opResult = PlayerOperator.ModuleSetBlackTime(playerTemp.DevNumber, (int)arg.MbAddr,0, (ushort)val, (byte)0) ? new OperationResult(true) : new OperationResult(false);
+                            opResult = PlayerOperator.ModuleSetBlackTime(playerTemp.DevNumber, (int)arg.MbAddr,0, (ushort)val, 0) ? new OperationResult(true) : new OperationResult(false);
 
                             opResult.AppendData = playerTemp;
                             //完成
@@ -2173,7 +2173,7 @@ namespace FullScrOper_54_V3.PCommand
                     if (opResult.Status)
                     {
                         // Same fixed arguments as the black time command. val is cut to 16 bits.
-                        opResult = PlayerOperator.ModuleSetHBlank(playerTemp.DevNumber, (int)arg.MbAddr, 0, (ushort)val, (byte)0) ? new OperationResult(true) : new OperationResult(false);
+                        opResult = PlayerOperator.ModuleSetHBlank(playerTemp.DevNumber, (int)arg.MbAddr, 0, (ushort)val, 0) ? new OperationResult(true) : new OperationResult(false);
                         opResult.AppendData = playerTemp;
                         //完成
                         completeHandler(new ThreadEventArgs
@@ -2514,11 +2514,11 @@ namespace FullScrOper_54_V3.PCommand
             // gives 1. The command always goes to address 0 on the device.
             if (player.SubIDList.Count == 1)
             {
-                opResult = PlayerOperator.SetCascadeONOFF(player.DevNumber, (ushort)0,0) ? new OperationResult(true) : new OperationResult(false);
+                opResult = PlayerOperator.SetCascadeONOFF(player.DevNumber, 0,0) ? new OperationResult(true) : new OperationResult(false);
             }
             else
             {
-                opResult = PlayerOperator.SetCascadeONOFF(player.DevNumber, (ushort)0, 1) ? new OperationResult(true) : new OperationResult(false);
+                opResult = PlayerOperator.SetCascadeONOFF(player.DevNumber, 0, 1) ? new OperationResult(true) : new OperationResult(false);
             }
             return opResult;
         }
@@ -2550,11 +2550,11 @@ namespace FullScrOper_54_V3.PCommand
             // sends 1, always to address 0.
             if (player.SubIDList.Count == 1)
             {
-                opResult = PlayerOperator.SetCascadeSpeed(player.DevNumber, (ushort)0, 0) ? new OperationResult(true) : new OperationResult(false);
+                opResult = PlayerOperator.SetCascadeSpeed(player.DevNumber, 0, 0) ? new OperationResult(true) : new OperationResult(false);
             }
             else
             {
-                opResult = PlayerOperator.SetCascadeSpeed(player.DevNumber, (ushort)0, 1) ? new OperationResult(true) : new OperationResult(false);
+                opResult = PlayerOperator.SetCascadeSpeed(player.DevNumber, 0, 1) ? new OperationResult(true) : new OperationResult(false);
             }
             return opResult;
         }
@@ -2724,7 +2724,7 @@ namespace FullScrOper_54_V3.PCommand
                         }
 
                         // This overload sets the cascade speed from nMode and raises one completion.
-                        opResult = PlayerOperator.SetCascadeSpeed(playerTemp.DevNumber, (ushort)0, nMode) ? new OperationResult(true) : new OperationResult(false);
+                        opResult = PlayerOperator.SetCascadeSpeed(playerTemp.DevNumber, 0, nMode) ? new OperationResult(true) : new OperationResult(false);
                         opResult.AppendData = playerTemp;
                         //完成
                         completeHandler(new ThreadEventArgs
