@@ -195,7 +195,7 @@ namespace ValneLor
             }
             else
             {
-                twsOper.sys_Monitor(m_hDevice, (DorreDor.MonitorCallBackByDevice)null);
+                twsOper.sys_Monitor(m_hDevice, null);
             }
             return new OperationResult(true);
 
@@ -253,7 +253,7 @@ namespace ValneLor
             }
             else
             {
-                twsOper.sys_Monitor(m_hDevice, (DorreDor.MonitorCallBackByDevice)null);
+                twsOper.sys_Monitor(m_hDevice, null);
             }
             return new OperationResult(true);
 
@@ -2250,7 +2250,7 @@ namespace ValneLor
             }
             else
             {
-                twsOper.sys_Monitor(m_hDevice, (DorreDor.MonitorCallBackByDevice)null);
+                twsOper.sys_Monitor(m_hDevice, null);
             }
         }
 

@@ -973,7 +973,7 @@ namespace LorneVan
             }
             else
             {
-                twsOper.sys_Monitor(m_hDevice, (DorreDor.MonitorCallBackByDevice)null);
+                twsOper.sys_Monitor(m_hDevice, null);
             }
         }
         #endregion
