@@ -28,7 +28,7 @@ namespace LorneVan
             byte[] buf = new byte[nFinalLength];
             for(int y = 0; y < height; y ++)
             {
-                buf[0] = (byte)4;
+                buf[0] = 4;
                 // The record length goes in big-endian order in bytes 1 and 2. For 1162 (0x048A)
                 // that is 0x04 then 0x8A, so a record must stay under 65536 bytes.
                 buf[1] = (byte)((nFinalLength >> 8) & 0xFF);
