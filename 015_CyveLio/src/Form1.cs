@@ -139,7 +139,7 @@ namespace CyveLio
                 twsOper.sys_CloseDev(devNum);
                 // In network mode the TWS channel is reopened on port 8001 for the selected IP.
                 // devNum is kept for the tws_ calls made in this form.
-                devNum = twsOper.sys_OpenDev(1, 0, 8001, cbIPList.Text, 0);
+                devNum = twsOper.sys_OpenDev(PROTOCOL.UDP, 0, 8001, cbIPList.Text, 0);
                 twsOper.sys_PacketDelay(devNum, 1);
                 twsOper.sys_SendWait(devNum, 1);
                 bool flag = m_DLL.OpenDevice(cbIPList.Text, 0);
@@ -1780,7 +1780,7 @@ namespace CyveLio
             OpenDev();
             // Display mode 1 is the static mode described in the comment above. It must be set
             // before the test colour, and a short pause lets the cabinet apply each command.
-            resultCode = (byte)(m_DLL.tws_SetDisplayMode((byte)1) ? 0 : 1);
+            resultCode = (byte)(m_DLL.tws_SetDisplayMode(1) ? 0 : 1);
             string msg = Trans("箱体工装模式设置失败!");
             if (resultCode != 0)
             {
