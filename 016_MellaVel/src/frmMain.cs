@@ -319,7 +319,7 @@ namespace MellaVel
                     // This is 65535 × 30% = 19660.5, the level matching the default 30% trackbar
                     // value. Math.Round uses banker's rounding by default, so the label shows
                     // 19660. The same level is shown for all three colour channels.
-                    int row = (int)((Int32)Math.Round((double)19660.5, 0));
+                    int row = (int)Math.Round(19660.5, 0);
                     int column = row;
                     int color = row;
                     lblPercent.Text += string.Format("(R:{0},G:{1},B:{2})", column, color, row);
