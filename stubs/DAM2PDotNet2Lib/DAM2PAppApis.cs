@@ -1,7 +1,7 @@
 namespace DAM2PDotNet2Lib
 {
     /// <summary>
-    /// Stand-in for the hardware key (USB dongle) interop that 006_DAM2PlugsKeyLib's Dam2Plus calls.
+    /// Stand-in for the hardware key (USB dongle) interop that DAM2PlugsKeyLib's Dam2Plus calls.
     /// There is no key on this machine: every call answers with a nonzero error code, nothing is
     /// read or written, and no key data exists.
     /// </summary>

@@ -1,5 +1,5 @@
-// Stand-in for the DevComponents DotNetBar controls (namespace DevComponents.DotNetBar) that 005 and
-// 015 build their forms with: thin subclasses of the WinForms controls that do the work (a ButtonX
+// Stand-in for the DevComponents DotNetBar controls (namespace DevComponents.DotNetBar) that FullScrOper54V3
+// and CyveLio build their forms with: thin subclasses of the WinForms controls that do the work (a ButtonX
 // is a Button, a RibbonBar a panel that lays out its items, a TabControl switches its panels,
 // MessageBoxEx shows a MessageBox ...). Only the members the callers use; style settings are kept
 // as plain properties and do not change the look. Written from the callers.

@@ -666,7 +666,7 @@ DEV_FN void dev_del_prefix(const char *prefix)
 }
 
 /* The 16-bit little-endian table (2 << bits bytes) a gamma value implies, as the program's own
- * table files are made (010_ValneLor AdvForm.CreateGammaData): entry i = round(65535 * i^g /
+ * table files are made (ValneLor AdvForm.CreateGammaData): entry i = round(65535 * i^g /
  * max^g), rounding halves up. Returns its length, or -1 for a bad value; table holds 2048 bytes. */
 DEV_FN int dev_gamma_table(int bits, float fGAMMA, u8 *table)
 {
@@ -797,7 +797,7 @@ DEV_FN int split_files(char *list, char **paths, int max)
 #define CD_PIXEL 18 /* bytes of correction data a pixel */
 
 /* Reads a correction file of w x h pixels of pixel bytes each (rows top to bottom) into pixels:
- * as it is, or, for CD_PIXEL bytes, framed (the .dat files of 001's CalibrationProcess: 9 bytes
+ * as it is, or, for CD_PIXEL bytes, framed (the .dat files of CalibrationProcessLib's CalibrationProcess: 9 bytes
  * before a row, a checksum after). Returns 0, or -1 when it cannot be read or its size is
  * neither. */
 DEV_FN int read_pixels(const char *path, int w, int h, int pixel, u8 *pixels)

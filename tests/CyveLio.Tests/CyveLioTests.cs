@@ -104,7 +104,7 @@ public class CyveLioTests : FormTests
     }
 
     /// <summary>
-    /// A cabinet's data from its modules' .dat files (row by row), each in its area as 001 puts it.
+    /// A cabinet's data from its modules' .dat files (row by row), each in its area as CalibrationProcessLib puts it.
     /// </summary>
     static byte[] Merged(string[] dats)
     {
@@ -511,7 +511,7 @@ public class CyveLioTests : FormTests
         int device;
         DorreDorOper unit = Device.Unit(out device);
         // The modules as a 9553 cabinet's are written (.zdat, 16 bytes a pixel); the main board
-        // gets them as 001 widens them (.dat, 18 bytes a pixel).
+        // gets them as CalibrationProcessLib widens them (.dat, 18 bytes a pixel).
         string[] zdats = Enumerable.Range(0, 4).Select(i => NewFile(i + ".zdat", ZdatBytes, 5 + i)).ToArray(), dats = zdats.Select(z => z + ".dat").ToArray();
         Assert.Equal(0, unit.tws_Module_WriteCDAll2(device, 257, Modules, 64, 64, 1024, string.Join(";", zdats), 4, null));
         for (int i = 0; i < 4; i++)

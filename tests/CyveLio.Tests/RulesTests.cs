@@ -9,7 +9,7 @@ using TWishEdgModel_9553;
 using Xunit;
 
 /// <summary>
-/// The rules under the seam-correction jobs: 007's file transforms and gamma tables, and the
+/// The rules under the seam-correction jobs: LorsaBex's file transforms and gamma tables, and the
 /// configuration file.
 /// </summary>
 public class RulesTests : IDisposable

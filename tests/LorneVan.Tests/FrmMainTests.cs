@@ -28,7 +28,7 @@ public class FrmMainTests : FormTests
     }
 
     /// <summary>
-    /// Module (row, col)'s area of a cabinet's data, as 001 cuts it.
+    /// Module (row, col)'s area of a cabinet's data, as CalibrationProcessLib cuts it.
     /// </summary>
     static byte[] Area(byte[] cabinet, int row, int col)
     {

@@ -329,7 +329,7 @@ public class FrmMainTests : FormTests
         BaseFormV2.Settings["PanelSubName"] = "TWS009 0.9mm";
         BaseFormV2.Settings["ModuleAddress"] = "2,2";
         Start();
-        // A module's .zdat file as 001 makes it (its last 4 bytes a pixel unused).
+        // A module's .zdat file as CalibrationProcessLib makes it (its last 4 bytes a pixel unused).
         string zdat = Path.Combine(folder, "module.zdat"), back = Path.Combine(folder, "back.zdat");
         Assert.True(new CalibrationProcessLib.CalibrationProcess().TranslateDat2zdat(NewFile("module.dat", 64 * 64 * 18, 5), 64, 64, zdat));
         string sdat = NewFile("cabinet.sdat", CabinetBytes, 7), modules = Path.Combine(folder, "modules");

@@ -115,7 +115,7 @@ public class FrmMainTests : FormTests
         using (new Dialogs(dat))
             Ui.Click(form, "btnDatFileFindSerialNum");
         Assert.Contains(dat + ": 第2行 第1列模块:20230405060708092", Device.Output());
-        // The same pixels in 001's framed form (row headers, checksums) find it too; another module's data finds none.
+        // The same pixels in CalibrationProcessLib's framed form (row headers, checksums) find it too; another module's data finds none.
         string framed = Path.Combine(folder, "framed.dat"), other = NewFile("other.dat", ModuleBytes, 7);
         Assert.True(new CalibrationProcessLib.CalibrationProcess().data_WriteCalibrationFile(framed, File.ReadAllBytes(dat), 0, 64, 64));
         using (new Dialogs(framed, other))
@@ -132,7 +132,7 @@ public class FrmMainTests : FormTests
     {
         BaseFormV2.Settings["PanelSubName"] = "0.9mm";
         Start();
-        // A module's .zdat file as 001 makes it (its last 4 bytes a pixel unused).
+        // A module's .zdat file as CalibrationProcessLib makes it (its last 4 bytes a pixel unused).
         string zdat = Path.Combine(folder, "module.zdat"), back = Path.Combine(folder, "back.zdat"), sdat = NewFile("cabinet.sdat", CabinetBytes, 29);
         Assert.True(new CalibrationProcessLib.CalibrationProcess().TranslateDat2zdat(NewFile("module.dat", ModuleBytes, 23), 64, 64, zdat));
         using (new Dialogs(zdat, back, sdat) { MessageAnswer = DialogResult.Yes })

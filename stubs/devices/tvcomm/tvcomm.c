@@ -1,16 +1,16 @@
 /* Stand-in for the sending-card and front-end controller library (the tv_, front_, tools_, tv2_
  * and TEST_ exports), built as ValdetroTVComm.dll: no hardware, no network (an IP is only a
  * string), an ELF shared object. Two wrappers load it:
- *   - TVComm.TVCommunication (009; TVIOper, TVIIOper, TV71Oper). Its declarations name the library
+ *   - TVComm.TVCommunication (TVIOper, TVIIOper, TV71Oper). Its declarations name the library
  *     TVComm.DLL, the name of the managed TVComm assembly in bin/, hence this file name.
- *   - PluginLib.ValdetroTVComm and ValdetroTVCommDll (008), whose caller names the file.
- * It exports the union of what they bind (009_TVComm/src/TVCommunication.cs,
- * 008_PluginLib/src/ValdetroTVComm.cs, ValdetroTVCommDll.cs), with the parameter lists of their
+ *   - PluginLib.ValdetroTVComm and ValdetroTVCommDll, whose caller names the file.
+ * It exports the union of what they bind (TVComm/src/TVCommunication.cs,
+ * PluginLib/src/ValdetroTVComm.cs, ValdetroTVCommDll.cs), with the parameter lists of their
  * delegates: C# bool arrives as a 4-byte int, strings as char*, arrays and ref values as pointers,
  * delegates as function pointers. Two exports are declared differently by the wrappers; each takes
  * the shorter list, which every caller can call (the extra argument is left unread):
  * tv_MonitorProgressOn(hwnd, msg) (ValdetroTVComm adds a language id) and tv_SetFormatFLASH(addr)
- * (008 adds a wait time).
+ * (PluginLib adds a wait time).
  *
  * The library serves one device at a time (tv_OpenDev .. tv_CloseDev: a serial port for nType 0
  * with nLocalport from 1 up, else the network with a non-empty szIP); commands address a unit or a

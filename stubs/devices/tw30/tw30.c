@@ -1,6 +1,6 @@
 /* Stand-in for the ValdetroTW30.dll device library (the cabinet main board and its modules): no
  * hardware, no network; built as an ELF shared object under the file name ValdetroTW30.dll. It
- * exports exactly the functions TVComm.TW30Communication binds (009_TVComm/src/
+ * exports exactly the functions TVComm.TW30Communication binds (TVComm/src/
  * TW30Communication.cs), with the parameter lists of its delegates: C# bool arrives as a 4-byte
  * int, strings as char*, arrays as pointers, delegates as function pointers.
  *

@@ -1,6 +1,6 @@
 /* Stand-in for the tws.dll device library: no hardware, no network; built as an ELF shared
  * object under the file name tws.dll. It exports exactly the functions DorreDor.DorreDorOper binds
- * (017_DorreDor/src/DorreDorOper.cs), with the parameter lists of its delegates: C# bool arrives as
+ * (DorreDor/src/DorreDorOper.cs), with the parameter lists of its delegates: C# bool arrives as
  * a 4-byte int, strings as char*, arrays as pointers, delegates as function pointers.
  *
  * Every call logs its name and arguments (device.h: stdout and $DEVICE_LOG). Every tws_ call
@@ -203,7 +203,7 @@ u8 tws_FLASH_Read(int hDevice, u16 addrMB, unsigned startAddr, u8 *pData, int le
 /* GAMMA tables: 16-bit little-endian entries, 256 for 8 bit (512 bytes) or 1024 for 10 bit
  * (2048 bytes), kept per bit depth and colour (red, green, blue = 0, 1, 2). Writes take colour
  * 0 = all, 1..3 = red, green, blue; reads take 1..3 for 8 bit and 0..2 for 10 bit, as the
- * callers (010_ValneLor AdvForm.ReadOneColorGAMMA) send them. */
+ * callers (ValneLor AdvForm.ReadOneColorGAMMA) send them. */
 static u8 gamma_store(u16 addrMB, int bits, u8 color, const u8 *table, int len)
 {
     if (!table || len < 0 || color > 3)
@@ -477,7 +477,7 @@ u8 tws_Module_EraseFLASH(int hDevice, u16 addrMB, u16 addrModule)
 
 /* A module's correction data is kept as width x height pixels of CD_PIXEL bytes (a .dat file,
  * framed or not, see read_pixels). The "2" calls take .zdat files, ZDAT_PIXEL bytes a pixel: a
- * write is widened and a read packed as 001's CalibrationProcess converts them (TranslatezData2dat
+ * write is widened and a read packed as CalibrationProcessLib's CalibrationProcess converts them (TranslatezData2dat
  * and TranslateDat2zdat, mode 0: words 0, 4 and 8 as they are, the other six by their 8 bits from
  * bit ZDAT_SHIFT up, the last 4 bytes 0), so that each read gets its own form of what was last
  * written (zeros before). A file of another size is refused (E_FILE). */
