@@ -44,24 +44,24 @@ namespace CommonLib
         /// <summary>
         /// Expects three ';'-separated groups of "luminance,x,y" in red, green, blue order. Text
         /// with fewer groups or fields throws IndexOutOfRangeException, and non-numeric text throws
-        /// FormatException. Parsing uses the current culture to match how the values were written.
+        /// FormatException. Parsing uses the invariant culture, as SanYuanSe.ToString writes.
         /// </summary>
         private static SanYuanSe AnalazeSanYuanSeData(string str)
         {
             SanYuanSe ssy = new SanYuanSe();
             string[] tableData = str.Split(';');
             string[] rowData = tableData[0].Split(',');
-            ssy.RLightBeforeAdjust = double.Parse(rowData[0], NumberFormatInfo.CurrentInfo);
-            ssy.Xr = double.Parse(rowData[1], NumberFormatInfo.CurrentInfo);
-            ssy.Yr = double.Parse(rowData[2], NumberFormatInfo.CurrentInfo);
+            ssy.RLightBeforeAdjust = double.Parse(rowData[0], NumberFormatInfo.InvariantInfo);
+            ssy.Xr = double.Parse(rowData[1], NumberFormatInfo.InvariantInfo);
+            ssy.Yr = double.Parse(rowData[2], NumberFormatInfo.InvariantInfo);
             rowData = tableData[1].Split(',');
-            ssy.GLightBeforeAdjust = double.Parse(rowData[0], NumberFormatInfo.CurrentInfo);
-            ssy.Xg = double.Parse(rowData[1], NumberFormatInfo.CurrentInfo);
-            ssy.Yg = double.Parse(rowData[2], NumberFormatInfo.CurrentInfo);
+            ssy.GLightBeforeAdjust = double.Parse(rowData[0], NumberFormatInfo.InvariantInfo);
+            ssy.Xg = double.Parse(rowData[1], NumberFormatInfo.InvariantInfo);
+            ssy.Yg = double.Parse(rowData[2], NumberFormatInfo.InvariantInfo);
             rowData = tableData[2].Split(',');
-            ssy.BLightBeforeAdjust = double.Parse(rowData[0], NumberFormatInfo.CurrentInfo);
-            ssy.Xb = double.Parse(rowData[1], NumberFormatInfo.CurrentInfo);
-            ssy.Yb = double.Parse(rowData[2], NumberFormatInfo.CurrentInfo);
+            ssy.BLightBeforeAdjust = double.Parse(rowData[0], NumberFormatInfo.InvariantInfo);
+            ssy.Xb = double.Parse(rowData[1], NumberFormatInfo.InvariantInfo);
+            ssy.Yb = double.Parse(rowData[2], NumberFormatInfo.InvariantInfo);
             return ssy;
         }
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace CommonLib
 {
     /// <summary>
@@ -81,14 +83,14 @@ namespace CommonLib
 
         /// <summary>
         /// Serialises as "luminance,x,y;" for red, green, then blue, with a trailing ';'. The
-        /// parser in ParameterHelper reads exactly this layout. Numbers use the current culture, so
-        /// writer and reader must share it.
+        /// parser in ParameterHelper reads exactly this layout. Numbers use the invariant culture,
+        /// so a decimal comma can't collide with the field separator.
         /// </summary>
         public override string ToString()
         {
-            string szTemp = RLightBeforeAdjust + "," + Xr + "," + Yr + ";";
-            szTemp += GLightBeforeAdjust + "," + Xg + "," + Yg + ";";
-            szTemp += BLightBeforeAdjust + "," + Xb + "," + Yb + ";";
+            string szTemp = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2};", RLightBeforeAdjust, Xr, Yr);
+            szTemp += string.Format(CultureInfo.InvariantCulture, "{0},{1},{2};", GLightBeforeAdjust, Xg, Yg);
+            szTemp += string.Format(CultureInfo.InvariantCulture, "{0},{1},{2};", BLightBeforeAdjust, Xb, Yb);
             return szTemp;
         }
     }

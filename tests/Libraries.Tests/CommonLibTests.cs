@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using CommonLib;
@@ -76,6 +77,14 @@ public class CommonLibTests
         ParameterHelper.SetColorTemperature(6500);
         Assert.Equal(measured, ParameterHelper.ReadSanYuanSe());
         Assert.Equal(primaries, ParameterHelper.ReadDefaultSanYuanSe());
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            ParameterHelper.SetSanYuanSe(measured);
+            Assert.Equal(measured, ParameterHelper.ReadSanYuanSe());
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
         Assert.Equal(80, ParameterHelper.ReadBrightnessPercent());
         Assert.Equal(6500, ParameterHelper.ReadColorTemperature());
         Assert.True(Directory.Exists(Path.Combine(registry, "LocalMachine/software/valdetro/public/brightness")));
