@@ -141,9 +141,12 @@ public class ColorCalibrationTests : IDisposable
         Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), grid.GetFinalBmp().GetPixel(15, 15).ToArgb());
 
         grid.ShowSelectedBorder = true;
+        grid.Regions.Add(new PRegion { Rectangle = new Rectangle(12, 2, 6, 3), Show = true, initColorPercent = grid.initColorPercent });
         grid.CreateBmp(false);
-        // The current region gets corner dots, the others a dotted outline, the picture a frame.
+        // The current region gets corner dots, the others (one as wide as it too) a dotted
+        // outline, the picture a frame.
         Assert.Equal(new[] { Color.Red.ToArgb(), Color.Red.ToArgb(), Color.Red.ToArgb() }, new[] { new Point(5, 5), new Point(13, 13), new Point(0, 10) }.Select(p => grid.GetFinalBmp().GetPixel(p.X, p.Y).ToArgb()));
+        Assert.Contains(Enumerable.Range(14, 3), x => grid.GetFinalBmp().GetPixel(x, 2).ToArgb() == Color.Red.ToArgb());
         grid.ShowPreview = false;
         grid.CreateBmp(false);
         Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), grid.GetFinalBmp().GetPixel(8, 8).ToArgb());

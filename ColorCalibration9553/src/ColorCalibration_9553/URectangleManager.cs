@@ -581,12 +581,12 @@ namespace ColorCalibration_9553
                         continue;
                     }
                     Rectangle rect = Regions[i].Rectangle;
-                    // The dotted outline is drawn only when all four of left, top, width and
-                    // height differ from the current region. A region that shares any one of these
-                    // values gets the corner dots instead.
-                    if (rect.Left != CurrentRegion.Rectangle.Left &&
-                        rect.Top != CurrentRegion.Rectangle.Top &&
-                        rect.Width != CurrentRegion.Rectangle.Width &&
+                    // The dotted outline is drawn for every region that differs from the current
+                    // region in any of left, top, width and height. The current region gets the
+                    // corner dots instead.
+                    if (rect.Left != CurrentRegion.Rectangle.Left ||
+                        rect.Top != CurrentRegion.Rectangle.Top ||
+                        rect.Width != CurrentRegion.Rectangle.Width ||
                         rect.Height != CurrentRegion.Rectangle.Height)
                     {
                         color = Color.Red;
