@@ -502,15 +502,18 @@ namespace MellaVel
             string strTemp = Trans(gpAssignAddr.Text);
             strTemp += "\r\n";
             byte success = 1;
+            byte failed = 0;
             foreach (DictionaryEntry de in m_hDeviceList)
             {
                 // success is reset to 0 for each device, so the else branch below is never taken.
-                // After the loop, success holds only the last device's result.
+                // After the loop, success holds only the last device's result; failed collects
+                // every device's.
                 success = 0;
                 if (success == 0x00)
                 {
                     // Sends the current unit address to every opened handle, including -1 entries.
                     success = twsOper.tws_AssignAddr(de.Value.ToString().ToInt32(), GetMBAddr(), 0x01, 0x01);
+                    failed |= success;
                     if (success == 0)
                     {
                         strTemp += GetDeviceName(de.Value.ToString().ToInt32()) + Trans("成功");
@@ -528,8 +531,8 @@ namespace MellaVel
                     strTemp += "\r\n";
                 }
             }
-            // The button is disabled only when the last device handled reported success.
-            if (success == 0x00)
+            // The button is disabled only when every device reported success.
+            if (success == 0x00 && failed == 0x00)
             {
                 btnAssignAddr.Enabled = false;
             }
@@ -647,15 +650,14 @@ namespace MellaVel
                     Array.Copy(partialData, 0, flashData, i * 512, 512);
                     if (code != 0)
                     {
-                        // flashfault becomes false as soon as one block read fails. It is not
-                        // consulted in the success test below.
+                        // flashfault becomes false as soon as one block read fails.
                         flashfault = false;
                         break;
                     }
                 }
-                // The cabinet is reported only when params, version and temperature all return 0.
-                // Otherwise a single failure line is written for that device.
-                if (success == 0 && versionsuccess == 0 && tempSuccess == 0)
+                // The cabinet is reported only when params, version, temperature and every flash
+                // block read return 0. Otherwise a single failure line is written for that device.
+                if (success == 0 && versionsuccess == 0 && tempSuccess == 0 && flashfault)
                 {
                     strTemp += AnalyzeMBParams(buffer);
                     strTemp += AnalyzeMBHardwareVersion(versionbuf);

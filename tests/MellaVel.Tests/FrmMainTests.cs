@@ -42,6 +42,16 @@ public class FrmMainTests : FormTests
         Ui.Pump();
     }
 
+    /// <summary>
+    /// Puts call in place of the form's binding of a tws.dll export, given that binding.
+    /// </summary>
+    void Wrap<T>(string export, Func<T, T> call)
+    {
+        DorreDorOper oper = Ui.Member<DorreDorOper>(form, "twsOper");
+        FieldInfo field = typeof(DorreDorOper).GetField("_" + export, BindingFlags.Instance | BindingFlags.NonPublic);
+        field.SetValue(oper, call((T)field.GetValue(oper)));
+    }
+
     static string[] OpenedIPs()
     {
         return Device.Calls("sys_OpenDev").Select(c => c.Split('"')[1]).ToArray();
@@ -81,6 +91,19 @@ public class FrmMainTests : FormTests
         Assert.EndsWith("addrMB=257, x=1, y=1)", Device.Calls("tws_AssignAddr").Single());
         Assert.Contains("箱体寻址\r\n127.0.0.1:成功", Device.Output());
         Assert.False(Find<Button>("btnAssignAddr").Enabled);
+
+        // Over a range whose first cabinet fails (the stand-in's answer for a handle that was never
+        // opened) and whose last one succeeds, the button stays for another try.
+        BaseFormV2.Settings["EndIPAddress"] = "127.0.0.2";
+        int calls = 0;
+        Wrap<DorreDorOper.tws_AssignAddrDelegate>("tws_AssignAddr", assign => (h, mb, x, y) => assign(calls++ == 0 ? -1 : h, mb, x, y));
+        using (new Dialogs())
+        {
+            Ui.Click(form, "btnDeviceDetect");
+            Ui.Click(form, "btnAssignAddr");
+        }
+        Assert.Contains(":失败", Device.Output());
+        Assert.True(Find<Button>("btnAssignAddr").Enabled);
     }
 
     [Fact]
@@ -123,6 +146,14 @@ public class FrmMainTests : FormTests
         Assert.Contains("温度:35℃", output);
         Assert.Contains("电流增益:7-8-9", output);
         Assert.Contains("当前色温:8500K", output);
+
+        // A flash block that can't be read (the stand-in's answer for a handle not open) fails the report.
+        Wrap<DorreDorOper.tws_ReadFLASHDelegate>("tws_ReadFLASH", read => (h, mb, a, d, n) => read(a == 0x1E0400 ? -1 : h, mb, a, d, n));
+        Device.Mark();
+        using (new Dialogs())
+            Ui.Click(form, "btnReadParam");
+        Assert.Contains("127.0.0.1:参数读取失败", Device.Output());
+        Assert.DoesNotContain("电流增益", Device.Output());
     }
 
     [Fact]
