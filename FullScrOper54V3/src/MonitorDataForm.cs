@@ -66,14 +66,13 @@ namespace FullScrOper_54_V3
 
         private void MonitorDataForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // When the unit is unused or closed, the handler stays subscribed and the monitor is
-            // not closed.
-            if (!player.IsUsed || player.CommunicationStatus == CommunicationStatus.Closed) {
-                return;
-            }
             // A new delegate for the same target and method compares equal, so this removes the
             // one added on load.
             pCommand.MonitorDataEvent -= new MonitorCallBackByDevice(pCommand_MonitorDataEvent);
+            // When the unit is unused or closed, the monitor is not closed.
+            if (!player.IsUsed || player.CommunicationStatus == CommunicationStatus.Closed) {
+                return;
+            }
             pCommand.CloseMonitorData(player.DevNumber);
         }
 

@@ -593,5 +593,10 @@ public class FullScrOperFunctionTests : FormTests, IDisposable
         Ui.Pump();
         Assert.Contains("发送数据:", Ui.Find<TextBoxBase>(packets, "txtMonitorData").Text);
         Assert.Contains("收到数据:00", Device.Output());
+
+        // Closed after the link: the window lets go of the packets all the same.
+        form.GetType().GetMethod("CloseDev", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+        packets.Close();
+        Assert.DoesNotContain(Ui.Member<Delegate>(Get<object>("pCommand"), "monitorDataEvent").GetInvocationList(), d => d.Target is MonitorDataForm);
     }
 }
