@@ -341,6 +341,7 @@ public partial class FullScrOperTests : IDisposable
                 {
                     Ui.Click(dialog, button);
                     Ui.WaitFor(() => Device.Calls().Any(c => c.Contains(button == "btnSetIP" ? "tw_SetIP(" : button == "btnSetMask" ? "tw_SetMask(" : "tw_SetGateway(")));
+                    Ui.Find<TextBox>(dialog, "ipAddress").Text = "";
                 }
                 return false;
             };
@@ -350,6 +351,8 @@ public partial class FullScrOperTests : IDisposable
         Assert.Contains("mask=\"255.255.255.0\"", Device.Calls("tw_SetMask").Single());
         Assert.Contains("gateway=\"127.0.0.254\"", Device.Calls("tw_SetGateway").Single());
         Assert.Equal("127.0.0.5", Player(1, 1).IP);
+        Assert.Equal("255.255.255.0", Player(1, 1).Mask);
+        Assert.Equal("127.0.0.254", Player(1, 1).GateWay);
     }
 
     [Fact]

@@ -186,7 +186,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             {
                 foreach (PlayerBase player in Players)
                 {
-                    Players[0].IP = ipAddress.Text;
+                    player.GateWay = gatewaryAddress.Text;
                 }
 
                 CommandArg cmdArg = new CommandArg();
@@ -263,7 +263,7 @@ namespace FullScrOper_54_V3.PlayerFunctionControl
             {
                 foreach (PlayerBase player in Players)
                 {
-                    Players[0].IP = ipAddress.Text;
+                    player.Mask = subwayAddress.Text;
                 }
 
                 CommandArg cmdArg = new CommandArg();
