@@ -1299,7 +1299,7 @@ namespace FullScrOper_54_V3
             foreach (PlayerBase p in players)
             {
                 // One command per used region, sent on that region's port.
-                command.CloseScr(p.PortBelongTo.Port, p);
+                command.OpenScr(p.PortBelongTo.Port, p);
             }
             int batch = ++commandBatchId;
             command.CommandComplete += (arg) =>
