@@ -625,6 +625,7 @@ namespace CyveLio
             catch (Exception myException)
             {
                 MessageBox.Show(myException.Message);
+                return false;
             }
             finally
             {
@@ -802,6 +803,7 @@ namespace CyveLio
             catch (Exception myException)
             {
                 MessageBox.Show(myException.Message);
+                return false;
             }
             finally
             {
@@ -887,8 +889,8 @@ namespace CyveLio
                 if (m_DLL.AllDataChange((double)_formData.datapercent / 100.0, tmpsource, source))
                 {
                     // This applies the cabinet's edge settings and gamma to the scaled file and
-                    // produces target. Only a false result from this step reports failure to the
-                    // caller.
+                    // produces target. A false result from this step, or an exception in any
+                    // step, reports failure to the caller.
                     if (!calibration54Lib30.ChangCalibrationFile(uWidth, uHeight, numWidth, numHeight, cabinate, con, source, target))
                     {
                         Invoke(myIncrease, new object[] { MultiLanguage.GetNames(Name, "dealdatafailed"), 100, false });
@@ -900,6 +902,7 @@ namespace CyveLio
             }
             catch
             {
+                return false;
             }
             finally
             {
@@ -1190,7 +1193,7 @@ namespace CyveLio
                     return false;
                 }
             }
-            catch { }
+            catch { return false; }
             finally
             {
                 // This runs in finally, so the cabinet is switched to blue on success, failure and
@@ -1218,6 +1221,7 @@ namespace CyveLio
             catch (Exception myException)
             {
                 MessageBox.Show(myException.Message);
+                return false;
             }
             finally
             {
@@ -1250,6 +1254,7 @@ namespace CyveLio
             }
             catch
             {
+                return false;
             }
             finally
             {
@@ -1764,6 +1769,8 @@ namespace CyveLio
             }
             catch
             {
+                m_bReadModulesDataToMB_Stop = false;
+                m_bCommandRunning = false;
             }
             finally
             {

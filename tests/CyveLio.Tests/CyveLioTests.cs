@@ -53,6 +53,14 @@ public class CyveLioTests : FormTests
         return new Dialogs(files) { OnForm = f => f is SendEdgDataProgress };
     }
 
+    /// <summary>
+    /// Answers dialogs as Answer does, a failed step's "retry?" with No.
+    /// </summary>
+    static Dialogs AnswerNo()
+    {
+        return new Dialogs { OnForm = f => f is SendEdgDataProgress, MessageAnswer = DialogResult.No };
+    }
+
     static bool Busy()
     {
         return Application.OpenForms.OfType<SendEdgDataProgress>().Any();
@@ -266,6 +274,11 @@ public class CyveLioTests : FormTests
         byte[] merged = Merged(Enumerable.Range(0, 4).Select(i => Path.Combine(tmp, (i / 2 + 1) + "_" + (i % 2 + 1) + ".dat")).ToArray());
         Assert.Equal(merged, File.ReadAllBytes(Source));
         Assert.Equal(merged, File.ReadAllBytes(Source.Replace("Source", "Target")));
+
+        // Taken as 2 x 3 modules, whose third row a TWS012 has no address for, the read fails.
+        BaseFormV2.Settings["ModuleHeight"] = "3";
+        using (Dialogs dialogs = AnswerNo())
+            Run("btnReadData", () => dialogs.Messages.Contains("readfrommbfailed"));
     }
 
     [Fact]
@@ -297,6 +310,16 @@ public class CyveLioTests : FormTests
         // The model starts again at 100 %.
         Find<AdvTree>("treeUnit").SelectedNode = ModuleNode(1, 2);
         Assert.Equal(100, Find<NumericUpDown>("dblL1").Value);
+
+        // Data a byte short can't be changed: that step fails, nothing is written.
+        int device;
+        Device.Unit(out device).tws_WriteCorrectionData(device, 257, Cabinet, Cabinet, NewFile("short.sdat", CabinetBytes - 1), null);
+        using (Dialogs dialogs = AnswerNo())
+        {
+            Run("btnReadData", () => File.Exists(Source) && new FileInfo(Source).Length == CabinetBytes - 1);
+            Run("btnWriteToMB", () => dialogs.Messages.Any());
+            Assert.Equal(new[] { "modifydatafailed" }, dialogs.Messages);
+        }
     }
 
     [Fact]
@@ -455,6 +478,16 @@ public class CyveLioTests : FormTests
         // The edited module differs from what was read; Source is now what was written.
         Assert.NotEqual(File.ReadAllBytes(Path.Combine(folder, "0.zdat")), File.ReadAllBytes(zdats[0]));
         Assert.Equal(File.ReadAllBytes(Source.Replace("Source", "Target")), File.ReadAllBytes(Source));
+
+        // Taken as 2 x 3 modules (no address for the third row) the write fails; Source stays.
+        BaseFormV2.Settings["ModuleHeight"] = "3";
+        byte[] source = File.ReadAllBytes(Source);
+        using (Dialogs dialogs = AnswerNo())
+        {
+            Run("btnWriteToMB", () => dialogs.Messages.Any());
+            Assert.Equal(new[] { "writetombfailedretry" }, dialogs.Messages);
+        }
+        Assert.Equal(source, File.ReadAllBytes(Source));
     }
 
     [Fact]
@@ -529,6 +562,14 @@ public class CyveLioTests : FormTests
             // Black while the modules are read, white afterwards.
             Assert.Equal(new[] { "val=5)", "val=4)" }, Device.Calls("tws_SetTestColor").Select(c => c.Substring(c.Length - 6)));
 
+            // Taken as 2 x 3 modules (no address for the third row) the job breaks off; it runs again below.
+            BaseFormV2.Settings["ModuleHeight"] = "3";
+            Ui.Handler(form, "btnWriteToLamp_Click_1");
+            Ui.WaitFor(() => !Running());
+            BaseFormV2.Settings["ModuleHeight"] = "2";
+            foreach (string left in Directory.GetDirectories(Plugin.Path).Where(d => Path.GetFileName(d).All(char.IsDigit)))
+                Directory.Delete(left, true);
+
             Device.Mark();
             stop = true;
             Ui.Handler(form, "btnWriteToLamp_Click_1");
@@ -538,6 +579,7 @@ public class CyveLioTests : FormTests
         Assert.Empty(Device.Calls("tws_WriteCorrectionData"));
         Assert.EndsWith("val=4)", Device.Calls("tws_SetTestColor").Last());
         Assert.Empty(Directory.GetDirectories(Plugin.Path).Where(d => Path.GetFileName(d).All(char.IsDigit)));
+
     }
 
     /// <summary>
