@@ -120,6 +120,7 @@ namespace CyveLio
                         break;
                 }
             }
+            g.Dispose();
         }
         /// <summary>
         /// Identical to DrawSelectedCabinate. Each selected edge's value is drawn beside it, offset
@@ -153,6 +154,7 @@ namespace CyveLio
                         break;
                 }
             }
+            g.Dispose();
         }
 
         /// <summary>
@@ -302,6 +304,7 @@ namespace CyveLio
             Brush brush = new SolidBrush(_splitLineColor);
             Pen p = new Pen(brush);
             g.DrawRectangle(p, module.Region);
+            g.Dispose();
         }
         private void DrawCabinate(Cabinate cabinate)
         {
@@ -309,6 +312,7 @@ namespace CyveLio
             Brush brush = new SolidBrush(_splitLineColor);
             Pen p = new Pen(brush);
             g.DrawRectangle(p, cabinate.Region);
+            g.Dispose();
         }
 
         /// <summary>
@@ -331,6 +335,7 @@ namespace CyveLio
             c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaBC.HGray / Max >= 255 ? 255 : BackgroundColor.R * module.Area.AreaBC.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaBC.HGray / Max >= 255 ? 255 : BackgroundColor.G * module.Area.AreaBC.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaBC.HGray / Max >= 255 ? 255 : BackgroundColor.B * module.Area.AreaBC.HGray / Max));
             pl = new Pen(new SolidBrush(c), 1f);
             g.DrawLine(pl, module.Bottom1, module.Bottom2);
+            g.Dispose();
         }
         /// <summary>
         /// 绘制模组边缘线
@@ -386,6 +391,7 @@ namespace CyveLio
                     #endregion
                     break;
             }
+            g.Dispose();
         }
 
 
@@ -793,18 +799,19 @@ namespace CyveLio
         private void InitCabinateEdgLine(Cabinate cabinate)
         {
             Graphics g = Graphics.FromImage(bmp);
-            Color c = Color.FromArgb(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaL.HGray / MaxPercent), (int)(_tmpBackgroundColor.G * cabinate.Area.AreaL.HGray / MaxPercent), (int)(_tmpBackgroundColor.B * cabinate.Area.AreaL.HGray / MaxPercent));
+            Color c = Color.FromArgb(255, Math.Min(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaL.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.G * cabinate.Area.AreaL.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.B * cabinate.Area.AreaL.HGray / MaxPercent)));
             Pen pl = new Pen(new SolidBrush(c), 1f);
             g.DrawLine(pl, cabinate.Left1, cabinate.Left2);
-            c = Color.FromArgb(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaTC.HGray / MaxPercent), (int)(_tmpBackgroundColor.G * cabinate.Area.AreaTC.HGray / MaxPercent), (int)(_tmpBackgroundColor.B * cabinate.Area.AreaTC.HGray / MaxPercent));
+            c = Color.FromArgb(255, Math.Min(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaTC.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.G * cabinate.Area.AreaTC.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.B * cabinate.Area.AreaTC.HGray / MaxPercent)));
             pl = new Pen(new SolidBrush(c), 1f);
             g.DrawLine(pl, cabinate.Top1, cabinate.Top2);
-            c = Color.FromArgb(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaR.HGray / MaxPercent), (int)(_tmpBackgroundColor.G * cabinate.Area.AreaR.HGray / MaxPercent), (int)(_tmpBackgroundColor.B * cabinate.Area.AreaR.HGray / MaxPercent));
+            c = Color.FromArgb(255, Math.Min(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaR.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.G * cabinate.Area.AreaR.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.B * cabinate.Area.AreaR.HGray / MaxPercent)));
             pl = new Pen(new SolidBrush(c), 1f);
             g.DrawLine(pl, cabinate.Right1, cabinate.Right2);
-            c = Color.FromArgb(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaBC.HGray / MaxPercent), (int)(_tmpBackgroundColor.G * cabinate.Area.AreaBC.HGray / MaxPercent), (int)(_tmpBackgroundColor.B * cabinate.Area.AreaBC.HGray / MaxPercent));
+            c = Color.FromArgb(255, Math.Min(255, (int)(_tmpBackgroundColor.R * cabinate.Area.AreaBC.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.G * cabinate.Area.AreaBC.HGray / MaxPercent)), Math.Min(255, (int)(_tmpBackgroundColor.B * cabinate.Area.AreaBC.HGray / MaxPercent)));
             pl = new Pen(new SolidBrush(c), 1f);
             g.DrawLine(pl, cabinate.Bottom1, cabinate.Bottom2);
+            g.Dispose();
         }
         /// <summary>
         /// 绘制机柜边缘线
@@ -917,6 +924,7 @@ namespace CyveLio
                     }
                 }
             }
+            g.Dispose();
         }
         /// <summary>
         /// 在灯板左上角显示坐标
@@ -929,6 +937,7 @@ namespace CyveLio
             Pen p = new Pen(brush);
             Font font = new Font("宋体", 8f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             g.DrawString(s, font, brush, _formData.Players[0].UnitType.ModulePixelWidth + 5, _formData.Players[0].UnitType.ModulePixelHeight + 5);
+            g.Dispose();
         }
         /// <summary>
         /// Rebuilds the whole preview into bmp and blits it onto the form on every call. Key, mouse
@@ -983,7 +992,9 @@ namespace CyveLio
             {
                 DrawLTCordinate();//在灯板上方显示坐标
             }
-            this.CreateGraphics().DrawImage(bmp, 0, 0);
+            g.Dispose();
+            using (Graphics form = this.CreateGraphics())
+                form.DrawImage(bmp, 0, 0);
         }
         #endregion
         /// <summary>
@@ -1973,7 +1984,7 @@ namespace CyveLio
         /// Runs on a worker thread. BeginInvoke(mi) opens the modal progress dialog on the UI
         /// thread. The sleep gives ShowProcessBar time to create myIncrease before the first Invoke
         /// uses it. closeProgress in finally closes the dialog on every path. Exceptions are
-        /// swallowed and reported as success.
+        /// reported as failure.
         /// </summary>
         private bool ReadCalibrationFromMb(MethodInvoker mi, int unitWidth, int unitHeight, string szFile)
         {
@@ -1992,6 +2003,7 @@ namespace CyveLio
             }
             catch
             {
+                return false;
             }
             finally
             {
@@ -2054,8 +2066,8 @@ namespace CyveLio
 
         /// <summary>
         /// Applies the global datapercent scale from tmpsource into source first. It then rebuilds
-        /// target from source with this cabinet and a gamma table whose entry 0 is gammaValue. Only
-        /// a failed ChangCalibrationFile reports false.
+        /// target from source with this cabinet and a gamma table whose entry 0 is gammaValue. A
+        /// failed ChangCalibrationFile or an exception reports false.
         /// </summary>
         private bool ModifyCalibrationData(MethodInvoker mi, Cabinate cabinate, string tmpsource, string source, string target, double gammaValue)
         {
@@ -2089,6 +2101,7 @@ namespace CyveLio
             }
             catch
             {
+                return false;
             }
             finally
             {
@@ -2242,7 +2255,7 @@ namespace CyveLio
 
         /// <summary>
         /// Same progress pattern as ReadCalibrationFromMb: open the dialog, wait DOWN_FINISH_SLEEP,
-        /// report, always close. Only a false return from the library counts as failure.
+        /// report, always close. A false return from the library or an exception counts as failure.
         /// </summary>
         private bool WriteDataToMB(MethodInvoker mi, int width, int height, string szfile)
         {
@@ -2261,6 +2274,7 @@ namespace CyveLio
             }
             catch
             {
+                return false;
             }
             finally
             {
@@ -2287,6 +2301,7 @@ namespace CyveLio
             }
             catch
             {
+                return false;
             }
             finally
             {

@@ -357,6 +357,19 @@ public class CyveLioTests : FormTests
         Assert.Equal(750, Value(written, 126, 0));
         Assert.Equal(1000, Value(written, 0, 0));
         Assert.Equal(1000, Value(written, 64, 1));
+
+        // Started with a start gray of 60, the editor takes a line to 140 %; with the start gray
+        // at 100 when the preview opens, that line is drawn as bright as it goes.
+        Find<Slider>("slider1").Value = 60;
+        Ui.Click(form, "buttonX1");
+        form.Close();
+        Start();
+        Find<Slider>("slider1").Value = 100;
+        Ui.Click(form, "buttonX1");
+        PreviewForm preview = Preview();
+        Edit(CabinetNode(), "dblT1", 140);
+        Bitmap drawn = (Bitmap)typeof(PreviewForm).GetField("bmp", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
+        Assert.Equal(Color.FromArgb(255, 255, 255), drawn.GetPixel(100, 64));
     }
 
     [Fact]
@@ -743,6 +756,18 @@ public class CyveLioTests : FormTests
         Assert.Equal(250, Value(written, 0, 0));
         Assert.Equal(1000, Value(written, 1, 1));
         Assert.Equal(written, File.ReadAllBytes(Source));
+
+        // Data a byte short can't be changed: that step fails, nothing is written.
+        int device;
+        Device.Unit(out device).tws_WriteCorrectionData(device, 257, Cabinet, Cabinet, NewFile("short.sdat", CabinetBytes - 1), null);
+        using (Dialogs dialogs = AnswerNo())
+        {
+            Ui.Handler(preview, "btnReadData_Click");
+            Ui.WaitFor(() => File.Exists(Source) && new FileInfo(Source).Length == CabinetBytes - 1 && !Busy());
+            Ui.Handler(preview, "btnWriteData_Click");
+            Ui.WaitFor(() => dialogs.Messages.Any() && !Busy());
+            Assert.Equal(new[] { "modifydatafailed" }, dialogs.Messages);
+        }
     }
 
     [Fact]
