@@ -58,7 +58,9 @@ public class CyveLioTests : FormTests
     /// </summary>
     static Dialogs AnswerNo()
     {
-        return new Dialogs { OnForm = f => f is SendEdgDataProgress, MessageAnswer = DialogResult.No };
+        Dialogs dialogs = Answer();
+        dialogs.MessageAnswer = DialogResult.No;
+        return dialogs;
     }
 
     static bool Busy()
