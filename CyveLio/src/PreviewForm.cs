@@ -207,11 +207,12 @@ namespace CyveLio
                         DrawCabinate(cb);
                     }
                     pixelHeight += unitType.ModuleHeight * unitType.ModulePixelHeight;
-                    pixelWidth = unitType.ModulePixelWidth;
+                    pixelWidth -= output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
                 }
-                // Each output restarts at the top row, so outputs are laid side by side, never
-                // stacked.
+                // Each output restarts at the top row, right of the output before it, so outputs
+                // are laid side by side, never stacked.
                 pixelHeight = unitType.ModulePixelHeight;
+                pixelWidth += output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
             }
         }
         /// <summary>
@@ -223,6 +224,7 @@ namespace CyveLio
             UnitTypeV2 unitType = player.UnitType;
             int pixelWidth = 0;
             int pixelHeight = 0;
+            int outputLeft = 0;
             for (int i = 0; i < player.OutputCount; i++)
             {
                 Output output = player.GetOutput(i);
@@ -231,6 +233,11 @@ namespace CyveLio
                     for (int k = 0; k < output.CabinateColumnCount; k++)
                     {
                         Cabinate cb = output.GetCabinate(j, k);
+                        // The cabinet's ring starts one module left of and above its own place, so
+                        // cabinets lie side by side, each output right of the one before it.
+                        int left = outputLeft + k * unitType.ModuleWidth * unitType.ModulePixelWidth;
+                        pixelWidth = left;
+                        pixelHeight = j * unitType.ModuleHeight * unitType.ModulePixelHeight;
                         // i1 and j1 run from -1 to Count inclusive. cb.GetModule must therefore
                         // return a module for the ring positions too, because its Region and edge
                         // points are written unconditionally.
@@ -284,11 +291,12 @@ namespace CyveLio
                                 }
                             }
                             pixelHeight += unitType.ModulePixelHeight;
-                            pixelWidth = 0;
+                            pixelWidth = left;
                         }
                     }
                 }
                 pixelHeight = 0;
+                outputLeft += output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
             }
         }
         private void DrawLine(Point p1, Point p2)
@@ -297,6 +305,9 @@ namespace CyveLio
             Brush brush = new SolidBrush(_splitLineColor);
             Pen p = new Pen(brush);
             g.DrawLine(p, p1, p2);
+            p.Dispose();
+            brush.Dispose();
+            g.Dispose();
         }
         private void DrawModule(Module module)
         {
@@ -304,6 +315,8 @@ namespace CyveLio
             Brush brush = new SolidBrush(_splitLineColor);
             Pen p = new Pen(brush);
             g.DrawRectangle(p, module.Region);
+            p.Dispose();
+            brush.Dispose();
             g.Dispose();
         }
         private void DrawCabinate(Cabinate cabinate)
@@ -312,6 +325,8 @@ namespace CyveLio
             Brush brush = new SolidBrush(_splitLineColor);
             Pen p = new Pen(brush);
             g.DrawRectangle(p, cabinate.Region);
+            p.Dispose();
+            brush.Dispose();
             g.Dispose();
         }
 
@@ -324,17 +339,21 @@ namespace CyveLio
             double Max = 100;
             Graphics g = Graphics.FromImage(bmp);
             Color c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaL.HGray / Max >= 255 ? 255 : BackgroundColor.R * module.Area.AreaL.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaL.HGray / Max >= 255 ? 255 : BackgroundColor.G * module.Area.AreaL.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaL.HGray / Max >= 255 ? 255 : BackgroundColor.B * module.Area.AreaL.HGray / Max));
-            Pen pl = new Pen(new SolidBrush(c), 1f);
+            Pen pl = new Pen(c, 1f);
             g.DrawLine(pl, module.Left1, module.Left2);
+            pl.Dispose();
             c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaTC.HGray / Max >= 255 ? 255 : BackgroundColor.R * module.Area.AreaTC.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaTC.HGray / Max >= 255 ? 255 : BackgroundColor.G * module.Area.AreaTC.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaTC.HGray / Max >= 255 ? 255 : BackgroundColor.B * module.Area.AreaTC.HGray / Max));
-            pl = new Pen(new SolidBrush(c), 1f);
+            pl = new Pen(c, 1f);
             g.DrawLine(pl, module.Top1, module.Top2);
+            pl.Dispose();
             c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaR.HGray / Max >= 255 ? 255 : BackgroundColor.R * module.Area.AreaR.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaR.HGray / Max >= 255 ? 255 : BackgroundColor.G * module.Area.AreaR.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaR.HGray / Max >= 255 ? 255 : BackgroundColor.B * module.Area.AreaR.HGray / Max));
-            pl = new Pen(new SolidBrush(c), 1f);
+            pl = new Pen(c, 1f);
             g.DrawLine(pl, module.Right1, module.Right2);
+            pl.Dispose();
             c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaBC.HGray / Max >= 255 ? 255 : BackgroundColor.R * module.Area.AreaBC.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaBC.HGray / Max >= 255 ? 255 : BackgroundColor.G * module.Area.AreaBC.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaBC.HGray / Max >= 255 ? 255 : BackgroundColor.B * module.Area.AreaBC.HGray / Max));
-            pl = new Pen(new SolidBrush(c), 1f);
+            pl = new Pen(c, 1f);
             g.DrawLine(pl, module.Bottom1, module.Bottom2);
+            pl.Dispose();
             g.Dispose();
         }
         /// <summary>
@@ -359,8 +378,9 @@ namespace CyveLio
                     c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaL.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.R * module.Area.AreaL.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaL.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.G * module.Area.AreaL.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaL.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.B * module.Area.AreaL.HGray / Max));
                     if (isSplitBorder)
                         c = _splitLineColor;  //如果是拼缝，左边线用红色
-                    pl = new Pen(new SolidBrush(c), 1f);
+                    pl = new Pen(c, 1f);
                     g.DrawLine(pl, module.Left1, module.Left2);
+                    pl.Dispose();
                     #endregion
                     break;
                 case 0://上
@@ -368,8 +388,9 @@ namespace CyveLio
                     c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaTC.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.R * module.Area.AreaTC.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaTC.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.G * module.Area.AreaTC.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaTC.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.B * module.Area.AreaTC.HGray / Max));
                     if (isSplitBorder)
                         c = _splitLineColor;  //如果是拼缝，上边线用红色
-                    pl = new Pen(new SolidBrush(c), 1f);
+                    pl = new Pen(c, 1f);
                     g.DrawLine(pl, module.Top1, module.Top2);
+                    pl.Dispose();
                     #endregion
                     break;
                 case 3://右
@@ -377,8 +398,9 @@ namespace CyveLio
                     c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaR.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.R * module.Area.AreaR.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaR.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.G * module.Area.AreaR.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaR.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.B * module.Area.AreaR.HGray / Max));
                     if (isSplitBorder)
                         c = _splitLineColor;  //如果是拼缝，右边线用红色
-                    pl = new Pen(new SolidBrush(c), 1f);
+                    pl = new Pen(c, 1f);
                     g.DrawLine(pl, module.Right1, module.Right2);
+                    pl.Dispose();
                     #endregion
                     break;
                 case 1://下
@@ -386,8 +408,9 @@ namespace CyveLio
                     c = Color.FromArgb(255, (int)(BackgroundColor.R * module.Area.AreaBC.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.R * module.Area.AreaBC.HGray / Max), (int)(BackgroundColor.G * module.Area.AreaBC.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.G * module.Area.AreaBC.HGray / Max), (int)(BackgroundColor.B * module.Area.AreaBC.HGray / Max) > 255 ? 255 : (int)(BackgroundColor.B * module.Area.AreaBC.HGray / Max));
                     if (isSplitBorder)
                         c = _splitLineColor;  //如果是拼缝，下边线用红色
-                    pl = new Pen(new SolidBrush(c), 1f);
+                    pl = new Pen(c, 1f);
                     g.DrawLine(pl, module.Bottom1, module.Bottom2);
+                    pl.Dispose();
                     #endregion
                     break;
             }
@@ -404,6 +427,7 @@ namespace CyveLio
             UnitTypeV2 unitType = player.UnitType;
             int pixelWidth = 0;
             int pixelHeight = 0;
+            int outputLeft = 0;
             for (int i = 0; i < player.OutputCount; i++)
             {
                 Output output = player.GetOutput(i);
@@ -412,6 +436,11 @@ namespace CyveLio
                     for (int k = 0; k < output.CabinateColumnCount; k++)
                     {
                         Cabinate cb = output.GetCabinate(j, k);
+                        // The cabinet's ring starts one module left of and above its own place, so
+                        // cabinets lie side by side, each output right of the one before it.
+                        int left = outputLeft + k * unitType.ModuleWidth * unitType.ModulePixelWidth;
+                        pixelWidth = left;
+                        pixelHeight = j * unitType.ModuleHeight * unitType.ModulePixelHeight;
                         for (int i1 = -1; i1 < cb.ModuleRowCount + 1; i1++)//行
                         {
                             Rectangle rect = new Rectangle();
@@ -459,11 +488,12 @@ namespace CyveLio
 
                             }
                             pixelHeight += unitType.ModulePixelHeight;
-                            pixelWidth = 0;
+                            pixelWidth = left;
                         }
                     }
                 }
                 pixelHeight = 0;
+                outputLeft += output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
             }
         }
 
@@ -849,9 +879,10 @@ namespace CyveLio
                         InitCabinateEdgLine(cb);
                     }
                     pixelHeight += unitType.ModuleHeight * unitType.ModulePixelHeight;
-                    pixelWidth = unitType.ModulePixelWidth;
+                    pixelWidth -= output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
                 }
                 pixelHeight = unitType.ModulePixelHeight;
+                pixelWidth += output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
             }
         }
         /// <summary>
@@ -863,6 +894,7 @@ namespace CyveLio
             Brush brush = new SolidBrush(_selectColor);
             Pen p = new Pen(brush);
             Font font = new Font("宋体", 8f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            Brush percentBrush = new SolidBrush(_percentColor);
             Player player = _formData.Players[0];
             UnitTypeV2 unitType = player.UnitType;
             for (int i = 0; i < player.OutputCount; i++)
@@ -882,17 +914,17 @@ namespace CyveLio
                                 // Ring rows show only the value of the edge facing the cabinet.
                                 // Real rows show all four.
                                 if (module.rowIndex == -1)
-                                    g.DrawString(module.Area.AreaBC.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + module.Region.Height - topMargin);
+                                    g.DrawString(module.Area.AreaBC.HGray.ToString("F1"), font, percentBrush, module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + module.Region.Height - topMargin);
                                 else if (module.rowIndex == cabinate.ModuleRowCount)
                                 {
-                                    g.DrawString(module.Area.AreaTC.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + bottomMargin);
+                                    g.DrawString(module.Area.AreaTC.HGray.ToString("F1"), font, percentBrush, module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + bottomMargin);
                                 }
                                 else
                                 {
-                                    g.DrawString(module.Area.AreaL.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + rightMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
-                                    g.DrawString(module.Area.AreaR.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + module.Region.Width - leftMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
-                                    g.DrawString(module.Area.AreaTC.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + bottomMargin);
-                                    g.DrawString(module.Area.AreaBC.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + module.Region.Height - topMargin);
+                                    g.DrawString(module.Area.AreaL.HGray.ToString("F1"), font, percentBrush, module.Left1.X + rightMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
+                                    g.DrawString(module.Area.AreaR.HGray.ToString("F1"), font, percentBrush, module.Left1.X + module.Region.Width - leftMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
+                                    g.DrawString(module.Area.AreaTC.HGray.ToString("F1"), font, percentBrush, module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + bottomMargin);
+                                    g.DrawString(module.Area.AreaBC.HGray.ToString("F1"), font, percentBrush, module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + module.Region.Height - topMargin);
                                 }
 
                             }
@@ -906,24 +938,28 @@ namespace CyveLio
                             {
                                 if (module.columnIndex == -1)
                                 {
-                                    g.DrawString(module.Area.AreaR.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + module.Region.Width - leftMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
+                                    g.DrawString(module.Area.AreaR.HGray.ToString("F1"), font, percentBrush, module.Left1.X + module.Region.Width - leftMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
                                 }
                                 else if (module.columnIndex == cabinate.ModuleColumnCount)
                                 {
-                                    g.DrawString(module.Area.AreaL.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + rightMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
+                                    g.DrawString(module.Area.AreaL.HGray.ToString("F1"), font, percentBrush, module.Left1.X + rightMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
                                 }
                                 else
                                 {
-                                    g.DrawString(module.Area.AreaL.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + rightMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
-                                    g.DrawString(module.Area.AreaR.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + module.Region.Width - leftMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
-                                    g.DrawString(module.Area.AreaTC.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + bottomMargin);
-                                    g.DrawString(module.Area.AreaBC.HGray.ToString("F1"), font, new SolidBrush(_percentColor), module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + module.Region.Height - topMargin);
+                                    g.DrawString(module.Area.AreaL.HGray.ToString("F1"), font, percentBrush, module.Left1.X + rightMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
+                                    g.DrawString(module.Area.AreaR.HGray.ToString("F1"), font, percentBrush, module.Left1.X + module.Region.Width - leftMargin, module.Left1.Y + (module.Left2.Y - module.Left1.Y) / 2);
+                                    g.DrawString(module.Area.AreaTC.HGray.ToString("F1"), font, percentBrush, module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + bottomMargin);
+                                    g.DrawString(module.Area.AreaBC.HGray.ToString("F1"), font, percentBrush, module.Left1.X + (module.Top2.X - module.Top1.X) / 2, module.Top1.Y + module.Region.Height - topMargin);
                                 }
                             }
                         }
                     }
                 }
             }
+            percentBrush.Dispose();
+            font.Dispose();
+            p.Dispose();
+            brush.Dispose();
             g.Dispose();
         }
         /// <summary>
@@ -1854,8 +1890,8 @@ namespace CyveLio
         }
         private void PreviewForm_Load(object sender, EventArgs e)
         {
-            // Turning this off lets the worker threads below call MessageBox with this form as
-            // owner and touch controls without an exception.
+            // The worker threads below show their message boxes and dialogs on this form's thread
+            // through Invoke. The setting is process-wide, and Form1's workers still rest on it.
             CheckForIllegalCrossThreadCalls = false;
             #region 界面语言翻译
             MultiLanguage.GetNames(this, lang, PluginLib.Plugin.Path + "\\Language");
@@ -2027,7 +2063,7 @@ namespace CyveLio
                 string sn = "";
                 while (!ReadSN(mi, out sn))
                 {
-                    DialogResult dr = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readtimecodefailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readtimecodefailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
 
                     if (dr == DialogResult.No)
                     {
@@ -2050,7 +2086,7 @@ namespace CyveLio
                 int unitHeight = _formData.UnitType.ModuleHeight * _formData.UnitType.ModulePixelHeight;
                 while (!ReadCalibrationFromMb(mi, unitWidth, unitHeight, szFile))
                 {
-                    DialogResult dr = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readfrommbfailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readfrommbfailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
                     if (dr == DialogResult.No)
                     {
                         return;
@@ -2163,7 +2199,7 @@ namespace CyveLio
                                 string sncabinate="";
                                 while (!ReadSN(mi, out sncabinate))
                                 {
-                                    DialogResult dr19 = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                                    DialogResult dr19 = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
                                     if (dr19 == DialogResult.No)
                                     {
                                         return;
@@ -2177,7 +2213,7 @@ namespace CyveLio
                                 // run stops, not just this cabinet.
                                 if (!System.IO.File.Exists(sn))
                                 {
-                                    MessageBox.Show(this, string.Format(MultiLanguage.GetNames(this.Name, "colibrationdatnotexist"), sncabinate));
+                                    this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, string.Format(MultiLanguage.GetNames(this.Name, "colibrationdatnotexist"), sncabinate))));
                                     return;
                                 }
                                 if (System.IO.File.Exists(targetFile))
@@ -2195,7 +2231,7 @@ namespace CyveLio
                                 // tmp copy: the edits made since the last write apply to it.
                                 while (!ModifyCalibrationData(mi, cabinate, sn, tmpsource, targetFile, _formData.Gamma))
                                 {
-                                    DialogResult dr = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "modifydatafailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "modifydatafailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
 
                                     if (dr == DialogResult.No)
                                     {
@@ -2208,7 +2244,7 @@ namespace CyveLio
                                 #region 写入灯板
                                 while (!WriteDataToMB(mi, nWidth, nHeight, targetFile))
                                 {
-                                    DialogResult dr = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
 
                                     if (dr == DialogResult.No)
                                     {
@@ -2317,7 +2353,7 @@ namespace CyveLio
                 #region 打开校正
                 while (!OpenCloseCalibration(mi, true))
                 {
-                    DialogResult dr = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjsutonfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjsutonfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
                     if (dr == DialogResult.No)
                     {
                         return;
@@ -2336,7 +2372,7 @@ namespace CyveLio
                 #region 关闭校正
                 while (!OpenCloseCalibration(mi, false))
                 {
-                    DialogResult dr = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjustofffailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjustofffailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
                     if (dr == DialogResult.No)
                     {
                         return;
@@ -2558,9 +2594,9 @@ namespace CyveLio
             #endregion
         }
         /// <summary>
-        /// The file dialog is opened on the worker thread, which needs a single-threaded apartment.
-        /// That is why SetApartmentState(STA) is called before Start. The chosen file is written to
-        /// the hardware and, only on success, copied over the source file.
+        /// The worker thread shows the file dialog and its message boxes on the form's thread through
+        /// Invoke. The chosen file is written to the hardware and, only on success, copied over the
+        /// source file.
         /// </summary>
         private void btnRestoreData_Click(object sender, EventArgs e)
         {
@@ -2571,7 +2607,7 @@ namespace CyveLio
             {
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.Filter = "*.sdat|*.sdat";
-                DialogResult res = dialog.ShowDialog(this);
+                DialogResult res = (DialogResult)this.Invoke(new Func<DialogResult>(() => dialog.ShowDialog(this)));
                 if (res == DialogResult.OK)
                 {
                     string target = dialog.FileName;
@@ -2588,7 +2624,7 @@ namespace CyveLio
                                 string sncabinate = "";
                                 while (!ReadSN(mi, out sncabinate))
                                 {
-                                    res = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                                    res = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
                                     if (res == DialogResult.No)
                                     {
                                         return;
@@ -2600,14 +2636,14 @@ namespace CyveLio
                                 #endregion
                                 if (!System.IO.File.Exists(target))
                                 {
-                                    MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "filenotexist"));
+                                    this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "filenotexist"))));
                                     return;
                                 }
                                 #region 写入灯板
                                 bool isSuccess = true;
                                 while (!WriteDataToMB(mi, nWidth, nHeight, target))
                                 {
-                                    res = MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                                    res = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
                                     if (res == DialogResult.No)
                                     {
                                         isSuccess = false;

@@ -731,6 +731,32 @@ public class CyveLioTests : FormTests
         preview = Preview();
         Assert.Equal(new Point(at.X + 1, at.Y + 1), preview.Location);
         Assert.True(Ui.Find<CheckBox>(preview, "ckLock").Checked);
+
+        // Two cabinets of an output lie side by side, and so do two outputs in cabinet mode: the
+        // second's top edge at y 64, right of the first.
+        string twoCabinets = Twice(Shipped, "panel", "column=\"0\"", "column=\"1\"").Replace("row=\"1\" column=\"1\"", "row=\"1\" column=\"2\"");
+        string twoOutputs = Twice(Shipped, "output_0", "output_0", "output_1").Replace("outputCount=\"1\"", "outputCount=\"2\"").Replace("object=\"Module\"", "object=\"Cabinate\"");
+        foreach (string config in new[] { twoCabinets, twoOutputs })
+        {
+            preview.Close();
+            form.Close();
+            File.WriteAllText(ConfigFile, config);
+            Start();
+            preview = Preview();
+            Ui.Find<CheckBox>(preview, "ckShowSplitLine").Checked = true;
+            drawn = (Bitmap)typeof(PreviewForm).GetField("bmp", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
+            Assert.Equal(new Size(384, 256), preview.Size);
+            Assert.Equal(Color.FromArgb(255, 0, 0), drawn.GetPixel(224, 64));
+        }
+    }
+
+    /// <summary>
+    /// The configuration with its first element of the tag twice, the second changed as given.
+    /// </summary>
+    static string Twice(string config, string tag, string from, string to)
+    {
+        int start = config.IndexOf("<" + tag), end = config.IndexOf("</" + tag + ">") + tag.Length + 3;
+        return config.Insert(end, config.Substring(start, end - start).Replace(from, to));
     }
 
     [Fact]
@@ -769,6 +795,8 @@ public class CyveLioTests : FormTests
             Ui.Handler(preview, "btnWriteData_Click");
             Ui.WaitFor(() => dialogs.Messages.Any() && !Busy());
             Assert.Equal(new[] { "modifydatafailed" }, dialogs.Messages);
+            // The worker asked on the form's thread.
+            Assert.Empty(dialogs.OffThread);
         }
     }
 
@@ -780,7 +808,7 @@ public class CyveLioTests : FormTests
         CabinetHolds(1000);
         PreviewForm preview = Preview();
         string backup = Path.Combine(folder, "backup.sdat"), restore = CabinetFile("restore.sdat", 777);
-        using (Answer(backup, restore))
+        using (Dialogs dialogs = Answer(backup, restore))
         {
             Ui.Handler(preview, "btnOpenCalibration_Click");
             Ui.WaitFor(() => Device.Calls("tws_SetCorrectionONOFF").Length == 1);
@@ -793,6 +821,7 @@ public class CyveLioTests : FormTests
             SetSelected(preview, "50");
             Ui.Handler(preview, "btnRestoreData_Click");
             Ui.WaitFor(() => File.ReadAllBytes(Source).SequenceEqual(File.ReadAllBytes(restore)) && !Busy());
+            Assert.Empty(dialogs.OffThread);
         }
         Assert.Equal(new[] { "val=1)", "val=0)" }, Device.Calls("tws_SetCorrectionONOFF").Select(c => c.Substring(c.Length - 6)));
         Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "cabinet.sdat")), File.ReadAllBytes(backup));

@@ -80,6 +80,10 @@ namespace TestKit
     public sealed class Dialogs : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
+        /// <summary>
+        /// The kinds of the dialogs answered that a thread other than the answering one showed.
+        /// </summary>
+        public readonly List<string> OffThread = new List<string>();
         public readonly Queue<string> Files = new Queue<string>();
         /// <summary>
         /// The button a message box is answered with; its first button where it has no such one.
@@ -118,6 +122,8 @@ namespace TestKit
                     continue;
                 answered.Add(form);
                 string type = form.GetType().Name;
+                if (form.InvokeRequired)
+                    OffThread.Add(type);
                 if (type == "MessageBoxForm")
                 {
                     Messages.Add(Ui.Member<string>(form, "msgbox_text"));
