@@ -295,7 +295,6 @@ namespace CyveLio
                         }
                     }
                 }
-                pixelHeight = 0;
                 outputLeft += output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
             }
         }
@@ -492,7 +491,6 @@ namespace CyveLio
                         }
                     }
                 }
-                pixelHeight = 0;
                 outputLeft += output.CabinateColumnCount * unitType.ModuleWidth * unitType.ModulePixelWidth;
             }
         }
@@ -2063,7 +2061,7 @@ namespace CyveLio
                 string sn = "";
                 while (!ReadSN(mi, out sn))
                 {
-                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readtimecodefailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                    DialogResult dr = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readtimecodefailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
 
                     if (dr == DialogResult.No)
                     {
@@ -2086,7 +2084,7 @@ namespace CyveLio
                 int unitHeight = _formData.UnitType.ModuleHeight * _formData.UnitType.ModulePixelHeight;
                 while (!ReadCalibrationFromMb(mi, unitWidth, unitHeight, szFile))
                 {
-                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readfrommbfailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                    DialogResult dr = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "readfrommbfailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
                     if (dr == DialogResult.No)
                     {
                         return;
@@ -2199,7 +2197,7 @@ namespace CyveLio
                                 string sncabinate="";
                                 while (!ReadSN(mi, out sncabinate))
                                 {
-                                    DialogResult dr19 = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                                    DialogResult dr19 = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
                                     if (dr19 == DialogResult.No)
                                     {
                                         return;
@@ -2213,7 +2211,7 @@ namespace CyveLio
                                 // run stops, not just this cabinet.
                                 if (!System.IO.File.Exists(sn))
                                 {
-                                    this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, string.Format(MultiLanguage.GetNames(this.Name, "colibrationdatnotexist"), sncabinate))));
+                                    OnFormThread(() => MessageBox.Show(this, string.Format(MultiLanguage.GetNames(this.Name, "colibrationdatnotexist"), sncabinate)));
                                     return;
                                 }
                                 if (System.IO.File.Exists(targetFile))
@@ -2231,7 +2229,7 @@ namespace CyveLio
                                 // tmp copy: the edits made since the last write apply to it.
                                 while (!ModifyCalibrationData(mi, cabinate, sn, tmpsource, targetFile, _formData.Gamma))
                                 {
-                                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "modifydatafailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                                    DialogResult dr = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "modifydatafailed"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
 
                                     if (dr == DialogResult.No)
                                     {
@@ -2244,7 +2242,7 @@ namespace CyveLio
                                 #region 写入灯板
                                 while (!WriteDataToMB(mi, nWidth, nHeight, targetFile))
                                 {
-                                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                                    DialogResult dr = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
 
                                     if (dr == DialogResult.No)
                                     {
@@ -2345,6 +2343,13 @@ namespace CyveLio
             return true;
             #endregion
         }
+        /// <summary>
+        /// Shows a dialog for a worker thread on this form's thread and returns its answer.
+        /// </summary>
+        private DialogResult OnFormThread(Func<DialogResult> show)
+        {
+            return (DialogResult)this.Invoke(show);
+        }
         private void btnOpenCalibration_Click(object sender, EventArgs e)
         {
             Thread th = new Thread(() =>
@@ -2353,7 +2358,7 @@ namespace CyveLio
                 #region 打开校正
                 while (!OpenCloseCalibration(mi, true))
                 {
-                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjsutonfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                    DialogResult dr = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjsutonfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
                     if (dr == DialogResult.No)
                     {
                         return;
@@ -2372,7 +2377,7 @@ namespace CyveLio
                 #region 关闭校正
                 while (!OpenCloseCalibration(mi, false))
                 {
-                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjustofffailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                    DialogResult dr = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "adjustofffailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
                     if (dr == DialogResult.No)
                     {
                         return;
@@ -2607,7 +2612,7 @@ namespace CyveLio
             {
                 OpenFileDialog dialog = new OpenFileDialog();
                 dialog.Filter = "*.sdat|*.sdat";
-                DialogResult res = (DialogResult)this.Invoke(new Func<DialogResult>(() => dialog.ShowDialog(this)));
+                DialogResult res = OnFormThread(() => dialog.ShowDialog(this));
                 if (res == DialogResult.OK)
                 {
                     string target = dialog.FileName;
@@ -2624,7 +2629,7 @@ namespace CyveLio
                                 string sncabinate = "";
                                 while (!ReadSN(mi, out sncabinate))
                                 {
-                                    res = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                                    res = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "timecodereadfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
                                     if (res == DialogResult.No)
                                     {
                                         return;
@@ -2636,14 +2641,14 @@ namespace CyveLio
                                 #endregion
                                 if (!System.IO.File.Exists(target))
                                 {
-                                    this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "filenotexist"))));
+                                    OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "filenotexist")));
                                     return;
                                 }
                                 #region 写入灯板
                                 bool isSuccess = true;
                                 while (!WriteDataToMB(mi, nWidth, nHeight, target))
                                 {
-                                    res = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk)));
+                                    res = OnFormThread(() => MessageBox.Show(this, MultiLanguage.GetNames(this.Name, "writetombfailedretry"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk));
                                     if (res == DialogResult.No)
                                     {
                                         isSuccess = false;
