@@ -796,9 +796,11 @@ namespace FullScrOper_54_V3
         #region 是否允许缩放
         private void IsEnableZoom(bool enable)
         {
+            // Workers call this inside lock (this), which the UI thread also takes to draw the grid,
+            // so they must not wait for the UI thread here.
             if (sliderZoom.InvokeRequired)
             {
-                sliderZoom.Invoke(new MethodInvoker(() => { sliderZoom.Enabled = enable; }));
+                sliderZoom.BeginInvoke(new MethodInvoker(() => { sliderZoom.Enabled = enable; }));
                 return;
             }
             sliderZoom.Enabled = enable;
